@@ -1017,7 +1017,7 @@ internal sealed class AgendaFilterState
 	{
 		// Loading and saving both go through the store that the session returns. LoadSettings does
 		// not rebuild the lookup sets, so RebuildFilters must be called afterwards.
-		return this.ReadSettings(this.GetContext().ShortcutMenu());
+		return this.ReadSettings(this.GetContext().ShortcutMenu);
 	}
 
 	/// <summary>
@@ -1126,7 +1126,7 @@ internal sealed class AgendaFilterState
 
 	public bool SaveSettings()
 	{
-		return this.WriteSettings(this.GetContext().ShortcutMenu());
+		return this.WriteSettings(this.GetContext().ShortcutMenu);
 	}
 
 	/// <summary>
@@ -1522,10 +1522,10 @@ internal sealed class AgendaFilterState
 	/// </summary>
 	private void BuildKeySelection()
 	{
-		ReportDataBuilder builder = new ReportDataBuilder(this.GetContext().Money().APIDataAgenda, this.GetContext().Money().VersionAsDecimal, false);
+		ReportDataBuilder builder = new ReportDataBuilder(this.GetContext().Money.APIDataAgenda, this.GetContext().Money.VersionAsDecimal, false);
 		builder.BuildReport();
 		BindingSource bindingSource = new BindingSource();
-		bindingSource.DataSource = builder.ResultTable();
+		bindingSource.DataSource = builder.ResultTable;
 		// The sort order is what lets the loop below take a row's following rows as its subtree.
 		// Rows with a deeper level must come directly after their parent for that to hold.
 		bindingSource.Sort = StringTable.Get(1604388719);

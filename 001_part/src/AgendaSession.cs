@@ -396,6 +396,36 @@ internal sealed class AgendaSession
         private bool firstFlag;
         private bool secondFlag;
         private bool thirdFlag;
+
+        public bool GetFirstFlag()
+        {
+            return this.firstFlag;
+        }
+
+        public void SetFirstFlag(bool value)
+        {
+            this.firstFlag = value;
+        }
+
+        public bool GetSecondFlag()
+        {
+            return this.secondFlag;
+        }
+
+        public void SetSecondFlag(bool value)
+        {
+            this.secondFlag = value;
+        }
+
+        public bool GetThirdFlag()
+        {
+            return this.thirdFlag;
+        }
+
+        public void SetThirdFlag(bool value)
+        {
+            this.thirdFlag = value;
+        }
     }
 
     /// <summary>
@@ -556,9 +586,8 @@ internal sealed class AgendaSession
         }
         decimal num = 0M;
         // The version's separator is swapped for the current culture's decimal separator so
-        // TryParse reads it under any locale. Money.Version must be non-null here, or Replace
-        // throws before the parse.
-        if (decimal.TryParse(this.Money.Version.Replace(StringTable.Get(1604428995), CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator), out num))
+        // TryParse reads it under any locale. A missing version fails the parse.
+        if (decimal.TryParse((this.Money.Version ?? string.Empty).Replace(StringTable.Get(1604428995), CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator), out num))
         {
             this.Money.VersionAsDecimal = num;
         }
@@ -572,8 +601,8 @@ internal sealed class AgendaSession
         this.Money.AgendaExt = UiHelpers.ControlHelper.Extension(UiHelpers.ControlHelper.RemoveSeparator(this.Money.AgendaPath)).Replace(StringTable.Get(1604428995), string.Empty);
         this.Money.YearExt = UiHelpers.ControlHelper.Extension(UiHelpers.ControlHelper.RemoveSeparator(this.Money.YearPath)).Replace(StringTable.Get(1604428995), string.Empty);
         // A blank configuration name falls back to a fixed default before the XML and file-name
-        // forms are derived from it. A null name throws at Trim.
-        if (string.IsNullOrEmpty(this.Money.ConfigName.Trim()))
+        // forms are derived from it.
+        if (string.IsNullOrWhiteSpace(this.Money.ConfigName))
         {
             this.Money.ConfigName = StringTable.Get(1604428962);
         }
@@ -585,12 +614,12 @@ internal sealed class AgendaSession
             // The API DLL has to be loaded and given the data path before a program instance can
             // be created.
             this.Money.APIDataMain = new MonS3APIDataMain();
-            this.Money.APIDataMain.LoadDLL(string.Format(StringTable.Get(1604428880), this.BaseDirectory), StringTable.Get(1604428923), MonS3APIDataMain.MonS3APIDLLType.CPP);
+            this.Money.APIDataMain.LoadDLL(string.Format(StringTable.Get(1604428880), this.BaseDirectory), StringTable.Get(1604428923), MonS3APIDataMain.MonS3APIDLLType.MonS3API);
             this.Money.APIDataMain.SetDataPath(this.Money.DataPath);
         }
         catch (Exception exception)
         {
-            this.ShowErrorMessage(string.Format(string.Format(StringTable.Get(1604428918), exception.Message), new object[0]));
+            this.ShowErrorMessage(string.Format(StringTable.Get(1604428918), exception.Message));
             return flag;
         }
         try
@@ -602,7 +631,7 @@ internal sealed class AgendaSession
         }
         catch (Exception exception2)
         {
-            this.ShowErrorMessage(string.Format(string.Format(StringTable.Get(1604429209), this.Money.DataPath, exception2.Message), new object[0]));
+            this.ShowErrorMessage(string.Format(StringTable.Get(1604429209), this.Money.DataPath, exception2.Message));
             return flag;
         }
         // Login needs the program-level connection made just above. The agenda connection comes
@@ -621,7 +650,7 @@ internal sealed class AgendaSession
         }
         catch (Exception exception3)
         {
-            this.ShowErrorMessage(string.Format(string.Format(StringTable.Get(1604429465), this.Money.AgendaExt, exception3.Message), new object[0]));
+            this.ShowErrorMessage(string.Format(StringTable.Get(1604429465), this.Money.AgendaExt, exception3.Message));
             return flag;
         }
         this.Money.APIYear = AgendaQueries.GetYear(this.Money.APIDataAgenda, this.Money.YearExt);
@@ -633,11 +662,11 @@ internal sealed class AgendaSession
         this.Money.AgendaICO = this.Money.APIDataAgenda.GetAgendaInfo().IC;
         this.ShortcutMenu = new ISettingsStore(this, StringTable.Get(1604401889), this.AgendaFileName);
         IniFile ini = new IniFile(string.Format(StringTable.Get(1604429332), this.BaseDirectory));
-        this.ToggleFlags.SetFirstFlag(ini.ReadValue(StringTable.Get(1604429371), StringTable.Get(1604429353), false));
+        this.ToggleFlags.SetFirstFlag(ini.ReadBool(StringTable.Get(1604429371), StringTable.Get(1604429353), false));
         // The second flag is always false at start-up. Only the first and third come from the INI
         // file.
         this.ToggleFlags.SetSecondFlag(false);
-        this.ToggleFlags.SetThirdFlag(ini.ReadValue(StringTable.Get(1604429371), StringTable.Get(1604429778), false));
+        this.ToggleFlags.SetThirdFlag(ini.ReadBool(StringTable.Get(1604429371), StringTable.Get(1604429778), false));
         // The session is ready only after the import definitions are listed. LoadPages itself
         // always returns true.
         return this.LoadPages();
@@ -669,14 +698,14 @@ internal sealed class AgendaSession
         // data folder to decide whether a restore is needed.
         if (!File.Exists(this.ProgressFilePath))
         {
-            this.ShowErrorMessage(string.Format(string.Format(StringTable.Get(1604442403), this.ProgressFilePath), new object[0]));
+            this.ShowErrorMessage(string.Format(StringTable.Get(1604442403), this.ProgressFilePath));
             return flag;
         }
         IniFile ini = new IniFile(this.ProgressFilePath);
-        string str = ini.ReadValue(StringTable.Get(1604442790), StringTable.Get(1604442708), string.Empty);
+        string str = ini.ReadString(StringTable.Get(1604442790), StringTable.Get(1604442708), string.Empty);
         string path = string.Empty;
         ini = new IniFile(this.CommonDataDirectory);
-        path = ini.ReadValue(StringTable.Get(1604442790), StringTable.Get(1604442708), string.Empty);
+        path = ini.ReadString(StringTable.Get(1604442790), StringTable.Get(1604442708), string.Empty);
         // Matching values mean this data is already applied, so nothing is rewritten.
         if (str == path)
         {
@@ -686,7 +715,7 @@ internal sealed class AgendaSession
         string str3 = string.Format(StringTable.Get(1604442689), this.DataFilePath);
         if (!File.Exists(str3))
         {
-            this.ShowErrorMessage(string.Format(string.Format(StringTable.Get(1604442403), str3), new object[0]));
+            this.ShowErrorMessage(string.Format(StringTable.Get(1604442403), str3));
             return flag;
         }
         DataTable table = new DataTable(StringTable.Get(1604390986));
@@ -696,14 +725,14 @@ internal sealed class AgendaSession
         }
         catch (Exception exception)
         {
-            this.ShowErrorMessage(string.Format(string.Format(StringTable.Get(1604393579), str3, exception.Message), new object[0]));
+            this.ShowErrorMessage(string.Format(StringTable.Get(1604393579), str3, exception.Message));
             return flag;
         }
         ReportBuilder builder = new ReportBuilder(0, null, this.BaseDirectory, this.DataPathText, true);
         builder.SetDebugMode(this.IsDebugMode);
         if (!builder.Apply(table))
         {
-            this.ShowErrorMessage(string.Format(string.Format(StringTable.Get(1604442740), builder.GetError()), new object[0]));
+            this.ShowErrorMessage(string.Format(StringTable.Get(1604442740), builder.GetError()));
             builder.Close();
             return flag;
         }
@@ -818,10 +847,8 @@ internal sealed class AgendaSession
             return flag;
         }
         str = str.Substring(0, index);
-        // A value wrapped in a pair of quote-like characters loses the first and last character. A
-        // value that is that single character alone passes both tests, and Substring(1, -1) then
-        // throws.
-        if (str.StartsWith(StringTable.Get(1604443054)) && str.EndsWith(StringTable.Get(1604443054)))
+        // A value wrapped in a pair of quote-like characters loses the first and last character.
+        if (str.Length >= 2 && str.StartsWith(StringTable.Get(1604443054)) && str.EndsWith(StringTable.Get(1604443054)))
         {
             value = str.Substring(1, str.Length - 2);
         }
@@ -867,7 +894,7 @@ internal sealed class AgendaSession
                 property = new ConfigFile(str, true);
                 item = new ImportOptions();
                 item.SetSecondValue(str);
-                item.SetFirstValue(property.ReadValue(StringTable.Get(1604401889), StringTable.Get(1604394131), StringTable.Get(1604442997)));
+                item.SetFirstValue(property.Read(StringTable.Get(1604401889), StringTable.Get(1604394131), StringTable.Get(1604442997)));
                 // The configuration file is closed before the item is added. If reading throws,
                 // property is left unclosed.
                 property.Close();

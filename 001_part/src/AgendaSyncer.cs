@@ -45,7 +45,7 @@ internal sealed class AgendaSyncer
         SetApp(session);
         // The lock file name is derived from the settings path through the format string, so every
         // instance that works on the same settings file contends for the same lock.
-        tempFileName = string.Format(StringTable.bct(1604431916), GetApp().AgendaPathText());
+        tempFileName = string.Format(StringTable.bct(1604431916), GetApp().AgendaPathText);
         InitializeData();
     }
 
@@ -128,8 +128,6 @@ internal sealed class AgendaSyncer
     public bool RunWizard()
     {
         bool result = false;
-        // LoadTable appends to the existing table rather than replacing it, so calling RunWizard
-        // twice on the same instance duplicates every row unless the table is cleared in between.
         if (!LoadTable())
         {
             GetApp().ShowErrorMessage(GetError());
@@ -199,25 +197,26 @@ internal sealed class AgendaSyncer
         // A missing settings file is not an error: content stays empty, the config is built from
         // nothing, state reads as 0 and the count as 0, so the table loads empty and the method
         // returns true.
-        if (System.IO.File.Exists(GetApp().AgendaPathText()))
+        if (System.IO.File.Exists(GetApp().AgendaPathText))
         {
             // خواندن فایل
-            if (!FileHelper.ra(GetApp().AgendaPathText(), out content))
+            if (!FileHelper.ra(GetApp().AgendaPathText, out content))
             {
-                SetError(string.Format(StringTable.bct(1604432236), GetApp().AgendaPathText()));
+                SetError(string.Format(StringTable.bct(1604432236), GetApp().AgendaPathText));
                 return result;
             }
         }
         config = new ConfigFile(content, false);            
 
         // خانه دادن وضعیت به
-        SetState((SyncState)config.sq(StringTable.bct(1604401889), StringTable.bct(1604432595), 0));
+        SetState((SyncState)config.Read(StringTable.bct(1604401889), StringTable.bct(1604432595), 0));
 
 
         // تعداد دستورات داده پرداز را باز می خواند
-        count = config.sq(StringTable.bct(1604401889), StringTable.bct(1604432637), 0);
+        count = config.Read(StringTable.bct(1604401889), StringTable.bct(1604432637), 0);
         // Rows are numbered from 1 to count in the keys, matching the numbering SaveTable writes;
         // a count of zero or below loads no rows.
+        GetTable().Rows.Clear();
         if (count > 0)
         {
             for (index = 1; index <= count; index++)
@@ -226,13 +225,13 @@ internal sealed class AgendaSyncer
                 row = GetTable().NewRow();
 
                 // تنظیم مقدار ردیف
-                row[StringTable.bct(1604394223)] = new Guid(config.sq(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432612), index), string.Empty));
+                row[StringTable.bct(1604394223)] = new Guid(config.Read(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432612), index), string.Empty));
                 // Each key is built by formatting the row index into a pattern, for example index
                 // 3 gives the third entry of each field; the four fields must stay paired with the
                 // same patterns SaveTable uses.
-                row[StringTable.bct(1604432533)] = config.sq(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432512), index), 0);
-                row[StringTable.bct(1604432565)] = config.sq(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432546), index), string.Empty);
-              row[StringTable.bct(1604409325)] = config.sq(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432457), index), string.Empty);
+                row[StringTable.bct(1604432533)] = config.Read(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432512), index), 0);
+                row[StringTable.bct(1604432565)] = config.Read(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432546), index), string.Empty);
+              row[StringTable.bct(1604409325)] = config.Read(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432457), index), string.Empty);
 
                 // افزودن ردیف به جدول داده‌های دستورات داده‌پرداز
                 GetTable().Rows.Add(row);
@@ -240,7 +239,7 @@ internal sealed class AgendaSyncer
         }
         // The config is released whether or not any rows were read; the result becomes true only
         // after every row was added.
-        config.sr();
+        config.Close();
         config = null;
 
         result = true;
@@ -261,10 +260,10 @@ internal sealed class AgendaSyncer
         config = new ConfigFile(string.Empty, false);
         
         // مقدار دهی وضعیت
-        config.sq(StringTable.bct(1604401889), StringTable.bct(1604432595), (int)GetState(), false);
+        config.Write(StringTable.bct(1604401889), StringTable.bct(1604432595), (int)GetState(), false);
 
         // مقدار دهی تعداد دستورات داده پرداز
-        config.sq(StringTable.bct(1604401889), StringTable.bct(1604432637), GetTable().Rows.Count, false);
+        config.Write(StringTable.bct(1604401889), StringTable.bct(1604432637), GetTable().Rows.Count, false);
 
 
         // اضافه کردن دستورات داده‌پرداز به مخزن مقادیر
@@ -275,29 +274,29 @@ internal sealed class AgendaSyncer
             index++;
 
             // افزودن مقدار به مخزن مقادیر
-            config.sq(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432612), index), row[StringTable.bct(1604394223)].ToString(), false);
+            config.Write(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432612), index), row[StringTable.bct(1604394223)].ToString(), false);
             // The cast requires this column to hold an int; a DBNull value in a row throws here
             // and aborts the save before anything is written.
-            config.sq(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432512), index), (int)row[StringTable.bct(1604432533)], false);
-            config.sq(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432546), index), row[StringTable.bct(1604432565)].ToString(), false);
-            config.sq(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432457), index), row[StringTable.bct(1604409325)].ToString(), false);
+            config.Write(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432512), index), (int)row[StringTable.bct(1604432533)], false);
+            config.Write(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432546), index), row[StringTable.bct(1604432565)].ToString(), false);
+            config.Write(StringTable.bct(1604401889), string.Format(StringTable.bct(1604432457), index), row[StringTable.bct(1604409325)].ToString(), false);
         }
 
 
         // ذخیره مقادیر مخزن دستورات داده درون پرداز‌فایل
-        config.cea();
+        config.Save();
 
 
         // ذخیره فایل دستورات درون داده پرداز
-        if (!FileHelper.qy(GetApp().AgendaPathText(), config.sq()))
+        if (!FileHelper.qy(GetApp().AgendaPathText, config.GetText()))
         {
-            SetError(string.Format(StringTable.bct(1604432504), GetApp().AgendaPathText()));
+            SetError(string.Format(StringTable.bct(1604432504), GetApp().AgendaPathText));
         }
         else
         {
             result = true;
         }
-        config.sr();
+        config.Close();
         config = null;
 
 
@@ -365,7 +364,7 @@ internal sealed class AgendaSyncer
         bool result = false;
 
         // فهرست داده پرداز جاری موجود است
-        if (System.IO.File.Exists(GetApp().AgendaPathText()))
+        if (System.IO.File.Exists(GetApp().AgendaPathText))
         {
             result = true;
             return result;
@@ -373,7 +372,7 @@ internal sealed class AgendaSyncer
 
 
         // فایل فهرست داده‌پرداز موجود بودن
-        if (!System.IO.File.Exists(string.Format(StringTable.bct(1604432848), GetApp().Money().AgendaPath)))
+        if (!System.IO.File.Exists(string.Format(StringTable.bct(1604432848), GetApp().Money.AgendaPath)))
         {
             result = SaveTable();
             return result;
@@ -382,31 +381,31 @@ internal sealed class AgendaSyncer
 
         // ایجاد فایل فهرست داده‌پرداز ورودی جدید
         string inputFormat = StringTable.bct(1604434635);
-        string inputDirectory = GetApp().TempDirectory();
+        string inputDirectory = GetApp().TempDirectory;
         Guid inputGuid = Guid.NewGuid();
         // Both exchange file names use a new Guid so that concurrent runs never share input or
         // output files; both are registered with the session's file list, which keeps track of
         // them.
         string inputFileName = string.Format(inputFormat, inputDirectory, inputGuid.ToString());
         string outputFormat = StringTable.bct(1604434635);
-        string outputDirectory = GetApp().TempDirectory();
+        string outputDirectory = GetApp().TempDirectory;
         Guid outputGuid = Guid.NewGuid();
         string outputFileName = string.Format(outputFormat, outputDirectory, outputGuid.ToString());
-        GetApp().FileNames().Add(inputFileName);
-        GetApp().FileNames().Add(outputFileName);
+        GetApp().FileNames.Add(inputFileName);
+        GetApp().FileNames.Add(outputFileName);
 
 
         // تنظیم مقادیر فایل فهرست داده‌پرداز ورودی جدید
         IniFile ini = new IniFile(inputFileName);
         // The input INI tells the external tool where its data lives and where to write its output
         // file.
-        ini.WriteString(StringTable.bct(1604432836), StringTable.bct(1604432881), GetApp().Money().AgendaPath);
+        ini.WriteString(StringTable.bct(1604432836), StringTable.bct(1604432881), GetApp().Money.AgendaPath);
         ini.WriteString(StringTable.bct(1604432836), StringTable.bct(1604432864), outputFileName);
 
 
         // فرآیند جدید برای اجرای فهرست داده پرداز
         System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
-        startInfo.FileName = GetApp().BaseDirectory() + StringTable.bct(1604432791);
+        startInfo.FileName = GetApp().BaseDirectory + StringTable.bct(1604432791);
         startInfo.Arguments = inputFileName;
         try
         {
@@ -427,9 +426,9 @@ internal sealed class AgendaSyncer
         // The tool writes its status back into the input INI; the -1 default means a missing
         // status value counts as failure, and the error text is taken from that same file.
         ini = new IniFile(inputFileName);
-        if (ini.ReadValue(StringTable.bct(1604432836), StringTable.bct(1604432669), -1) == -1)
+        if (ini.ReadInt(StringTable.bct(1604432836), StringTable.bct(1604432669), -1) == -1)
         {
-            SetError(ini.ReadValue(StringTable.bct(1604432836), StringTable.bct(1604432648), string.Empty));
+            SetError(ini.ReadString(StringTable.bct(1604432836), StringTable.bct(1604432648), string.Empty));
             return result;
         }
 
@@ -439,7 +438,7 @@ internal sealed class AgendaSyncer
 
 
         // دلیل خاتمه اجرای فرمان داده را بررسی می کند
-        if (ini.ReadValue(StringTable.bct(1604432836), StringTable.bct(1604432691), string.Empty) == StringTable.bct(1604393124))
+        if (ini.ReadString(StringTable.bct(1604432836), StringTable.bct(1604432691), string.Empty) == StringTable.bct(1604393124))
         {
             SetState(SyncState.Inactive);
             result = SaveTable();
@@ -452,7 +451,7 @@ internal sealed class AgendaSyncer
 
 
         // خواندن تمام دستورات داده‌پرداز
-        int count = ini.ReadValue(StringTable.bct(1604432836), StringTable.bct(1604432678), 0);
+        int count = ini.ReadInt(StringTable.bct(1604432836), StringTable.bct(1604432678), 0);
         if (count > 0)
         {
             for (int i = 1; i <= count; i++)
@@ -462,110 +461,110 @@ internal sealed class AgendaSyncer
                 // import.
                 if (mapper.csm(false))
                 {
-                    mapper.byr(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433096), i), 0));
-                    mapper.byr(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433092), i), string.Empty));
-                    mapper.bys(string.Empty);
+                    mapper.SetNumber(ini.ReadInt(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433096), i), 0));
+                    mapper.SetName(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433092), i), string.Empty));
+                    mapper.SetDescription(string.Empty);
                     // Each flag is true only when the stored text equals the one marker string; a
                     // missing key falls back to the default marker and so reads as false.
-                    mapper.byr(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433141), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bys(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433040), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.byt(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433031), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.byu(false);
-                    mapper.byv(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433069), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.byw(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604432977), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.byx(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604432965), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.byy(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433001), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.byz(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604432923), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetExportOption1(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433141), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetExportOption2(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433040), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetExportOption3(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433031), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetExportOption7(false);
+                    mapper.SetExportOption4(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433069), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetExportOption5(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604432977), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetExportOption6(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604432965), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive1(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433001), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse1(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604432923), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
                     // Free-text fields pass through TrimEnding to drop one trailing marker
                     // character the tool may append; other text fields are taken as they are.
-                    mapper.byt(TrimEnding(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604432908), i), string.Empty)));
-                    mapper.bza(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604432958), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzb(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604432929), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzc(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433362), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.byu(TrimEnding(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433350), i), string.Empty)));
-                    mapper.bzd(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433387), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bze(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433309), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzf(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433292), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.byv(TrimEnding(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433342), i), string.Empty)));
-                    mapper.bzg(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433313), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzh(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433233), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzi(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433223), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.byw(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433260), i), string.Empty));
-                    mapper.bzj(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433170), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzk(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433209), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzl(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433199), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzm(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433621), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.byx(TrimEnding(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433658), i), string.Empty)));
-                    mapper.bzn(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433632), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzo(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433559), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzp(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433594), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.byy(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433568), i), string.Empty));
-                     mapper.byz(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433481), i), string.Empty));
-                  mapper.bzq(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433534), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzr(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433506), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzs(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433418), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bza(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433461), i), string.Empty));
+                    mapper.SetPath1(TrimEnding(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604432908), i), string.Empty)));
+                    mapper.SetFlag1(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604432958), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive2(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604432929), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse2(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433362), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath2(TrimEnding(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433350), i), string.Empty)));
+                    mapper.SetFlag2(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433387), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive3(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433309), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse3(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433292), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath3(TrimEnding(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433342), i), string.Empty)));
+                    mapper.SetFlag3(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433313), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive4(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433233), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse4(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433223), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath4(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433260), i), string.Empty));
+                    mapper.SetOption4(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433170), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetFlag4(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433209), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive5(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433199), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse5(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433621), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath5(TrimEnding(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433658), i), string.Empty)));
+                    mapper.SetFlag5(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433632), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive6(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433559), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse6(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433594), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath6(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433568), i), string.Empty));
+                     mapper.SetSecondPath6(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433481), i), string.Empty));
+                  mapper.SetFlag6(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433534), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive7(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433506), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse7(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433418), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath7(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433461), i), string.Empty));
                     // The numeric value is read only when its companion key is present and differs
                     // from the default marker; otherwise zero is used.
-                    if (ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433885), i), StringTable.bct(1604393124)) != StringTable.bct(1604393124))
+                    if (ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433885), i), StringTable.bct(1604393124)) != StringTable.bct(1604393124))
                     {
-                        mapper.bys(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433861), i), 0));
+                        mapper.SetJobId7(ini.ReadInt(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433861), i), 0));
                     }
                     else
                     {
-                        mapper.bys(0);
+                        mapper.SetJobId7(0);
                     }
-                    mapper.bzt(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433891), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzu(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433800), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzv(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433840), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzw(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433830), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzb(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433743), i), string.Empty));
-                    mapper.bzx(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433781), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzy(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433688), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzz(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433678), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzc(TrimEnding(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433719), i), string.Empty)));
-                    mapper.caa(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430045), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.cab(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430016), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.cac(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430058), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzd(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604429975), i), string.Empty));
-                    mapper.cad(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430001), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.cae(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604429912), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.caf(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604429890), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.cag(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604429934), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bze(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604429837), i), string.Empty));
-                    mapper.cah(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604429865), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.cai(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430290), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.caj(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430334), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.cak(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430235), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzf(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430215), i), string.Empty));
-                    mapper.cal(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430240), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                     mapper.cam(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430154), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.can(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430199), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.cao(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430099), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzg(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430142), i), string.Empty));
-                    mapper.cap(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430554), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.caq(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430535), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.car(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430563), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.cas(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430475), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzh(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430514), i), string.Empty));
-                    mapper.cat(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430426), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.cau(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430403), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.cav(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430443), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.caw(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430357), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.bzi(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430398), i), string.Empty));
-                    mapper.cax(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430808), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.cay(ini.ReadValue(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430787), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
-                    mapper.caz(false);
-                    mapper.cba(false);
-                    mapper.bzj(string.Empty);
-                    mapper.cbb(false);
-                    mapper.cbc(false);
-                    mapper.byt(0);
+                    mapper.SetOption7(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433891), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetFlag7(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433800), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive8(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433840), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse8(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433830), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath8(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433743), i), string.Empty));
+                    mapper.SetFlag8(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433781), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive9(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433688), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse9(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433678), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath9(TrimEnding(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433719), i), string.Empty)));
+                    mapper.SetFlag9(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430045), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive10(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430016), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse10(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430058), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath10(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604429975), i), string.Empty));
+                    mapper.SetOption10(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430001), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetFlag10(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604429912), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive11(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604429890), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse11(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604429934), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath11(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604429837), i), string.Empty));
+                    mapper.SetOption11(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604429865), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetFlag11(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430290), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive12(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430334), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse12(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430235), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath12(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430215), i), string.Empty));
+                    mapper.SetOption12(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430240), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                     mapper.SetFlag12(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430154), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive13(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430199), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse13(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430099), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath13(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430142), i), string.Empty));
+                    mapper.SetOption13(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430554), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetFlag13(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430535), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive14(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430563), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse14(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430475), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath14(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430514), i), string.Empty));
+                    mapper.SetFlag14(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430426), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetOption14(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430403), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive15(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430443), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetUse15(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430357), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetPath15(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430398), i), string.Empty));
+                    mapper.SetOption15(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430808), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetFlag15(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604430787), i), StringTable.bct(1604393124)) == StringTable.bct(1604433049));
+                    mapper.SetActive16(false);
+                    mapper.SetUse16(false);
+                    mapper.SetFilterFile16(string.Empty);
+                    mapper.SetActive17(false);
+                    mapper.SetUse17(false);
+                    mapper.SetJobId17(0);
                     // The first row that fails to commit stops the import with the mapper's error,
                     // and nothing is saved, so rows already committed stay only in memory.
-                    if (!mapper.cbg())
+                    if (!mapper.Save())
                     {
-                        SetError(mapper.ctg());
+                        SetError(mapper.GetLastError());
                         return result;
                     }
                    

@@ -185,7 +185,7 @@ internal static class FileChecks
 		appMessage = string.Empty;
 
 		IniFile jf = new IniFile(string.Format(StringTable.bct(1604408196), programPath));
-		string dateText = jf.__na7fa0b37dd88a8005a04dedf(StringTable.bct(1604408246), StringTable.bct(1604408228), string.Empty);
+		string dateText = jf.ReadString(StringTable.bct(1604408246), StringTable.bct(1604408228), string.Empty);
 		if (string.IsNullOrEmpty(dateText)) { return retVal; }
 
 		if (dateText.Length >= 8)

@@ -226,8 +226,8 @@ internal sealed class FilterEditorForm : Form
         {
             switch ((FilterOperator)this.comboBoxOperator.SelectedIndex)
             {
-                case FilterOperator.Greater:
-                case FilterOperator.Less:
+                case FilterOperator.GreaterThan:
+                case FilterOperator.LessThan:
                 case FilterOperator.GreaterOrEqual:
                 case FilterOperator.LessOrEqual:
                 case FilterOperator.Between:

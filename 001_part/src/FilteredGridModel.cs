@@ -144,15 +144,15 @@ internal sealed class FilteredGridModel
 		// Each value is read from the same section. Missing entries fall back to an empty string
 		// or 0, so an unset rule yields an empty column name and enum value 0.
 		ConfigFile config = new ConfigFile(GetSettingsKey(), false);
-		SetColumnName(config.sq(StringTable.bct(1604398979), StringTable.bct(1604399036), string.Empty));
+		SetColumnName(config.Read(StringTable.bct(1604398979), StringTable.bct(1604399036), string.Empty));
 		// The stored int is cast to the enum without a range check. Unknown values match none of
 		// the switch cases in ApplyCellStyle, so no row is highlighted.
-		SetFilterOperator((FilterOperator)config.sq(StringTable.bct(1604398979), StringTable.bct(1604399020), 0));
-		SetFilterValue(config.sq(StringTable.bct(1604398979), StringTable.bct(1604398929), string.Empty));
-		SetFilterValueTo(config.sq(StringTable.bct(1604398979), StringTable.bct(1604398924), string.Empty));
-		SetHighlightKind((HighlightKind)config.sq(StringTable.bct(1604398979), StringTable.bct(1604398971), 0));
+		SetFilterOperator((FilterOperator)config.Read(StringTable.bct(1604398979), StringTable.bct(1604399020), 0));
+		SetFilterValue(config.Read(StringTable.bct(1604398979), StringTable.bct(1604398929), string.Empty));
+		SetFilterValueTo(config.Read(StringTable.bct(1604398979), StringTable.bct(1604398924), string.Empty));
+		SetHighlightKind((HighlightKind)config.Read(StringTable.bct(1604398979), StringTable.bct(1604398971), 0));
 		// sr() is called once all reads are done. After that the object is not used again.
-		config.sr();
+		config.Close();
 		config = null;
 		return true;
 	}
@@ -162,17 +162,17 @@ internal sealed class FilteredGridModel
 		ConfigFile config = new ConfigFile(GetSettingsKey(), false);
 		// The keys and section match those read in LoadSettings, so a value saved here is read
 		// back under the same name.
-		config.sq(StringTable.bct(1604398979), StringTable.bct(1604399036), GetColumnName(), false);
-		config.sq(StringTable.bct(1604398979), StringTable.bct(1604399020), (int)GetFilterOperator(), false);
-		config.sq(StringTable.bct(1604398979), StringTable.bct(1604398929), GetFilterValue(), false);
-		config.sq(StringTable.bct(1604398979), StringTable.bct(1604398924), GetFilterValueTo(), false);
-		config.sq(StringTable.bct(1604398979), StringTable.bct(1604398971), (int)GetHighlightKind(), false);
+		config.Write(StringTable.bct(1604398979), StringTable.bct(1604399036), GetColumnName(), false);
+		config.Write(StringTable.bct(1604398979), StringTable.bct(1604399020), (int)GetFilterOperator(), false);
+		config.Write(StringTable.bct(1604398979), StringTable.bct(1604398929), GetFilterValue(), false);
+		config.Write(StringTable.bct(1604398979), StringTable.bct(1604398924), GetFilterValueTo(), false);
+		config.Write(StringTable.bct(1604398979), StringTable.bct(1604398971), (int)GetHighlightKind(), false);
 		// cea() runs after all the writes and before the key is read back.
-		config.cea();
+		config.Save();
 		// The settings key is replaced with the one returned by the config file. Later loads and
 		// saves use this returned key, not the one passed to the constructor.
-		SetSettingsKey(config.sq());
-		config.sr();
+		SetSettingsKey(config.GetText());
+		config.Close();
 		config = null;
 		return true;
 	}
@@ -181,9 +181,13 @@ internal sealed class FilteredGridModel
 	{
 		bool matched = false;
 		// The stored column name must be one of the field names built for the current report kind.
-		// The dictionary indexer throws for any other name, including the empty default that
-		// LoadSettings returns when nothing is stored.
-		ColumnType columnType = columnTypes[GetColumnName()];
+		// Any other name, including the empty default that LoadSettings returns when nothing is
+		// stored, highlights nothing.
+		ColumnType columnType;
+		if (!columnTypes.TryGetValue(GetColumnName(), out columnType))
+		{
+			return;
+		}
 		switch (GetFilterOperator())
 		{
 		case FilterOperator.Equal:
@@ -406,14 +410,14 @@ internal sealed class FilteredGridModel
 
 	/// <summary>
 	/// This builds the column list for the report kind and a name-to-type map used by
-	/// ApplyCellStyle. A report kind not listed gets no columns, so every later lookup throws.
+	/// ApplyCellStyle. A report kind not listed gets no columns, so no rule ever matches.
 	/// </summary>
 	private void InitializeColumns()
 	{
 		SetColumns(new List<ColumnDefinition>());
 		switch (GetReportKind())
 		{
-		case PathKind.Primary:
+		case PathKind.Document:
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604398955), StringTable.bct(1604398874), ColumnType.Integer));
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604388651), StringTable.bct(1604398889), ColumnType.Integer));
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395227), StringTable.bct(1604395222), ColumnType.Text));
@@ -429,10 +433,10 @@ internal sealed class FilteredGridModel
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395323), StringTable.bct(1604395316), ColumnType.Decimal));
 			// These captions embed the session's currency symbol, so the session must be non-null
 			// by this point.
-			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395737), string.Format(StringTable.bct(1604395720), GetSession().Money().SymbolDomaciMeny), ColumnType.Decimal));
-			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395763), string.Format(StringTable.bct(1604395746), GetSession().Money().SymbolDomaciMeny), ColumnType.Decimal));
-			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395659), string.Format(StringTable.bct(1604395699), GetSession().Money().SymbolDomaciMeny), ColumnType.Decimal));
-			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395596), string.Format(StringTable.bct(1604395647), GetSession().Money().SymbolDomaciMeny), ColumnType.Decimal));
+			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395737), string.Format(StringTable.bct(1604395720), GetSession().Money.SymbolDomaciMeny), ColumnType.Decimal));
+			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395763), string.Format(StringTable.bct(1604395746), GetSession().Money.SymbolDomaciMeny), ColumnType.Decimal));
+			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395659), string.Format(StringTable.bct(1604395699), GetSession().Money.SymbolDomaciMeny), ColumnType.Decimal));
+			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395596), string.Format(StringTable.bct(1604395647), GetSession().Money.SymbolDomaciMeny), ColumnType.Decimal));
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395630), StringTable.bct(1604395543), ColumnType.Decimal));
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395578), StringTable.bct(1604395555), ColumnType.Decimal));
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396014), StringTable.bct(1604395934), ColumnType.Text));
@@ -456,7 +460,7 @@ internal sealed class FilteredGridModel
 		// Several columns also appear in the primary set with the same field name and caption. A
 		// saved column name can then stay valid when the report kind changes, but only for those
 		// shared columns.
-		case PathKind.Secondary:
+		case PathKind.Item:
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396411), StringTable.bct(1604396397), ColumnType.Integer));
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396298), StringTable.bct(1604396351), ColumnType.Integer));
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604388719), StringTable.bct(1604396754), ColumnType.Integer));
@@ -471,14 +475,14 @@ internal sealed class FilteredGridModel
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395941), StringTable.bct(1604395859), ColumnType.Text));
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396609), StringTable.bct(1604396671), ColumnType.Decimal));
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396644), StringTable.bct(1604396565), ColumnType.Decimal));
-			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396551), string.Format(StringTable.bct(1604396586), GetSession().Money().SymbolDomaciMeny), ColumnType.Decimal));
-			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604397003), string.Format(StringTable.bct(1604397041), GetSession().Money().SymbolDomaciMeny), ColumnType.Decimal));
-			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396944), string.Format(StringTable.bct(1604396935), GetSession().Money().SymbolDomaciMeny), ColumnType.Decimal));
-			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396962), string.Format(StringTable.bct(1604396872), GetSession().Money().SymbolDomaciMeny), ColumnType.Decimal));
-			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396905), string.Format(StringTable.bct(1604396829), GetSession().Money().SymbolDomaciMeny), ColumnType.Decimal));
-			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396834), string.Format(StringTable.bct(1604409545), GetSession().Money().SymbolDomaciMeny), ColumnType.Decimal));
-			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604409490), string.Format(StringTable.bct(1604409473), GetSession().Money().SymbolDomaciMeny), ColumnType.Decimal));
-			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604409526), string.Format(StringTable.bct(1604409508), GetSession().Money().SymbolDomaciMeny), ColumnType.Decimal));
+			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396551), string.Format(StringTable.bct(1604396586), GetSession().Money.SymbolDomaciMeny), ColumnType.Decimal));
+			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604397003), string.Format(StringTable.bct(1604397041), GetSession().Money.SymbolDomaciMeny), ColumnType.Decimal));
+			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396944), string.Format(StringTable.bct(1604396935), GetSession().Money.SymbolDomaciMeny), ColumnType.Decimal));
+			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396962), string.Format(StringTable.bct(1604396872), GetSession().Money.SymbolDomaciMeny), ColumnType.Decimal));
+			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396905), string.Format(StringTable.bct(1604396829), GetSession().Money.SymbolDomaciMeny), ColumnType.Decimal));
+			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604396834), string.Format(StringTable.bct(1604409545), GetSession().Money.SymbolDomaciMeny), ColumnType.Decimal));
+			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604409490), string.Format(StringTable.bct(1604409473), GetSession().Money.SymbolDomaciMeny), ColumnType.Decimal));
+			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604409526), string.Format(StringTable.bct(1604409508), GetSession().Money.SymbolDomaciMeny), ColumnType.Decimal));
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395630), StringTable.bct(1604395543), ColumnType.Decimal));
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604395578), StringTable.bct(1604395555), ColumnType.Decimal));
 			GetColumns().Add(new ColumnDefinition(StringTable.bct(1604409423), StringTable.bct(1604409468), ColumnType.Boolean));

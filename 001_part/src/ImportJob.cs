@@ -256,13 +256,13 @@ internal sealed class ImportJob
         // not null, when no record matches.
         bool found = false;
         value = string.Empty;
-        MonS3APIDataAgenda agenda = session.Money().APIDataAgenda;
+        MonS3APIDataAgenda agenda = session.Money.APIDataAgenda;
         string tableName = StringTable.bct(1604421398);
         string[] conditions = new string[1];
         conditions[0] = string.Format(StringTable.bct(1604421383), id);
         // The query filters on the given id, and only the first row of a non-null result is read.
         // A null result is treated as not found.
-        MonS3APIDataSelectResult selected = AgendaQueries.aak(agenda, tableName, AgendaQueries.ax.aal(conditions), null, null, 0, -1);
+        MonS3APIDataSelectResult selected = AgendaQueries.Select(agenda, tableName, AgendaQueries.Conditions.Create(conditions), null, null, 0, -1);
         if (selected != null)
         {
             value = selected.GetColByName(StringTable.bct(1604421417)).AsString;
@@ -285,28 +285,28 @@ internal sealed class ImportJob
         switch (this.GetMode())
         {
             case BrowseTarget.IssuedInvoices:
-                noAccess = this.GetContext().LoginChecker().avb() == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.avb() == AgendaType.None;
                 break;
             case BrowseTarget.ReceivedInvoices:
-                noAccess = this.GetContext().LoginChecker().ava() == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.ava() == AgendaType.None;
                 break;
             case BrowseTarget.Orders:
-                noAccess = this.GetContext().LoginChecker().auf() == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.auf() == AgendaType.None;
                 break;
             case BrowseTarget.Report:
-                noAccess = this.GetContext().LoginChecker().auu() == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.auu() == AgendaType.None;
                 break;
             case BrowseTarget.Combined:
                 noAccess = false;
                 break;
             case BrowseTarget.Catalog:
-                noAccess = this.GetContext().LoginChecker().clm(StringTable.bct(1604420390)) == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.clm(StringTable.bct(1604420390)) == AgendaType.None;
                 break;
             case BrowseTarget.Documents:
-                noAccess = this.GetContext().LoginChecker().clm(StringTable.bct(1604434137)) == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.clm(StringTable.bct(1604434137)) == AgendaType.None;
                 break;
             case BrowseTarget.Directory:
-                noAccess = this.GetContext().LoginChecker().aue() == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.aue() == AgendaType.None;
                 break;
         }
 
@@ -358,27 +358,27 @@ internal sealed class ImportJob
                     string[] conditions = new string[2];
                     // The first condition limits rows to the current accounting year from APIYear.
                     // The same pattern appears in every year-bound mode.
-                    conditions[0] = string.Format(StringTable.bct(1604433923), this.GetContext().Money().APIYear.Year);
+                    conditions[0] = string.Format(StringTable.bct(1604433923), this.GetContext().Money.APIYear.Year);
                     conditions[1] = StringTable.bct(1604433970);
-                    where = AgendaQueries.ax.aal(conditions);
+                    where = AgendaQueries.Conditions.Create(conditions);
                 }
                 break;
             case BrowseTarget.ReceivedInvoices:
                 {
                     tableName = StringTable.bct(1604433956);
                     string[] conditions = new string[2];
-                    conditions[0] = string.Format(StringTable.bct(1604433923), this.GetContext().Money().APIYear.Year);
+                    conditions[0] = string.Format(StringTable.bct(1604433923), this.GetContext().Money.APIYear.Year);
                     conditions[1] = StringTable.bct(1604433970);
-                    where = AgendaQueries.ax.aal(conditions);
+                    where = AgendaQueries.Conditions.Create(conditions);
                 }
                 break;
             case BrowseTarget.Orders:
                 {
                     tableName = StringTable.bct(1604434386);
                     string[] conditions = new string[2];
-                    conditions[0] = string.Format(StringTable.bct(1604433923), this.GetContext().Money().APIYear.Year);
+                    conditions[0] = string.Format(StringTable.bct(1604433923), this.GetContext().Money.APIYear.Year);
                     conditions[1] = StringTable.bct(1604433970);
-                    where = AgendaQueries.ax.aal(conditions);
+                    where = AgendaQueries.Conditions.Create(conditions);
                 }
                 break;
             case BrowseTarget.Catalog:
@@ -386,16 +386,16 @@ internal sealed class ImportJob
                     tableName = StringTable.bct(1604434368);
                     string[] conditions = new string[1];
                     conditions[0] = StringTable.bct(1604434430);
-                    where = AgendaQueries.ax.aal(conditions);
+                    where = AgendaQueries.Conditions.Create(conditions);
                 }
                 break;
             case BrowseTarget.Documents:
                 {
                     tableName = StringTable.bct(1604434401);
                     string[] conditions = new string[2];
-                    conditions[0] = string.Format(StringTable.bct(1604433923), this.GetContext().Money().APIYear.Year);
+                    conditions[0] = string.Format(StringTable.bct(1604433923), this.GetContext().Money.APIYear.Year);
                     conditions[1] = StringTable.bct(1604434335);
-                    where = AgendaQueries.ax.aal(conditions);
+                    where = AgendaQueries.Conditions.Create(conditions);
                     where.AddOperatorAND();
                     where.AddBracketStart();
                     string[] codes = new string[7];
@@ -415,7 +415,7 @@ internal sealed class ImportJob
                     tableName = StringTable.bct(1604421398);
                     string[] conditions = new string[1];
                     conditions[0] = StringTable.bct(1604434193);
-                    where = AgendaQueries.ax.aal(conditions);
+                    where = AgendaQueries.Conditions.Create(conditions);
                 }
                 break;
             case BrowseTarget.Report:
@@ -444,7 +444,7 @@ internal sealed class ImportJob
         }
         else
         {
-            this.SetResults(AgendaQueries.aak(this.GetContext().Money().APIDataAgenda, tableName, where, null, null, 0, -1, true));
+            this.SetResults(AgendaQueries.aak(this.GetContext().Money.APIDataAgenda, tableName, where, null, null, 0, -1, true));
         }
 
         loaded = true;
@@ -465,15 +465,15 @@ internal sealed class ImportJob
         string text = template;
         // APIYear.Year is read again before each replacement. All four placeholders get the same
         // year, in full form or shortened.
-        int year = this.GetContext().Money().APIYear.Year;
+        int year = this.GetContext().Money.APIYear.Year;
         text = text.Replace(StringTable.bct(1604434181), year.ToString());
-        year = this.GetContext().Money().APIYear.Year;
+        year = this.GetContext().Money.APIYear.Year;
         text = text.Replace(StringTable.bct(1604434238), year.ToString());
-        year = this.GetContext().Money().APIYear.Year;
+        year = this.GetContext().Money.APIYear.Year;
         // Substring(2) keeps the last two digits and Substring(3) keeps the last one, so 2024
         // becomes 24 and 4. This needs a year of at least four digits.
         text = text.Replace(StringTable.bct(1604434216), year.ToString().Substring(2));
-        year = this.GetContext().Money().APIYear.Year;
+        year = this.GetContext().Money.APIYear.Year;
         text = text.Replace(StringTable.bct(1604434211), year.ToString().Substring(3));
 
         int number = 1;
@@ -568,7 +568,7 @@ internal sealed class ImportJob
 
             // Sources the user has no right to are left out silently. If every source is denied,
             // the result is an empty table rather than null, so LoadData still succeeds.
-            if (this.GetContext().LoginChecker().clm(rightsKey) != AgendaType.None)
+            if (this.GetContext().LoginChecker.clm(rightsKey) != AgendaType.None)
             {
                 MonS3APIDataWhereList where = null;
                 // filterOnly sources are not limited to the current year. The others always get
@@ -578,13 +578,13 @@ internal sealed class ImportJob
                 {
                     string[] conditions = new string[1];
                     conditions[0] = string.Format(StringTable.bct(1604434444), filterValue);
-                    where = AgendaQueries.ax.aal(conditions);
+                    where = AgendaQueries.Conditions.Create(conditions);
                 }
                 else
                 {
                     string[] conditions = new string[1];
-                    conditions[0] = string.Format(StringTable.bct(1604433923), this.GetContext().Money().APIYear.Year);
-                    where = AgendaQueries.ax.aal(conditions);
+                    conditions[0] = string.Format(StringTable.bct(1604433923), this.GetContext().Money.APIYear.Year);
+                    where = AgendaQueries.Conditions.Create(conditions);
                     if (!string.IsNullOrEmpty(filterValue))
                     {
                         where.AddOperatorAND();
@@ -594,7 +594,7 @@ internal sealed class ImportJob
                     }
                 }
 
-                MonS3APIDataSelectResult selected = AgendaQueries.aak(this.GetContext().Money().APIDataAgenda, tableName, where, null, null, 0, -1);
+                MonS3APIDataSelectResult selected = AgendaQueries.Select(this.GetContext().Money.APIDataAgenda, tableName, where, null, null, 0, -1);
                 if (selected != null)
                 {
                     // The do-while reads the current row before calling Next, so a non-null result
@@ -625,10 +625,10 @@ internal sealed class ImportJob
         DataTable table = null;
         // The builder result decides success. On failure its ReportTitle becomes the error message
         // that RunEditDialog shows.
-        ReportDataBuilder builder = new ReportDataBuilder(this.GetContext().Money().APIDataAgenda, this.GetContext().Money().VersionAsDecimal, false);
+        ReportDataBuilder builder = new ReportDataBuilder(this.GetContext().Money.APIDataAgenda, this.GetContext().Money.VersionAsDecimal, false);
         if (!builder.BuildReport())
         {
-            this.SetErrorMessage(builder.ReportTitle());
+            this.SetErrorMessage(builder.ReportTitle);
             return table;
         }
 
@@ -637,7 +637,7 @@ internal sealed class ImportJob
         table.Columns.Add(StringTable.bct(1604421504), typeof(string));
         table.Columns.Add(StringTable.bct(1604388852), typeof(string));
         // Rows are copied in the sort order given by the Select sort string, with an empty filter.
-        foreach (DataRow source in builder.ResultTable().Select(string.Empty, StringTable.bct(1604434494)))
+        foreach (DataRow source in builder.ResultTable.Select(string.Empty, StringTable.bct(1604434494)))
         {
             // Source rows whose value in this column is -1 are skipped. The cast assumes the
             // column holds an int.

@@ -74,8 +74,8 @@ internal sealed class PluginHost
 		get
 		{
 			string format = StringTable.bct(1604435663);
-			string directory = UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdk(ReportParameters.GetSecondValue()));
-			string retVal = string.Format(format, directory, UiHelpers.ControlHelper.bdl(ReportParameters.GetSecondValue()));
+			string directory = UiHelpers.ControlHelper.AppendSeparator(UiHelpers.ControlHelper.DirectoryName(ReportParameters.GetSecondValue()));
+			string retVal = string.Format(format, directory, UiHelpers.ControlHelper.FileNameWithoutExtension(ReportParameters.GetSecondValue()));
 
 			return retVal;
 		}
@@ -113,14 +113,14 @@ internal sealed class PluginHost
 		{
 			Assembly asm = Assembly.LoadFile(PluginPath);
 			m_Plugin = (landario.IPluginBase)asm.CreateInstance(StringTable.bct(1604435541));
-			m_Plugin.ClearData = ReportOptionsValue.ClearOnStart;
+			m_Plugin.ClearData = ReportOptionsValue.ClearOnStart();
 			m_Plugin.FilesToDeletedOnExit = AppSettings.FileNames;
 			m_Plugin.Money = AppSettings.Money;
 			m_Plugin.OtherSettings = OtherSettings;
 			m_Plugin.ProgramPath = AppSettings.BaseDirectory;
-			m_Plugin.ReportDataSet = ReportOptionsValue.DataTables;
-			m_Plugin.ReportDatumDo = ReportOptionsValue.PeriodEnd;
-			m_Plugin.ReportDatumOd = ReportOptionsValue.PeriodStart;
+			m_Plugin.ReportDataSet = ReportOptionsValue.DataTables();
+			m_Plugin.ReportDatumDo = ReportOptionsValue.PeriodEnd();
+			m_Plugin.ReportDatumOd = ReportOptionsValue.PeriodStart();
 			m_Plugin.TempPath = AppSettings.TempDirectory;
 			m_Plugin.UserSettingsFile = AppSettings.AgendaFileName;
 			m_Plugin.ZiskovostProgramVersion = AppSettings.ProductVersion;

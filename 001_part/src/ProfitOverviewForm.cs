@@ -1555,37 +1555,37 @@ internal sealed class ProfitOverviewForm : Form
 			return;
 		}
 		ConfigFile config = new ConfigFile(string.Empty, false);
-		config.sq(Str(1604401889), Str(1604336770), (int)GetCurrentView(), false);
-		config.sq(Str(1604401889), Str(1604336815), (int)zobrazenePrehledy, false);
-		config.sq(Str(1604401889), Str(1604336715), (int)TOPPrehledPocetPrikaz, false);
-		config.sq(Str(1604401889), Str(1604336747), comboViewSelector.SelectedIndex, false);
+		config.Write(Str(1604401889), Str(1604336770), (int)GetCurrentView(), false);
+		config.Write(Str(1604401889), Str(1604336815), (int)zobrazenePrehledy, false);
+		config.Write(Str(1604401889), Str(1604336715), (int)TOPPrehledPocetPrikaz, false);
+		config.Write(Str(1604401889), Str(1604336747), comboViewSelector.SelectedIndex, false);
 		switch (GetCurrentView())
 		{
 			case ViewKind.Summary:
-				config.sq(Str(1604401889), Str(1604336652), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridSummary, BS_Data)), false);
+				config.Write(Str(1604401889), Str(1604336652), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridSummary, BS_Data)), false);
 				break;
 			case ViewKind.Details:
 				switch ((ComboViewIndex)comboViewSelector.SelectedIndex)
 				{
 					case ComboViewIndex.Documents:
-						config.sq(Str(1604401889), Str(1604336680), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridDocuments, BS_Statistiky)), false);
+						config.Write(Str(1604401889), Str(1604336680), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridDocuments, BS_Statistiky)), false);
 						break;
 					case ComboViewIndex.DocumentsAndItems:
-						config.sq(Str(1604401889), Str(1604336680), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridDocuments, BS_Statistiky)), false);
-						config.sq(Str(1604401889), Str(1604337110), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridItems, BS_Triedy)), false);
+						config.Write(Str(1604401889), Str(1604336680), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridDocuments, BS_Statistiky)), false);
+						config.Write(Str(1604401889), Str(1604337110), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridItems, BS_Triedy)), false);
 						break;
 					case ComboViewIndex.Items:
-						config.sq(Str(1604401889), Str(1604337110), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridItems, BS_Triedy)), false);
+						config.Write(Str(1604401889), Str(1604337110), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridItems, BS_Triedy)), false);
 						break;
 				}
 				break;
 			case ViewKind.Top:
-				config.sq(Str(1604401889), Str(1604337140), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridTop, BS_ASLRC)), false);
+				config.Write(Str(1604401889), Str(1604337140), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridTop, BS_ASLRC)), false);
 				break;
 		}
-		config.cea();
-		PluginHost host = new PluginHost(CurrentApp.Context, CurrentApp, session.ccu(), config.sq());
-		config.sr();
+		config.Save();
+		PluginHost host = new PluginHost(CurrentApp.Context, CurrentApp, session.ccu(), config.GetText());
+		config.Close();
 		host.RunPlugin();
 		Cursor = Cursors.Default;
 	}

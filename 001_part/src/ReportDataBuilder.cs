@@ -157,6 +157,18 @@ internal sealed class ReportDataBuilder
 			}
 		}
 
+		// Prvky, jejichž rodič přišel v pořadí až po nich, visí zatím pod kořenem: přesun pod rodiče
+		List<XmlNode> orphans = new List<XmlNode>();
+		foreach (XmlNode nod in xmlRoot.ChildNodes) { orphans.Add(nod); }
+		foreach (XmlNode nod in orphans)
+		{
+			int ParentItem = XmlConvert.ToInt32(nod.Attributes.GetNamedItem(StringTable.bct(1604388809)).InnerText);
+			XmlNode nodSmer = ParentItem == 0 ? null : xmlDoc.SelectSingleNode(string.Format(StringTable.bct(1604388737), ParentItem));
+			XmlNode nodUp = nodSmer;
+			while (nodUp != null && nodUp != nod) { nodUp = nodUp.ParentNode; }
+			if (nodSmer != null && nodUp == null) { nodSmer.AppendChild(nod); }
+		}
+
 		// Načtení struktury do tabulky
 		XmlReader reader = XmlReader.Create(new StringReader(xmlDoc.InnerXml));
 		using (reader)
@@ -170,7 +182,7 @@ internal sealed class ReportDataBuilder
 					row[StringTable.bct(1604394223)] = Guid.NewGuid();
 					row[StringTable.bct(1604388809)] = XmlConvert.ToInt32(reader.GetAttribute(StringTable.bct(1604388809)));
 					row[StringTable.bct(1604388856)] = XmlConvert.ToInt32(reader.GetAttribute(StringTable.bct(1604388856)));
-					row[StringTable.bct(1604388777)] = XmlConvert.ToInt32(reader.GetAttribute(StringTable.bct(1604388777)));
+					row[StringTable.bct(1604388777)] = reader.Depth;
 					row[StringTable.bct(1604388852)] = (int)row[StringTable.bct(1604388777)] == 1 ? reader.GetAttribute(StringTable.bct(1604388852)) : string.Format(StringTable.bct(1604388686), string.Empty.PadLeft((int)row[StringTable.bct(1604388777)] - 1, IndentChar), reader.GetAttribute(StringTable.bct(1604388852)));
 					row[StringTable.bct(1604388732)] = reader.GetAttribute(StringTable.bct(1604388852));
 					row[StringTable.bct(1604388829)] = XmlConvert.ToInt32(reader.GetAttribute(StringTable.bct(1604388829)));

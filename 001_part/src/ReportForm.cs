@@ -88,7 +88,7 @@ internal sealed class ReportForm : System.Windows.Forms.Form
 		RepTemp.zf(true);
 		RepTemp.zg(true);
 		RepTemp.zh(true);
-		RepTemp.yw(Report.agg().IsDebugMode);
+		RepTemp.SetDebugMode(Report.agg().IsDebugMode);
 		RepTemp.zm();
 
 		Cursor = System.Windows.Forms.Cursors.Default;

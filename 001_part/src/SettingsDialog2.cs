@@ -153,7 +153,7 @@ internal sealed class SettingsDialog2 : Form
         // The data connection stays open for the whole load because SetJob7, SetJob17 and the
         // FilterManager look up names in the agenda. It is closed again near the end of this
         // method.
-        GetSettings().GetSession().Money().ConnectData();
+        GetSettings().GetSession().Money.ConnectData();
 
         // configuration data
         this.numericInput1.Value = GetSettings().GetNumber();
@@ -289,7 +289,7 @@ internal sealed class SettingsDialog2 : Form
         this.checkBoxFlag15.Checked = GetSettings().GetFlag15();
 
         // filter
-        FilterManager filterManager = new FilterManager(GetSettings().GetSession().Money().APIDataAgenda, GetSettings().GetSession().Money().VersionAsDecimal, GetSettings().GetSession().Money().APIYear.Year, AppResources.Zasoby, GetSettings().GetFilterFile16());
+        FilterManager filterManager = new FilterManager(GetSettings().GetSession().Money.APIDataAgenda, GetSettings().GetSession().Money.VersionAsDecimal, GetSettings().GetSession().Money.APIYear.Year, AppResources.Zasoby, GetSettings().GetFilterFile16());
         filterManager.LoadEntries();
         this.checkBoxActive16.Checked = GetSettings().GetActive16();
         this.checkBoxUse16.Checked = GetSettings().GetUse16();
@@ -304,7 +304,7 @@ internal sealed class SettingsDialog2 : Form
         // Applies the enable rules once, now that every row is filled.
         OnlyChecks();
 
-        GetSettings().GetSession().Money().DisconnectData();
+        GetSettings().GetSession().Money.DisconnectData();
 
         loading = false;
     }
@@ -792,13 +792,13 @@ internal sealed class SettingsDialog2 : Form
     {
         string result = string.Empty;
         this.Cursor = Cursors.WaitCursor;
-        GetSettings().GetSession().Money().ConnectData();
+        GetSettings().GetSession().Money.ConnectData();
         ImportJob job = new ImportJob(GetSettings().GetSession(), BrowseTarget.FileNameTemplate, false);
         if (job.RunEditDialog())
         {
             result = job.ExpandTemplate(job.GetSelectedRows()[0][StringTable.Get(1604414832)].ToString(), (bool)job.GetSelectedRows()[0][StringTable.Get(1604414829)], (int)job.GetSelectedRows()[0][StringTable.Get(1604414822)], second);
         }
-        GetSettings().GetSession().Money().DisconnectData();
+        GetSettings().GetSession().Money.DisconnectData();
         this.Cursor = Cursors.Default;
         return result;
     }
@@ -828,7 +828,7 @@ internal sealed class SettingsDialog2 : Form
     /// </summary>
     private void ToggleJob7()
     {
-        GetSettings().GetSession().Money().ConnectData();
+        GetSettings().GetSession().Money.ConnectData();
         if ((int)pathTextBox7.Tag == 0)
         {
             string name = string.Empty;
@@ -843,7 +843,7 @@ internal sealed class SettingsDialog2 : Form
             SetJob7(0, pathTextBox7.Path);
         }
         OnlyChecks();
-        GetSettings().GetSession().Money().DisconnectData();
+        GetSettings().GetSession().Money.DisconnectData();
     }
 
     /// <summary>
@@ -917,14 +917,14 @@ internal sealed class SettingsDialog2 : Form
     /// </summary>
     private void SelectJobName8()
     {
-        GetSettings().GetSession().Money().ConnectData();
+        GetSettings().GetSession().Money.ConnectData();
         string name = string.Empty;
         int id = 0;
         if (SelectJob(out name, out id))
         {
             pathTextBox8.Path = name;
         }
-        GetSettings().GetSession().Money().DisconnectData();
+        GetSettings().GetSession().Money.DisconnectData();
     }
 
     /// <summary>
@@ -1086,14 +1086,14 @@ internal sealed class SettingsDialog2 : Form
     private void SelectFilter16()
     {
         this.Cursor = Cursors.WaitCursor;
-        GetSettings().GetSession().Money().ConnectData();
-        FilterManager filterManager = new FilterManager(GetSettings().GetSession().Money().APIDataAgenda, GetSettings().GetSession().Money().VersionAsDecimal, GetSettings().GetSession().Money().APIYear.Year, AppResources.Zasoby, pathTextBox16.Tag.ToString());
+        GetSettings().GetSession().Money.ConnectData();
+        FilterManager filterManager = new FilterManager(GetSettings().GetSession().Money.APIDataAgenda, GetSettings().GetSession().Money.VersionAsDecimal, GetSettings().GetSession().Money.APIYear.Year, AppResources.Zasoby, pathTextBox16.Tag.ToString());
         if (filterManager.ShowFilterDialog())
         {
             pathTextBox16.Tag = filterManager.GetFilePath();
             pathTextBox16.Path = filterManager.BuildDescription();
         }
-        GetSettings().GetSession().Money().DisconnectData();
+        GetSettings().GetSession().Money.DisconnectData();
         this.Cursor = Cursors.Default;
     }
 
@@ -1119,7 +1119,7 @@ internal sealed class SettingsDialog2 : Form
     /// </summary>
     private void ToggleJob17()
     {
-        GetSettings().GetSession().Money().ConnectData();
+        GetSettings().GetSession().Money.ConnectData();
         if ((int)pathTextBox17.Tag == 0)
         {
             string name = string.Empty;
@@ -1134,7 +1134,7 @@ internal sealed class SettingsDialog2 : Form
             SetJob17(0);
         }
         OnlyChecks();
-        GetSettings().GetSession().Money().DisconnectData();
+        GetSettings().GetSession().Money.DisconnectData();
     }
 
     private void button1_Click(object sender, EventArgs e)
@@ -1150,8 +1150,8 @@ internal sealed class SettingsDialog2 : Form
     {
         AgendaSession session = GetSettings().GetSession();
         string format = StringTable.Get(1604439015);
-        string userName = GetSettings().GetSession().LoginChecker().GetUserName();
-        session.ShowInfoMessage(string.Format(format, userName, GetSettings().GetSession().LoginChecker().GetSerialNumber(), Environment.NewLine));
+        string userName = GetSettings().GetSession().LoginChecker.GetUserName();
+        session.ShowInfoMessage(string.Format(format, userName, GetSettings().GetSession().LoginChecker.GetSerialNumber(), Environment.NewLine));
     }
     #endregion helpers
 

@@ -71,6 +71,36 @@ internal static partial class StringTable
 		seed += key;
 	}
 
+	[Flags]
+	private enum FrameFlags
+	{
+		RuntimeCaller = 1,
+		Verified = 2,
+		Unverified = 4
+	}
+
+	/// <summary>
+	/// The text stands hidden: "_" and the id's decimal digits.
+	/// </summary>
+	internal static string bct(int id)
+	{
+		return "_" + id.ToString();
+	}
+
+	internal static string Get(int id)
+	{
+		return bct(id);
+	}
+
+	/// <summary>
+	/// Whether the trace has a frame with a method at the index.
+	/// </summary>
+	private static bool bct(StackTrace trace, int index)
+	{
+		StackFrame frame = trace.GetFrame(index);
+		return frame != null && frame.GetMethod() != null;
+	}
+
 	private sealed class StreamBuffer
 	{
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
 
-using PluginBase;
 
 /// <summary>
 /// Summary row of amounts with currency, a sign-coloured balance, a unit, a rate, a captioned

@@ -253,7 +253,7 @@ internal sealed class SummaryReport
         bool result = false;
 
         resultForm = new ProfitOverviewForm();
-        resultForm.CurrentApp(this);
+        resultForm.CurrentApp = this;
         resultForm.TopLevel = false;
         resultForm.Parent = parent;
         resultForm.FormBorderStyle = FormBorderStyle.None;
@@ -275,7 +275,7 @@ internal sealed class SummaryReport
 
     public void CloseReportForm()
     {
-        Context().acu(true);
+        Context().IsLicensed = true;
         if (resultForm != null)
         {
             resultForm.Close();
@@ -286,26 +286,26 @@ internal sealed class SummaryReport
 
     public void LoadReport()
     {
-        Context().acu(false);
+        Context().IsLicensed = false;
 
         ResetLog();
 
-        Context().Money().ConnectData();
+        Context().Money.ConnectData();
         // IsDirty is set when processing did not complete.
         IsDirty(!Process());
         // If IsLicensed is true after the run, its message replaces any earlier error text.
-        if (Context().IsLicensed()) { LastError(StringTable.bct(1604448262)); }
-        Context().Money().DisconnectData();
+        if (Context().IsLicensed) { LastError(StringTable.bct(1604448262)); }
+        Context().Money.DisconnectData();
     }
 
     public void RebuildSummary(TOPPrehledTypeEnum type)
     {
-        Context().acu(false);
+        Context().IsLicensed = false;
 
         ResetLog();
 
         IsDirty(!MergeSummaryRows(type));
-        if (Context().IsLicensed()) { LastError(StringTable.bct(1604448262)); }
+        if (Context().IsLicensed) { LastError(StringTable.bct(1604448262)); }
     }
 
     public decimal ComputeVariancePercent(decimal value, decimal basis)
@@ -509,7 +509,7 @@ internal sealed class SummaryReport
                 target[string.Format(StringTable.bct(1604448884), periodId)] = (decimal)target[string.Format(StringTable.bct(1604448884), periodId)] + (decimal)source[string.Format(StringTable.bct(1604448884), periodId)];
             }
 
-            if (Context().ToggleFlags().adl())
+            if (Context().ToggleFlags.GetThirdFlag())
             {
                 target[StringTable.bct(1604399413)] = string.Format(StringTable.bct(1604434635), target[StringTable.bct(1604399413)].ToString(), source[StringTable.bct(1604399413)].ToString());
             }
@@ -542,26 +542,26 @@ internal sealed class SummaryReport
         bool result = false;
         Worker().ReportProgress(0, StringTable.bct(1604418657));
         // In silent mode nothing is recomputed. The last saved snapshot is loaded instead.
-        if (Context().IsSilent())
+        if (Context().IsSilent)
         {
             Worker().ReportProgress(0, StringTable.bct(1604448795));
             if (!LoadSnapshot())
             {
                 return result;
             }
-            if (Context().IsLicensed())
+            if (Context().IsLicensed)
             {
                 return result;
             }
         }
         else
         {
-            filterManager = new FilterManager(Context().Money().APIDataAgenda, Context().Money().VersionAsDecimal, Context().Money().APIYear.Year, AppResources.Zasoby, Options().GetBlockedList());
+            filterManager = new FilterManager(Context().Money.APIDataAgenda, Context().Money.VersionAsDecimal, Context().Money.APIYear.Year, AppResources.Zasoby, Options().GetBlockedList());
             filterManager.LoadEntries();
 
             Options().RebuildFilters();
 
-            if (Context().IsLicensed())
+            if (Context().IsLicensed)
             {
                 return result;
             }
@@ -569,7 +569,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed())
+            if (Context().IsLicensed)
             {
                 return result;
             }
@@ -577,7 +577,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed())
+            if (Context().IsLicensed)
             {
                 return result;
             }
@@ -585,7 +585,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed())
+            if (Context().IsLicensed)
             {
                 return result;
             }
@@ -593,7 +593,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed())
+            if (Context().IsLicensed)
             {
                 return result;
             }
@@ -602,7 +602,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed())
+            if (Context().IsLicensed)
             {
                 return result;
             }
@@ -610,7 +610,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed())
+            if (Context().IsLicensed)
             {
                 return result;
             }
@@ -624,7 +624,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed())
+            if (Context().IsLicensed)
             {
                 return result;
             }
@@ -673,15 +673,15 @@ internal sealed class SummaryReport
         settings[StringTable.bct(1604449043)] = IsFiltered();
         settings[StringTable.bct(1604449080)] = Log();
         settings[StringTable.bct(1604449071)] = HasChanges();
-        settings[StringTable.bct(1604449492)] = Context().ToggleFlags().adk();
+        settings[StringTable.bct(1604449492)] = Context().ToggleFlags.GetSecondFlag();
         settings[StringTable.bct(1604449535)] = RowCount();
         settings[StringTable.bct(1604449504)] = ItemCount();
         settings.AcceptChanges();
 
         Guid snapshotId = Guid.NewGuid();
         // Each save targets a fresh Guid-named path under the temp directory.
-        Context().acr(string.Format(StringTable.bct(1604434635), Context().TempDirectory(), snapshotId.ToString()));
-        string fileName = string.Format(StringTable.bct(1604449418), Context().ConfigName());
+        Context().ConfigName = string.Format(StringTable.bct(1604434635), Context().TempDirectory, snapshotId.ToString());
+        string fileName = string.Format(StringTable.bct(1604449418), Context().ConfigName);
         try
         {
             // FileMode.Create overwrites an existing snapshot.
@@ -698,7 +698,7 @@ internal sealed class SummaryReport
             return result;
         }
 
-        fileName = string.Format(StringTable.bct(1604449285), Context().ConfigName());
+        fileName = string.Format(StringTable.bct(1604449285), Context().ConfigName);
 
         store = null;
         try
@@ -730,7 +730,7 @@ internal sealed class SummaryReport
         ISettingsStore store;
         bool result = false;
 
-        string fileName = string.Format(StringTable.bct(1604449418), Context().ConfigName());
+        string fileName = string.Format(StringTable.bct(1604449418), Context().ConfigName);
         try
         {
             XmlReaderSettings readerSettings = new XmlReaderSettings();
@@ -765,11 +765,11 @@ internal sealed class SummaryReport
         IsFiltered((bool)settings[StringTable.bct(1604449043)]);
         Log(settings[StringTable.bct(1604449080)].ToString());
         HasChanges((bool)settings[StringTable.bct(1604449071)]);
-        Context().ToggleFlags().adk((bool)settings[StringTable.bct(1604449492)]);
+        Context().ToggleFlags.SetSecondFlag((bool)settings[StringTable.bct(1604449492)]);
         RowCount((int)settings[StringTable.bct(1604449535)]);
         ItemCount((int)settings[StringTable.bct(1604449504)]);
 
-        fileName = string.Format(StringTable.bct(1604449285), Context().ConfigName());
+        fileName = string.Format(StringTable.bct(1604449285), Context().ConfigName);
 
         store = null;
         try
@@ -806,7 +806,7 @@ internal sealed class SummaryReport
 
         foreach (MonS3APIYear year in ordered)
         {
-            if (Context().IsLicensed())
+            if (Context().IsLicensed)
             {
                 return result;
             }
@@ -820,7 +820,7 @@ internal sealed class SummaryReport
                             return result;
                         }
                     }
-                    if (Context().IsLicensed())
+                    if (Context().IsLicensed)
                     {
                         return result;
                     }
@@ -832,7 +832,7 @@ internal sealed class SummaryReport
                             return result;
                         }
                     }
-                    if (Context().IsLicensed())
+                    if (Context().IsLicensed)
                     {
                         return result;
                     }
@@ -844,7 +844,7 @@ internal sealed class SummaryReport
                             return result;
                         }
                     }
-                    if (Context().IsLicensed())
+                    if (Context().IsLicensed)
                     {
                         return result;
                     }
@@ -881,7 +881,7 @@ internal sealed class SummaryReport
         // This line is inserted at the top of the log, ahead of lines written during loading.
         if (HasChanges())
         {
-            if (Context().LoginChecker().cll())
+            if (Context().LoginChecker.cll())
             {
                 AddLogLine(StringTable.bct(1604449723), true);
             }
@@ -1125,7 +1125,7 @@ internal sealed class SummaryReport
         conditions = new string[2];
         conditions[0] = string.Format(StringTable.bct(1604433923), year.Year);
         conditions[1] = string.Format(StringTable.bct(1604446797), ColumnNames().bbi);
-        where = AgendaQueries.ax.aal(conditions);
+        where = AgendaQueries.Conditions.Create(conditions);
         // The date range is added only when summary mode is on. Otherwise the year condition alone
         // limits the documents.
         if (Options().GetShowSummary())
@@ -1184,7 +1184,7 @@ internal sealed class SummaryReport
         while (true)
         {
             page++;
-            documents = AgendaQueries.aak(Context().Money().APIDataAgenda, tableName, where, null, null, offset, pageSize);
+            documents = AgendaQueries.Select(Context().Money.APIDataAgenda, tableName, where, null, null, offset, pageSize);
 
             if (documents == null)
             {
@@ -1203,7 +1203,7 @@ internal sealed class SummaryReport
                 {
                     Worker().ReportProgress(0, string.Format(StringTable.bct(1604447204), label, year.Year, page > 1 ? string.Format(StringTable.bct(1604447053), page) : string.Empty, processed, Percent(count, position)));
                 }
-                if (Context().IsLicensed())
+                if (Context().IsLicensed)
                 {
                     return result;
                 }
@@ -1223,7 +1223,7 @@ internal sealed class SummaryReport
         if (section == SectionKind.Orders)
         {
             Dictionary<int, int> linkedIds = CollectLinkedDocuments(year);
-            if (Context().IsLicensed())
+            if (Context().IsLicensed)
             {
                 return result;
             }
@@ -1238,7 +1238,7 @@ internal sealed class SummaryReport
                 {
                     Worker().ReportProgress(0, string.Format(StringTable.bct(1604447101), count, label, Percent(count, position)));
                 }
-                if (Context().IsLicensed())
+                if (Context().IsLicensed)
                 {
                     return result;
                 }
@@ -1251,7 +1251,7 @@ internal sealed class SummaryReport
                 conditions[4] = StringTable.bct(1604446725);
                 conditions[5] = StringTable.bct(1604446772);
                 conditions[6] = StringTable.bct(1604447028);
-                where = AgendaQueries.ax.aal(conditions);
+                where = AgendaQueries.Conditions.Create(conditions);
                 if (Options().GetShowSummary())
                 {
                     where.AddOperatorAND();
@@ -1265,7 +1265,7 @@ internal sealed class SummaryReport
 
                 // Offset 0 with size -1 asks for all rows at once; this per-document lookup is not
                 // paged.
-                documents = AgendaQueries.aak(Context().Money().APIDataAgenda, tableName, where, null, null, 0, -1);
+                documents = AgendaQueries.Select(Context().Money.APIDataAgenda, tableName, where, null, null, 0, -1);
                 if (documents != null)
                 {
                     if (!ProcessDocument(documents, section, year, processedIds))
@@ -1383,7 +1383,7 @@ internal sealed class SummaryReport
         filter[0] = string.Format(StringTable.bct(1604433923), year.Year);
         filter[1] = string.Format(StringTable.bct(1604421383), documentId);
         filter[2] = StringTable.bct(1604447635);
-        items = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447714), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        items = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447714), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
         if (items != null)
         {
             do
@@ -1397,7 +1397,7 @@ internal sealed class SummaryReport
                     filter[1] = StringTable.bct(1604447653);
                     filter[2] = string.Format(StringTable.bct(1604447562), documentId);
                     filter[3] = string.Format(StringTable.bct(1604447601), items.GetColByName(StringTable.bct(1604447590)).AsInt);
-                    template = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                    template = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                     if (template == null)
                     {
                         AddLogLine(string.Format(StringTable.bct(1604447497), year.Year, documentId, items.GetColByName(StringTable.bct(1604402192)).AsString));
@@ -1416,14 +1416,14 @@ internal sealed class SummaryReport
                     filter[2] = string.Format(StringTable.bct(1604447870), documentId);
                     filter[3] = StringTable.bct(1604447840);
                     filter[4] = string.Format(StringTable.bct(1604447766), items.GetColByName(StringTable.bct(1604447804)).AsInt);
-                    orderItem = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447924), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                    orderItem = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447924), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                     // An unlinked item is treated as linked when a link record of the matching
                     // kind exists. Its template is then read from the year named in that record,
                     // and a null year skips the item silently.
                     if (orderItem != null && orderItem.GetColByName(StringTable.bct(1604447791)).AsString == StringTable.bct(1604401549))
                     {
                         linked = true;
-                        linkedYear = AgendaQueries.aak(Context().Money().APIDataAgenda, orderItem.GetColByName(StringTable.bct(1604448221)).AsString);
+                        linkedYear = AgendaQueries.GetYear(Context().Money.APIDataAgenda, orderItem.GetColByName(StringTable.bct(1604448221)).AsString);
                         if (linkedYear == null)
                         {
                             continue;
@@ -1433,7 +1433,7 @@ internal sealed class SummaryReport
                         filter[1] = StringTable.bct(1604448203);
                         filter[2] = string.Format(StringTable.bct(1604447562), orderItem.GetColByName(StringTable.bct(1604448240)).AsInt);
                         filter[3] = string.Format(StringTable.bct(1604447601), orderItem.GetColByName(StringTable.bct(1604448236)).AsInt);
-                        template = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                        template = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                         if (template == null)
                         {
                             AddLogLine(string.Format(StringTable.bct(1604448156), year.Year, documentId, orderItem.GetColByName(StringTable.bct(1604448240)).AsInt, linkedYear.Year));
@@ -1542,7 +1542,7 @@ internal sealed class SummaryReport
         filter[0] = string.Format(StringTable.bct(1604433923), year.Year);
         filter[1] = string.Format(StringTable.bct(1604421383), documentId);
         filter[2] = StringTable.bct(1604447635);
-        items = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604444391), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        items = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604444391), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
         if (items != null)
         {
             do
@@ -1556,7 +1556,7 @@ internal sealed class SummaryReport
                     filter[1] = StringTable.bct(1604444308);
                     filter[2] = string.Format(StringTable.bct(1604447562), documentId);
                     filter[3] = string.Format(StringTable.bct(1604447601), items.GetColByName(StringTable.bct(1604447590)).AsInt);
-                    template = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                    template = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                     if (template == null)
                     {
                         AddLogLine(string.Format(StringTable.bct(1604444349), year.Year, documentId, items.GetColByName(StringTable.bct(1604402192)).AsString));
@@ -1572,11 +1572,11 @@ internal sealed class SummaryReport
                     filter[2] = string.Format(StringTable.bct(1604447870), documentId);
                     filter[3] = StringTable.bct(1604447840);
                     filter[4] = string.Format(StringTable.bct(1604447766), items.GetColByName(StringTable.bct(1604447804)).AsInt);
-                    orderItem = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447924), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                    orderItem = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447924), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                     if (orderItem != null && orderItem.GetColByName(StringTable.bct(1604447791)).AsString == StringTable.bct(1604401554))
                     {
                         linked = true;
-                        linkedYear = AgendaQueries.aak(Context().Money().APIDataAgenda, orderItem.GetColByName(StringTable.bct(1604448221)).AsString);
+                        linkedYear = AgendaQueries.GetYear(Context().Money.APIDataAgenda, orderItem.GetColByName(StringTable.bct(1604448221)).AsString);
                         if (linkedYear == null)
                         {
                             continue;
@@ -1586,7 +1586,7 @@ internal sealed class SummaryReport
                         filter[1] = StringTable.bct(1604448203);
                         filter[2] = string.Format(StringTable.bct(1604447562), orderItem.GetColByName(StringTable.bct(1604448240)).AsInt);
                         filter[3] = string.Format(StringTable.bct(1604447601), orderItem.GetColByName(StringTable.bct(1604448236)).AsInt);
-                        template = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                        template = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                         if (template == null)
                         {
                             AddLogLine(string.Format(StringTable.bct(1604444619), year.Year, documentId, orderItem.GetColByName(StringTable.bct(1604448240)).AsInt, linkedYear.Year));
@@ -1692,7 +1692,7 @@ internal sealed class SummaryReport
         filter[2] = string.Format(StringTable.bct(1604447562), documentId);
         filter[3] = StringTable.bct(1604444877);
 
-        items = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        items = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         if (items != null)
         {
@@ -1779,7 +1779,7 @@ internal sealed class SummaryReport
         filter[1] = string.Format(StringTable.bct(1604421383), documentId);
         filter[2] = StringTable.bct(1604444877);
 
-        items = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604444789), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        items = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604444789), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         if (items != null)
         {
@@ -1850,12 +1850,12 @@ internal sealed class SummaryReport
 
         // With the flag on and a non-zero document percentage, the margin is replaced by that
         // percentage of it, as for item rows.
-        if (Context().ToggleFlags().adk() && (decimal)document[StringTable.bct(1604445168)] != new decimal(0))
+        if (Context().ToggleFlags.GetSecondFlag() && (decimal)document[StringTable.bct(1604445168)] != new decimal(0))
         {
             document[StringTable.bct(1604395596)] = Math.Round(PercentOf((decimal)document[StringTable.bct(1604395596)], (decimal)document[StringTable.bct(1604445168)]), 2, MidpointRounding.AwayFromZero);
         }
 
-        if (!Context().LoginChecker().cll())
+        if (!Context().LoginChecker.cll())
         {
             document[StringTable.bct(1604395659)] = 0;
             document[StringTable.bct(1604395596)] = 0;
@@ -2192,7 +2192,7 @@ internal sealed class SummaryReport
 
         // When the flag is on and the document carries a percentage, the margins become that
         // percentage of the margin. A margin of 200 at 10 becomes 20.00.
-        if (Context().ToggleFlags().adk() && (decimal)document[StringTable.bct(1604445168)] != new decimal(0))
+        if (Context().ToggleFlags.GetSecondFlag() && (decimal)document[StringTable.bct(1604445168)] != new decimal(0))
         {
             row[StringTable.bct(1604409490)] = Math.Round(PercentOf((decimal)row[StringTable.bct(1604409490)], (decimal)document[StringTable.bct(1604445168)]), 2, MidpointRounding.AwayFromZero);
             row[StringTable.bct(1604409526)] = Math.Round(PercentOf((decimal)row[StringTable.bct(1604409526)], (decimal)document[StringTable.bct(1604445168)]), 2, MidpointRounding.AwayFromZero);
@@ -2237,7 +2237,7 @@ internal sealed class SummaryReport
 
         // Without the permission checked by cll, the cost, margin and percentage columns are
         // zeroed before the row reaches any summary.
-        if (!Context().LoginChecker().cll())
+        if (!Context().LoginChecker.cll())
         {
             row[StringTable.bct(1604396905)] = 0;
             row[StringTable.bct(1604396834)] = 0;
@@ -2267,7 +2267,7 @@ internal sealed class SummaryReport
         filter[5] = StringTable.bct(1604447819);
         filter[6] = StringTable.bct(1604445306);
         filter[7] = StringTable.bct(1604445281);
-        MonS3APIDataSelectResult orders = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447924), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        MonS3APIDataSelectResult orders = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447924), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         result = (orders != null);
 
@@ -2309,13 +2309,13 @@ internal sealed class SummaryReport
     {
         bool result = false;
 
-        ReportDataBuilder builder = new ReportDataBuilder(Context().Money().APIDataAgenda, Context().Money().VersionAsDecimal, false);
+        ReportDataBuilder builder = new ReportDataBuilder(Context().Money.APIDataAgenda, Context().Money.VersionAsDecimal, false);
 
         // If the group tree cannot be built, the builder's title becomes the error text and the
         // whole load fails.
         if (!builder.BuildReport())
         {
-            LastError(builder.ReportTitle());
+            LastError(builder.ReportTitle);
             return result;
         }
 
@@ -2343,7 +2343,7 @@ internal sealed class SummaryReport
 
         foreach (string column in columns)
         {
-            builder.ResultTable().Columns.Add(column, typeof(decimal));
+            builder.ResultTable.Columns.Add(column, typeof(decimal));
         }
 
         DataTable summary = DataTables().Tables[StringTable.bct(1604448643)];
@@ -2364,11 +2364,11 @@ internal sealed class SummaryReport
             filter = new string[2];
             filter[0] = string.Format(StringTable.bct(1604448276), activityId);
             filter[1] = string.Format(StringTable.bct(1604421383), centerId);
-            stockItem = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604445229), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+            stockItem = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604445229), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
             if (stockItem != null)
             {
                 groupNumber = stockItem.GetColByName(StringTable.bct(1604445658)).AsInt;
-                groups = builder.ResultTable().Select(string.Format(StringTable.bct(1604445640), groupNumber, activityId));
+                groups = builder.ResultTable.Select(string.Format(StringTable.bct(1604445640), groupNumber, activityId));
                 if (groups.Length != 0)
                 {
                     // Walks from the stock group up through its parents, adding the row's figures
@@ -2376,14 +2376,14 @@ internal sealed class SummaryReport
                     parentId = (int)groups[0][StringTable.bct(1604388753)];
                     do
                     {
-                        parentId = AddToGroup(parentId, stockRow, builder.ResultTable(), columns);
+                        parentId = AddToGroup(parentId, stockRow, builder.ResultTable, columns);
                     } while (parentId != 0);
                 }
             }
         }
 
         DataRow groupRow = null;
-        foreach (DataRow source in builder.ResultTable().Select(StringTable.bct(1604445678), StringTable.bct(1604434494)))
+        foreach (DataRow source in builder.ResultTable.Select(StringTable.bct(1604445678), StringTable.bct(1604434494)))
         {
             // Group rows are added only when no row with that key exists yet, as the (type, key)
             // primary key would reject duplicates.
@@ -2400,7 +2400,7 @@ internal sealed class SummaryReport
                 groupRow[StringTable.bct(1604395596)] = source[StringTable.bct(1604395596)];
                 // Without the cll permission, the percentages are zeroed, but the cost and margin
                 // copied above are kept as the builder summed them.
-                if (!Context().LoginChecker().cll())
+                if (!Context().LoginChecker.cll())
                 {
                     groupRow[StringTable.bct(1604395630)] = 0;
                     groupRow[StringTable.bct(1604395578)] = 0;
@@ -2611,7 +2611,7 @@ internal sealed class SummaryReport
                             filter = new string[2];
                             filter[0] = string.Format(StringTable.bct(1604433923), year.Year);
                             filter[1] = string.Format(StringTable.bct(1604445539), key);
-                            lookup = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604433940), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                            lookup = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604433940), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                             if (lookup != null)
                             {
                                 name = lookup.GetColByName(StringTable.bct(1604388852)).AsString;
@@ -2657,7 +2657,7 @@ internal sealed class SummaryReport
                             filter = new string[2];
                             filter[0] = string.Format(StringTable.bct(1604433923), year.Year);
                             filter[1] = string.Format(StringTable.bct(1604445539), key);
-                            lookup = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604433956), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                            lookup = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604433956), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                             if (lookup != null)
                             {
                                 name = lookup.GetColByName(StringTable.bct(1604388852)).AsString;
@@ -2675,7 +2675,7 @@ internal sealed class SummaryReport
                             filter = new string[2];
                             filter[0] = string.Format(StringTable.bct(1604433923), year.Year);
                             filter[1] = string.Format(StringTable.bct(1604445539), key);
-                            lookup = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604434386), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                            lookup = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604434386), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                             if (lookup != null)
                             {
                                 name = lookup.GetColByName(StringTable.bct(1604388852)).AsString;
@@ -2693,7 +2693,7 @@ internal sealed class SummaryReport
                         filter = new string[2];
                         filter[0] = string.Format(StringTable.bct(1604448276), (int)source[StringTable.bct(1604396411)]);
                         filter[1] = string.Format(StringTable.bct(1604421383), (int)source[StringTable.bct(1604396298)]);
-                        lookup = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604445229), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                        lookup = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604445229), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                         if (lookup != null)
                         {
                             stockQuantity = lookup.GetColByName(StringTable.bct(1604448916)).AsDecimal;
@@ -2709,7 +2709,7 @@ internal sealed class SummaryReport
                             name = string.Empty;
                             filter = new string[1];
                             filter[0] = string.Format(StringTable.bct(1604445698), key);
-                            lookup = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604434368), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                            lookup = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604434368), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                             if (lookup != null)
                             {
                                 name = lookup.GetColByName(StringTable.bct(1604402192)).AsString;
@@ -2795,7 +2795,7 @@ internal sealed class SummaryReport
                 }
             }
 
-            if (!Context().LoginChecker().cll())
+            if (!Context().LoginChecker.cll())
             {
                 target[StringTable.bct(1604395659)] = 0;
                 target[StringTable.bct(1604395596)] = 0;
@@ -2815,14 +2815,14 @@ internal sealed class SummaryReport
 
                 // Period cost and margin are zeroed without the permission, matching the overall
                 // columns above.
-                if (!Context().LoginChecker().cll())
+                if (!Context().LoginChecker.cll())
                 {
                     target[string.Format(StringTable.bct(1604448840), periodId)] = 0;
                     target[string.Format(StringTable.bct(1604448884), periodId)] = 0;
                 }
             }
 
-            if (Context().ToggleFlags().adl())
+            if (Context().ToggleFlags.GetThirdFlag())
             {
                 target[StringTable.bct(1604399413)] = AppendNote(target[StringTable.bct(1604399413)].ToString(), source[StringTable.bct(1604395941)].ToString());
             }
@@ -2888,7 +2888,7 @@ internal sealed class SummaryReport
         filter[1] = string.Format(StringTable.bct(1604327589), item.GetColByName(StringTable.bct(1604327497)).AsString);
         filter[2] = string.Format(StringTable.bct(1604447562), item.GetColByName(StringTable.bct(1604446560)).AsInt);
         filter[3] = string.Format(StringTable.bct(1604327544), item.GetColByName(StringTable.bct(1604447804)).AsInt);
-        rows = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604327604), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        rows = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604327604), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         bool found = false,
             costFound = false;
@@ -2928,7 +2928,7 @@ internal sealed class SummaryReport
                             categoryFilter[1] = string.Format(StringTable.bct(1604327461), rows.GetColByName(StringTable.bct(1604327535)).AsInt);
                             categoryFilter[2] = string.Format(StringTable.bct(1604327892), rows.GetColByName(StringTable.bct(1604327443)).AsInt);
 
-                            category = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604327424), AgendaQueries.ax.aal(categoryFilter), null, null, 0, -1);
+                            category = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604327424), AgendaQueries.Conditions.Create(categoryFilter), null, null, 0, -1);
 
                             if (category != null)
                             {
@@ -2996,7 +2996,7 @@ internal sealed class SummaryReport
         filter[1] = string.Format(StringTable.bct(1604328001), template.GetColByName(StringTable.bct(1604327497)).AsString);
         filter[2] = string.Format(StringTable.bct(1604447562), template.GetColByName(StringTable.bct(1604446560)).AsInt);
         filter[3] = string.Format(StringTable.bct(1604328040), template.GetColByName(StringTable.bct(1604327966)).AsInt);
-        MonS3APIDataSelectResult rows = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        MonS3APIDataSelectResult rows = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         if (rows != null)
         {
@@ -3022,7 +3022,7 @@ internal sealed class SummaryReport
         filter[0] = string.Format(StringTable.bct(1604433923), year.Year);
         filter[1] = string.Format(StringTable.bct(1604421383), item.GetColByName(StringTable.bct(1604388829)).AsInt);
         filter[2] = string.Format(StringTable.bct(1604328040), item.GetColByName(StringTable.bct(1604327966)).AsInt);
-        MonS3APIDataSelectResult rows = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604444789), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        MonS3APIDataSelectResult rows = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604444789), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         if (rows != null)
         {
@@ -3048,7 +3048,7 @@ internal sealed class SummaryReport
         filter[1] = string.Format(StringTable.bct(1604328001), template.GetColByName(StringTable.bct(1604327497)).AsString);
         filter[2] = string.Format(StringTable.bct(1604447562), template.GetColByName(StringTable.bct(1604446560)).AsInt);
         filter[3] = string.Format(StringTable.bct(1604328040), template.GetColByName(StringTable.bct(1604327966)).AsInt);
-        MonS3APIDataSelectResult rows = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        MonS3APIDataSelectResult rows = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         if (rows != null)
         {
@@ -3123,7 +3123,7 @@ internal sealed class SummaryReport
         filter[0] = string.Format(StringTable.bct(1604433923), year.Year);
         filter[1] = string.Format(StringTable.bct(1604421383), item.GetColByName(StringTable.bct(1604388829)).AsInt);
         filter[2] = string.Format(StringTable.bct(1604328040), item.GetColByName(StringTable.bct(1604327966)).AsInt);
-        MonS3APIDataSelectResult rows = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604444789), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        MonS3APIDataSelectResult rows = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604444789), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         if (rows != null)
         {
@@ -3175,7 +3175,7 @@ internal sealed class SummaryReport
         filter[1] = string.Format(StringTable.bct(1604327589), template.GetColByName(StringTable.bct(1604327497)).AsString);
         filter[2] = string.Format(StringTable.bct(1604447562), template.GetColByName(StringTable.bct(1604446560)).AsInt);
         filter[3] = string.Format(StringTable.bct(1604327544), template.GetColByName(StringTable.bct(1604447804)).AsInt);
-        MonS3APIDataSelectResult rows = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604327604), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        MonS3APIDataSelectResult rows = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604327604), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         if (rows != null)
         {
@@ -3198,7 +3198,7 @@ internal sealed class SummaryReport
         string[] filter = new string[2];
         filter[0] = string.Format(StringTable.bct(1604448276), activityId);
         filter[1] = string.Format(StringTable.bct(1604421383), centerId);
-        MonS3APIDataSelectResult stockItem = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604445229), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        MonS3APIDataSelectResult stockItem = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604445229), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         if (stockItem == null)
         {
@@ -3258,7 +3258,7 @@ internal sealed class SummaryReport
         filter[0] = string.Format(StringTable.bct(1604327473), stockItem.GetColByName(StringTable.bct(1604388856)).AsInt);
         filter[1] = string.Format(StringTable.bct(1604327461), stockItem.GetColByName(StringTable.bct(1604388829)).AsInt);
         filter[2] = StringTable.bct(1604328358);
-        MonS3APIDataSelectResult categories = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604327424), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        MonS3APIDataSelectResult categories = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604327424), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         if (categories != null)
         {
@@ -3290,7 +3290,7 @@ internal sealed class SummaryReport
         filter[1] = string.Format(StringTable.bct(1604327461), stockItem.GetColByName(StringTable.bct(1604388829)).AsInt);
         // Sorted descending and limited to one row, so the first row returned belongs to the
         // highest category number.
-        MonS3APIDataSelectResult categories = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604327424), AgendaQueries.ax.aal(filter), null, sort, 0, 1);
+        MonS3APIDataSelectResult categories = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604327424), AgendaQueries.Conditions.Create(filter), null, sort, 0, 1);
 
         if (categories != null)
         {
@@ -3403,7 +3403,7 @@ internal sealed class SummaryReport
         {
             filter = new string[1];
             filter[0] = string.Format(StringTable.bct(1604421383), source.GetColByName(ColumnNames().bbo).AsInt);
-            customer = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604421398), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+            customer = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604421398), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
         }
 
         row[StringTable.bct(1604396014)] = source.GetColByName(StringTable.bct(1604396014)).AsString;
@@ -3502,7 +3502,7 @@ internal sealed class SummaryReport
         row[StringTable.bct(1604445168)] = 0;
         // The percentage is read from the customer's keys only when the flag is on and the
         // document has a customer.
-        if (Context().ToggleFlags().adk() && (int)row[StringTable.bct(1604395846)] != 0 && customer != null)
+        if (Context().ToggleFlags.GetSecondFlag() && (int)row[StringTable.bct(1604395846)] != 0 && customer != null)
         {
             row[StringTable.bct(1604445168)] = ParseSurcharge(customer.GetColByName(StringTable.bct(1604441290)).AsString);
         }
@@ -3564,7 +3564,7 @@ internal sealed class SummaryReport
         Dictionary<int, int> ids = new Dictionary<int, int>();
 
         Worker().ReportProgress(0, StringTable.bct(1604328228));
-        if (Context().IsLicensed())
+        if (Context().IsLicensed)
         {
             return ids;
         }
@@ -3573,13 +3573,13 @@ internal sealed class SummaryReport
         filter[0] = string.Format(StringTable.bct(1604433923), year.Year);
         filter[1] = StringTable.bct(1604444308);
         filter[2] = StringTable.bct(1604328696);
-        MonS3APIDataSelectResult templates = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        MonS3APIDataSelectResult templates = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         if (templates != null)
         {
             do
             {
-                if (Context().IsLicensed())
+                if (Context().IsLicensed)
                 {
                     return ids;
                 }
@@ -3596,19 +3596,19 @@ internal sealed class SummaryReport
         filter[1] = StringTable.bct(1604328684);
         filter[2] = string.Format(StringTable.bct(1604447909), year.Ext);
         filter[3] = StringTable.bct(1604444196);
-        MonS3APIDataSelectResult links = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447924), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+        MonS3APIDataSelectResult links = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447924), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
 
         if (links != null)
         {
             do
             {
-                if (Context().IsLicensed())
+                if (Context().IsLicensed)
                 {
                     return ids;
                 }
                 if (!ids.ContainsKey(links.GetColByName(StringTable.bct(1604328595)).AsInt))
                 {
-                    MonS3APIYear linkedYear = AgendaQueries.aak(Context().Money().APIDataAgenda, links.GetColByName(StringTable.bct(1604448221)).AsString);
+                    MonS3APIYear linkedYear = AgendaQueries.GetYear(Context().Money.APIDataAgenda, links.GetColByName(StringTable.bct(1604448221)).AsString);
                     if (linkedYear != null)
                     {
                         string[] templateFilter = new string[5];
@@ -3619,7 +3619,7 @@ internal sealed class SummaryReport
                         templateFilter[4] = StringTable.bct(1604328696);
                         // A link counts only if the linked template in the linked year matches the
                         // extra condition.
-                        if (AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.ax.aal(templateFilter), null, null, 0, -1) != null)
+                        if (AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604447668), AgendaQueries.Conditions.Create(templateFilter), null, null, 0, -1) != null)
                         {
                             ids.Add(links.GetColByName(StringTable.bct(1604328595)).AsInt, 0);
                         }
@@ -3702,7 +3702,7 @@ internal sealed class SummaryReport
                 {
                     string[] filter = new string[1];
                     filter[0] = string.Format(StringTable.bct(1604421383), customerId);
-                    MonS3APIDataSelectResult customer = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604421398), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                    MonS3APIDataSelectResult customer = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604421398), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                     if (customer != null)
                     {
                         customerNote = customer.GetColByName(StringTable.bct(1604396187)).AsString;
@@ -3725,7 +3725,7 @@ internal sealed class SummaryReport
             {
                 string[] filter = new string[1];
                 filter[0] = string.Format(StringTable.bct(1604421383), customerId);
-                MonS3APIDataSelectResult customer = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604421398), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                MonS3APIDataSelectResult customer = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604421398), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                 if (customer != null)
                 {
                     customerKeys = customer.GetColByName(StringTable.bct(1604441290)).AsString;
@@ -3863,7 +3863,7 @@ internal sealed class SummaryReport
                 string[] filter = new string[2];
                 filter[0] = string.Format(StringTable.bct(1604448276), activityId);
                 filter[1] = string.Format(StringTable.bct(1604421383), centerId);
-                MonS3APIDataSelectResult stockItem = AgendaQueries.aak(Context().Money().APIDataAgenda, StringTable.bct(1604445229), AgendaQueries.ax.aal(filter), null, null, 0, -1);
+                MonS3APIDataSelectResult stockItem = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604445229), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
                 // A centre with no stock record fails the item.
                 if (stockItem == null)
                 {
@@ -3897,11 +3897,11 @@ internal sealed class SummaryReport
 
         if (!Options().GetShowSummary())
         {
-            years.Add(Context().Money().APIYear);
+            years.Add(Context().Money.APIYear);
         }
         else
         {
-            foreach (MonS3APIYear year in (List<MonS3APIYear>)Context().Money().APIDataAgenda.GetYearList())
+            foreach (MonS3APIYear year in (List<MonS3APIYear>)Context().Money.APIDataAgenda.GetYearList())
             {
                 bool include = true;
                 // A year is included when its span overlaps the chosen period at any point.
@@ -3924,7 +3924,7 @@ internal sealed class SummaryReport
         // searched.
         if (years.Count == 0)
         {
-            years.Add(Context().Money().APIYear);
+            years.Add(Context().Money.APIYear);
         }
 
         return years;
@@ -4181,14 +4181,14 @@ internal sealed class SummaryReport
 
                 case DatePreset.ThisWeek:
                     DateTime thisWeek = DateTime.Now;
-                    UiHelpers.ControlHelper.bdf(thisWeek.Date, out weekStart, out weekEnd);
+                    UiHelpers.ControlHelper.GetWeekBounds(thisWeek.Date, out weekStart, out weekEnd);
                     PeriodStart(weekStart);
                     PeriodEnd(weekEnd);
                     break;
 
                 case DatePreset.LastWeek:
                     DateTime lastWeek = DateTime.Now;
-                    UiHelpers.ControlHelper.bdf(lastWeek.Date, out weekStart, out weekEnd);
+                    UiHelpers.ControlHelper.GetWeekBounds(lastWeek.Date, out weekStart, out weekEnd);
                     // Last week is this week's bounds moved back seven days.
                     PeriodStart(weekStart.AddDays(-7));
                     PeriodEnd(weekEnd.AddDays(-7));
@@ -4220,8 +4220,8 @@ internal sealed class SummaryReport
         else
         {
             // Outside summary mode the period is the whole current accounting year.
-            PeriodStart(Context().Money().APIYear.DateFrom);
-            PeriodEnd(Context().Money().APIYear.DateTo);
+            PeriodStart(Context().Money.APIYear.DateFrom);
+            PeriodEnd(Context().Money.APIYear.DateTo);
         }
 
         return true;

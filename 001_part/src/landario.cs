@@ -322,11 +322,11 @@ internal sealed class FilterManager {
                 case EntryMeta.CiselnaHodnota:
                     // Numbers are formatted with the current culture here, unlike the invariant
                     // format used for storage.
-                    description = (description + string.Format("od {0} do {1}", entry.Value.GetValueFrom().ToString(), entry.Value.GetValueTo().ToString()));
+                    description = (description + string.Format(" od {0} do {1}", entry.Value.GetValueFrom().ToString(), entry.Value.GetValueTo().ToString()));
                     break;
                 case EntryMeta.Datum:
                     // An empty date bound (MinValue) is shown as "prázdné" rather than a date.
-                    description = (description + string.Format("od {0} do {1}", ((entry.Value.GetDateFrom() == DateTime.MinValue) ? "prázdné" : entry.Value.GetDateFrom().ToShortDateString()), ((entry.Value.GetDateTo() == DateTime.MinValue) ? "prázdné" : entry.Value.GetDateTo().ToShortDateString())));
+                    description = (description + string.Format(" od {0} do {1}", ((entry.Value.GetDateFrom() == DateTime.MinValue) ? "prázdné" : entry.Value.GetDateFrom().ToShortDateString()), ((entry.Value.GetDateTo() == DateTime.MinValue) ? "prázdné" : entry.Value.GetDateTo().ToShortDateString())));
                     break;
                 case EntryMeta.LogickaHodnota:
                     description = (description + string.Format(" [{0}]", ((entry.Value.GetValuesNotIn() == true) ? "Ano" : "Ne")));
@@ -441,10 +441,9 @@ internal sealed class IniFile {
     public int ReadInt(string section, string key, int defaultValue) {
         int result = defaultValue;
         string text = this.ReadString(section, key, string.Empty);
-        // An empty string counts as missing and keeps the default. Text that fails to parse yields
-        // 0, not the default, because TryParse zeroes its out argument.
-        if ((text != string.Empty)) {
-            Int32.TryParse(text, out result);
+        // An empty string or text that fails to parse counts as missing and keeps the default.
+        if ((text != string.Empty) && !Int32.TryParse(text, out result)) {
+            result = defaultValue;
         }
         return result;
     }
@@ -464,9 +463,11 @@ internal sealed class IniFile {
         decimal result = defaultValue;
         string text = this.ReadString(section, key, string.Empty);
         if ((text != string.Empty)) {
-            // An unparsable value yields 0, not the default. Reading and WriteDecimal both use the
+            // An unparsable value keeps the default. Reading and WriteDecimal both use the
             // current culture, so a file moved between regional settings may not parse.
-            Decimal.TryParse(text, out result);
+            if (!Decimal.TryParse(text, out result)) {
+                result = defaultValue;
+            }
         }
         return result;
     }

@@ -7,6 +7,10 @@ namespace MonS3API
   /// </summary>
   public class MonS3APIDataAgenda : MonS3APIDataBase
   {
+    public MonS3APIDataAgenda(MonS3APIDataMain parent, byte[] objectGUID)
+      : base(parent, objectGUID)
+    {
+    }
     /// <summary>
     /// Nastaví použitou účetní jednotku.
     /// </summary>

@@ -1,0 +1,7 @@
+/// <summary>
+/// Style of a SectionHeader.
+/// </summary>
+internal enum HeaderStyle
+{
+	Default = 0
+}

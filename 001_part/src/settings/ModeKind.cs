@@ -1,0 +1,10 @@
+/// <summary>
+/// Which documents the report reads (AgendaFilterState's ReportStatus, stored as int, default 0).
+/// </summary>
+internal enum ModeKind
+{
+    Documents = 0,
+    IssueSlips = 1,
+    TransferSlips = 2,
+    ReceiptSlips = 3
+}

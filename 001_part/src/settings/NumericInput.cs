@@ -1,0 +1,49 @@
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+
+/// <summary>
+/// A text box for a number. Value is kept as a decimal (never null) and shown with DecimalPlaces;
+/// typed text is taken over when the box loses focus, rounded and kept at or above Minimum, and a text
+/// that is no number gives the value back. IntegerOnly lets only digits be typed.
+/// </summary>
+internal sealed class NumericInput : TextBox
+{
+    private decimal value;
+
+    public decimal Minimum { get; set; }
+    public bool IntegerOnly { get; set; }
+    public int DecimalPlaces { get; set; }
+
+    // Display settings the designer gives; the box shows the plain number.
+    public string FormatString { get; set; }
+    public string NullText { get; set; }
+    public string Prefix { get; set; }
+    public string DefaultText { get; set; }
+
+    public decimal Value
+    {
+        get { return value; }
+        set
+        {
+            this.value = Math.Max(Minimum, Math.Round(value, DecimalPlaces));
+            Text = this.value.ToString("F" + DecimalPlaces, CultureInfo.CurrentCulture);
+        }
+    }
+
+    protected override void OnKeyPress(KeyPressEventArgs e)
+    {
+        if (IntegerOnly && !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
+        {
+            e.Handled = true;
+        }
+        base.OnKeyPress(e);
+    }
+
+    protected override void OnValidating(System.ComponentModel.CancelEventArgs e)
+    {
+        decimal typed;
+        Value = decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out typed) ? typed : value;
+        base.OnValidating(e);
+    }
+}

@@ -1,0 +1,17 @@
+namespace MonS3API
+{
+	/// <summary>
+	/// Comparison of a filter condition; In compares with every value of the list.
+	/// </summary>
+	public enum MonS3APIDataWhereOperator : byte
+	{
+		Equal = 0,
+		NotEqual = 1,
+		Less = 2,
+		LessOrEqual = 3,
+		Greater = 4,
+		GreaterOrEqual = 5,
+		Like = 6,
+		In = 7,
+	}
+}

@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using MonS3API;
+using Xunit;
+
+/// <summary>
+/// The report engine (SummaryReport) and its log screen through their own classes, over the stand-in
+/// host with a session set up as the start leaves it. LoadReport stops where the hidden strings stop it
+/// (the first condition text of the document load, or the per-period column names); the tests check
+/// what it has done by then. Nothing here opens a modal box.
+/// </summary>
+public class SummaryReportTests : IDisposable
+{
+    static readonly string HostPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libMonS3Host.so");
+
+    readonly string data = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
+    readonly MonS3APIDataMain main = new MonS3APIDataMain();
+    readonly AgendaSession session = new AgendaSession();
+    readonly AgendaFilterState options;
+
+    public SummaryReportTests()
+    {
+        Directory.CreateDirectory(Path.Combine(data, "fir"));
+        Write("agendas.tsv", "visiblename:str\tname:str\tic:str\tright:int\text:str\tisdemo:bool\tpoznamka:str", "Firma\tFirma a.s.\t87654321\t2\tfir\t0\t");
+        Write("years.tsv", "agenda:str\tyear:int\tdatefrom:date\tdateto:date\tright:int\text:str",
+            "fir\t2023\t2023-01-01\t2023-12-31\t2\t023", "fir\t2024\t2024-01-01\t2024-12-31\t2\t024");
+        Write("users.tsv", "name:str\tid:int\temail:str\tgroup:str\tgroupid:str\tpassword:str", "Admin\t7\ta@b.cz\tAdmins\tG1\tsecret");
+        Write("rights.tsv", "user:str\tright:str\tgroup:str", "Admin\tReadAll\tAdmins");
+        main.LoadDLL(HostPath, "tests");
+        main.SetDataPath(data);
+        session.Money.APIDataMain = main;
+        session.Money.APIDataProgram = main.GetProgramInstance();
+        session.Money.APIDataProgram.ConnectData();
+        session.Money.APIDataProgram.Login("secret");
+        session.Money.APIDataAgenda = main.GetAgendaInstance();
+        session.Money.APIDataAgenda.SetAgenda("fir");
+        session.Money.APIDataAgenda.ConnectData();
+        session.Money.APIYear = AgendaQueries.GetYear(session.Money.APIDataAgenda, "024");
+        session.ShortcutMenu = new ISettingsStore(session, "report", Path.Combine(data, "user.ini"));
+        options = new AgendaFilterState(session);
+        options.LoadSettings();
+    }
+
+    public void Dispose()
+    {
+        main.UnLoadDLL();
+        Directory.Delete(data, true);
+    }
+
+    void Write(string file, params string[] lines)
+    {
+        File.WriteAllText(Path.Combine(data, file), string.Join("\n", lines) + "\n");
+    }
+
+    SummaryReport Report(AgendaFilterState state)
+    {
+        return new SummaryReport(session, state, new BackgroundWorker { WorkerReportsProgress = true }, false);
+    }
+
+    static object Call(SummaryReport report, string method)
+    {
+        return typeof(SummaryReport).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(report, null);
+    }
+
+    static DataTable Table(SummaryReport report, int id)
+    {
+        return report.DataTables().Tables[StringTable.bct(id)];
+    }
+
+    [Fact]
+    public void EmptyResultModel()
+    {
+        SummaryReport report = Report(options);
+        Assert.Equal(5, report.DataTables().Tables.Count);
+        Assert.Single(Table(report, 1604449163).Rows);
+        Assert.Empty(Table(report, 1604448899).Rows);
+        Assert.Empty(Table(report, 1604449274).Rows);
+        Assert.Empty(Table(report, 1604449256).Rows);
+        Assert.Empty(Table(report, 1604449254).Rows);
+        // the summary table is made by the run, once the periods are known
+        Assert.Null(Table(report, 1604448643));
+    }
+
+    [Fact]
+    public void LastWeekIsTheWeekBeforeThisOne()
+    {
+        options.SetShowSummary(true);
+        options.SetDatePreset(DatePreset.LastWeek);
+        options.SetShowInactive(false);
+        SummaryReport report = Report(options);
+        // the document load's first condition text is hidden (1604433923), so the run stops there
+        Assert.Throws<FormatException>(() => report.LoadReport());
+        DateTime today = DateTime.Today;
+        Assert.Equal(6, (report.PeriodEnd() - report.PeriodStart()).Days);
+        Assert.InRange(today, report.PeriodStart().AddDays(7), report.PeriodEnd().AddDays(7));
+        // the summary table with its total row was made before the load
+        Assert.Single(Table(report, 1604448643).Rows);
+    }
+
+    [Fact]
+    public void YearsToReadOverlapThePeriodElseTheCurrentYear()
+    {
+        options.SetShowSummary(true);
+        SummaryReport report = Report(options);
+        report.PeriodStart(new DateTime(2023, 12, 1));
+        report.PeriodEnd(new DateTime(2024, 1, 31));
+        List<MonS3APIYear> years = (List<MonS3APIYear>)Call(report, "GetYears");
+        Assert.Equal(new[] { 2023, 2024 }, years.ConvertAll(year => year.Year));
+        report.PeriodStart(new DateTime(2030, 1, 1));
+        report.PeriodEnd(new DateTime(2030, 12, 31));
+        years = (List<MonS3APIYear>)Call(report, "GetYears");
+        Assert.Equal(2024, Assert.Single(years).Year);
+    }
+
+    [Fact]
+    public void MonthPeriodsStartOnTheFirstOfTheStartMonth()
+    {
+        options.SetShowSummary(true);
+        options.SetDatePreset(DatePreset.Custom);
+        options.SetStartDate(new DateTime(2024, 1, 15));
+        options.SetEndDate(new DateTime(2024, 3, 10));
+        options.SetShowInactive(true);
+        options.SetSortMode(DisplayMode.Month);
+        SummaryReport report = Report(options);
+        // the per-period column names are one hidden format (1604448958...), so the second period's
+        // columns clash and the run stops when the summary table is made
+        Assert.Throws<DuplicateNameException>(() => report.LoadReport());
+        DataTable periods = Table(report, 1604448899);
+        Assert.Equal(3, periods.Rows.Count);
+        Assert.Equal(new DateTime(2024, 2, 1), periods.Rows[1][StringTable.bct(1604328472)]);
+        Assert.Equal(new DateTime(2024, 2, 29), periods.Rows[1][StringTable.bct(1604328470)]);
+        Assert.Equal(new DateTime(2024, 3, 31), periods.Rows[2][StringTable.bct(1604328470)]);
+    }
+
+    [Fact]
+    public void MoreThan120PeriodsFailTheRun()
+    {
+        options.SetShowSummary(true);
+        options.SetDatePreset(DatePreset.Custom);
+        options.SetStartDate(new DateTime(2024, 1, 1));
+        options.SetEndDate(new DateTime(2024, 12, 31));
+        options.SetShowInactive(true);
+        options.SetSortMode(DisplayMode.Day);
+        SummaryReport report = Report(options);
+        report.LoadReport();
+        Assert.True(report.IsDirty());
+        Assert.Equal(StringTable.bct(1604328452), report.LastError());
+        Assert.Equal(366, Table(report, 1604448899).Rows.Count);
+    }
+
+    [Fact]
+    public void VariancePercentAndItsInverseSwapTheDivisor()
+    {
+        SummaryReport report = Report(options);
+        options.SetCategoryKind((CategoryScope)0);
+        Assert.Equal(20.00m, report.ComputeVariancePercent(120m, 100m));
+        Assert.Equal(16.67m, report.ComputeVariancePercentInverse(120m, 100m));
+        Assert.Equal(0m, report.ComputeVariancePercent(120m, 0m));
+        options.SetCategoryKind((CategoryScope)1);
+        Assert.Equal(16.67m, report.ComputeVariancePercent(120m, 100m));
+        Assert.Equal(20.00m, report.ComputeVariancePercentInverse(120m, 100m));
+        Assert.Equal(0m, report.ComputeVariancePercentInverse(120m, 0m));
+    }
+
+    [Fact]
+    public void SnapshotSavedIsWhatSilentModeLoads()
+    {
+        // the snapshot's file names are hidden formats (1604449418, 1604449285) without a place for
+        // the folder, so both files land in the working folder under the placeholder names
+        string[] files = { StringTable.bct(1604449418), StringTable.bct(1604449285) };
+        try
+        {
+            options.SetSortMode(DisplayMode.Quarter);
+            SummaryReport saved = Report(options);
+            saved.PeriodStart(new DateTime(2024, 4, 1));
+            saved.PeriodEnd(new DateTime(2024, 6, 30));
+            saved.PeriodName("Q2");
+            saved.RowCount(3);
+            saved.ItemCount(7);
+            Assert.True((bool)Call(saved, "SaveSnapshot"));
+
+            session.IsSilent = true;
+            AgendaFilterState loadedOptions = new AgendaFilterState(session);
+            SummaryReport loaded = Report(loadedOptions);
+            loaded.LoadReport();
+            Assert.False(loaded.IsDirty());
+            Assert.Equal(new DateTime(2024, 6, 30), loaded.PeriodEnd());
+            Assert.Equal("Q2", loaded.PeriodName());
+            Assert.Equal(3, loaded.RowCount());
+            Assert.Equal(7, loaded.ItemCount());
+            Assert.Equal(5, loaded.DataTables().Tables.Count);
+            Assert.Equal(DisplayMode.Quarter, loadedOptions.GetSortMode());
+        }
+        finally
+        {
+            foreach (string file in files)
+            {
+                File.Delete(file);
+            }
+        }
+    }
+
+    [Fact]
+    public void ReportFormShowsTheLogText()
+    {
+        using (ReportForm form = new ReportForm())
+        {
+            form.Report = new DocumentOpener(session, "first line\r\nsecond line");
+            form.Show();
+            TextBox log = (TextBox)form.Controls.Find(StringTable.bct(1604428175), true)[0];
+            Assert.Equal("first line\r\nsecond line", log.Text);
+            Assert.True(log.ReadOnly);
+        }
+    }
+}

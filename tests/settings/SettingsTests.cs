@@ -1,0 +1,291 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MonS3API;
+using Xunit;
+
+/// <summary>
+/// The settings part (001_part) through its own classes, on a session logged in to the stand-in host
+/// as the start leaves it: the report options, the settings table, its records and their dialog, the
+/// picker job and the structure builder. All of it sits behind the start and the licence check;
+/// nothing here opens a modal box. One class, so the tests that use the settings table file (whose
+/// hidden name is relative) never run side by side.
+/// </summary>
+public class SettingsTests : IDisposable
+{
+    static readonly string HostPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libMonS3Host.so");
+
+    readonly string data = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
+    readonly MonS3APIDataMain main = new MonS3APIDataMain();
+    readonly AgendaSession session = new AgendaSession();
+
+    public SettingsTests()
+    {
+        Directory.CreateDirectory(Path.Combine(data, "fir"));
+        Write("agendas.tsv", "visiblename:str\tname:str\tic:str\tright:int\text:str\tisdemo:bool\tpoznamka:str", "Firma\tFirma a.s.\t87654321\t2\tfir\t0\t");
+        Write("years.tsv", "agenda:str\tyear:int\tdatefrom:date\tdateto:date\tright:int\text:str", "fir\t2024\t2024-01-01\t2024-12-31\t2\t024");
+        Write("users.tsv", "name:str\tid:int\temail:str\tgroup:str\tgroupid:str\tpassword:str", "Admin\t7\ta@b.cz\tAdmins\tG1\tsecret");
+        Write("rights.tsv", "user:str\tright:str\tgroup:str", "Admin\tReadAll\tAdmins");
+        main.LoadDLL(HostPath, "tests");
+        main.SetDataPath(data);
+        session.Money.APIDataMain = main;
+        session.Money.APIDataProgram = main.GetProgramInstance();
+        session.Money.APIDataProgram.ConnectData();
+        session.Money.APIDataProgram.Login("secret");
+        session.Money.APIDataAgenda = main.GetAgendaInstance();
+        session.Money.APIDataAgenda.SetAgenda("fir");
+        session.Money.APIDataAgenda.ConnectData();
+        session.Money.APIYear = AgendaQueries.GetYear(session.Money.APIDataAgenda, "024");
+        session.LoginChecker = new LoginChecker(session.Money.APIDataProgram);
+        Assert.True(session.LoginChecker.Check());
+        session.ShortcutMenu = new ISettingsStore(session, "Settings", Path.Combine(data, "user.ini"));
+        File.Delete(session.AgendaPathText);
+    }
+
+    public void Dispose()
+    {
+        File.Delete(session.AgendaPathText);
+        main.UnLoadDLL();
+        Directory.Delete(data, true);
+    }
+
+    void Write(string file, params string[] lines)
+    {
+        File.WriteAllText(Path.Combine(data, file), string.Join("\n", lines) + "\n");
+    }
+
+    static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    [Fact]
+    public void ReportOptionsSaveAndLoadBack()
+    {
+        AgendaFilterState defaults = new AgendaFilterState(session);
+        Assert.True(defaults.LoadSettings());
+        Assert.Equal(DatePreset.ThisYear, defaults.GetDatePreset());
+        Assert.Equal(DatePreset.ThisYear, defaults.GetSecondaryDatePreset());
+        Assert.Equal(OutputFormat.DocumentPrice, defaults.GetPagingMode());
+        Assert.Equal(DateTime.Today, defaults.GetStartDate());
+        Assert.True(defaults.GetShowInactive());
+
+        defaults.SetDatePreset(DatePreset.LastMonth);
+        defaults.SetStartDate(new DateTime(2024, 2, 29));
+        defaults.SetGroupList("A;b");
+        defaults.SetMaxRows(250);
+        defaults.SetShowInactive(false);
+        defaults.SetDisplayMode(AccessLevel.Summary);
+        Assert.True(defaults.SaveSettings());
+
+        session.ShortcutMenu = new ISettingsStore(session, "Settings", Path.Combine(data, "user.ini"));
+        AgendaFilterState loaded = new AgendaFilterState(session);
+        loaded.LoadSettings();
+        Assert.Equal(DatePreset.LastMonth, loaded.GetDatePreset());
+        Assert.Equal(new DateTime(2024, 2, 29), loaded.GetStartDate());
+        Assert.Equal("A;b", loaded.GetGroupList());
+        Assert.Equal(250, loaded.GetMaxRows());
+        Assert.False(loaded.GetShowInactive());
+        Assert.Equal(AccessLevel.Restricted, loaded.GetDisplayMode());
+        Assert.Equal(OutputFormat.DocumentPrice, loaded.GetPagingMode());
+    }
+
+    [Fact]
+    public void RebuildFiltersFillsTheSetsTheMatchesRead()
+    {
+        AgendaFilterState options = new AgendaFilterState(session);
+        options.LoadSettings();
+        options.SetGroupList("A;a; A");
+        options.SetSectionList("S1");
+        options.SetSectionFilterNegated(true);
+        options.SetOwnerList("O1;O2");
+        options.SetTagFilterList("x;y");
+        // The key set comes from the structure tables, whose names are hidden: the host knows no
+        // such table, so the rebuild stops there, after the list sets are built.
+        MonS3APIException stop = Assert.Throws<MonS3APIException>(() => options.RebuildFilters());
+        Assert.Equal(MonS3APIExceptionType.TableNotFound, stop.ExceptionType);
+
+        Assert.True(options.MatchesGroup("a"));
+        Assert.True(options.MatchesGroup(" A"));
+        Assert.False(options.MatchesGroup("B"));
+        Assert.False(options.MatchesSection("S1"));
+        Assert.True(options.MatchesSection("S2"));
+        Assert.True(options.MatchesTopic(string.Empty));
+        Assert.True(options.MatchesOwner("O2"));
+        Assert.True(options.MatchesTag("z;y"));
+        Assert.False(options.MatchesTag("z;;"));
+        Assert.False(options.MatchesTag(string.Empty));
+
+        options.SetRangeFrom("B");
+        Assert.True(options.MatchesRange("C"));
+        Assert.False(options.MatchesRange("A"));
+        options.SetRangeTo("D");
+        Assert.False(options.MatchesRange("E"));
+        options.SetRangeNegated(true);
+        Assert.True(options.MatchesRange("E"));
+
+        Assert.True(options.MatchesText("Hello", "ELL", true, false));
+        Assert.False(options.MatchesText("Hello", "ELL", false, false));
+        Assert.True(options.MatchesText(null, "x", false, true));
+    }
+
+    [Fact]
+    public void SettingsTableSavesAndLoadsBack()
+    {
+        AgendaSyncer syncer = new AgendaSyncer(session);
+        // No table file and no file of the old tool: an empty table is saved, and the next start
+        // finds it.
+        Assert.True(syncer.SyncWithAgenda());
+        Assert.True(File.Exists(session.AgendaPathText));
+        Assert.True(syncer.SyncWithAgenda());
+
+        // The per-row keys come from hidden formats, so rows of the file share their keys: one row
+        // goes through.
+        Guid key = Guid.NewGuid();
+        syncer.GetTable().Rows.Add(key, 5, "Import", "packed");
+        syncer.SetState(SyncState.Active);
+        Assert.True(syncer.SaveTable());
+
+        AgendaSyncer loaded = new AgendaSyncer(session);
+        Assert.True(loaded.LoadTable());
+        Assert.True(loaded.LoadTable());
+        DataRow row = Assert.Single(loaded.GetTable().Rows.Cast<DataRow>());
+        Assert.Equal(new object[] { key, 5, "Import", "packed" }, row.ItemArray);
+        Assert.Equal(SyncState.Active, loaded.GetState());
+    }
+
+    [Fact]
+    public void RecordSavesIntoItsRowAndReadsBack()
+    {
+        AgendaSyncer syncer = new AgendaSyncer(session);
+        AgendaRowMapper record = new AgendaRowMapper(session, syncer.GetTable().NewRow());
+        Assert.True(record.csm(false));
+        Assert.True(record.CanEdit());
+        record.SetNumber(12);
+        record.SetName("Import");
+        record.SetDescription("two\r\nlines; 100%");
+        record.SetExportOption7(true);
+        record.SetFlag3(true);
+        record.SetOption14(true);
+        record.SetPath15("C:\\out;put");
+        record.SetJobId7(42);
+        record.SetActive17(true);
+        record.SetFilterFile16("[FILTER]\r\nCOUNT=0\r\n");
+        Assert.True(record.Save());
+        Assert.True(syncer.SaveTable());
+
+        AgendaSyncer loaded = new AgendaSyncer(session);
+        loaded.LoadTable();
+        DataRow row = Assert.Single(loaded.GetTable().Rows.Cast<DataRow>());
+        Assert.Equal(12, row[StringTable.bct(1604432533)]);
+        Assert.NotEqual(Guid.Empty, row[StringTable.bct(1604394223)]);
+        AgendaRowMapper stored = new AgendaRowMapper(session, row);
+        Assert.True(stored.csm(false));
+        Assert.False(stored.CanEdit());
+        Assert.Equal(12, stored.GetNumber());
+        Assert.Equal("Import", stored.GetName());
+        Assert.Equal("two\r\nlines; 100%", stored.GetDescription());
+        Assert.True(stored.GetExportOption7());
+        Assert.False(stored.GetExportOption1());
+        Assert.True(stored.GetFlag3());
+        Assert.True(stored.GetOption14());
+        Assert.Equal("C:\\out;put", stored.GetPath15());
+        Assert.Equal(string.Empty, stored.GetPath14());
+        Assert.Equal(42, stored.GetJobId7());
+        Assert.Equal(0, stored.GetJobId17());
+        Assert.True(stored.GetActive17());
+        Assert.False(stored.GetUse17());
+        Assert.Equal("[FILTER]\r\nCOUNT=0\r\n", stored.GetFilterFile16());
+    }
+
+    [Fact]
+    public void SettingsDialogShowsTheRecordAndSavesTheControlsBack()
+    {
+        AgendaSyncer syncer = new AgendaSyncer(session);
+        AgendaRowMapper record = new AgendaRowMapper(session, syncer.GetTable().NewRow());
+        record.SetNumber(7);
+        record.SetDescription("old");
+        record.SetActive1(true);
+        record.SetPath1("/export");
+        record.SetActive7(true);
+        record.SetUse7(true);
+        record.SetPath7("free text");
+        record.SetExportOption2(true);
+        Assert.True(record.Save());
+        DataRow row = syncer.GetTable().Rows[0];
+        AgendaRowMapper stored = new AgendaRowMapper(session, row);
+        stored.csm(true);
+
+        using (SettingsDialog2 dialog = new SettingsDialog2())
+        {
+            dialog.SetSettings(stored);
+            dialog.Show();
+            NumericInput number = Field<NumericInput>(dialog, "numericInput1");
+            Assert.Equal(7m, number.Value);
+            Assert.True(number.ReadOnly);
+            Assert.Equal("old", Field<TextBox>(dialog, "textBox4").Text);
+            Assert.True(Field<CheckBox>(dialog, "checkBoxExport2").Checked);
+            CheckBox use1 = Field<CheckBox>(dialog, "checkBoxUse1");
+            PathTextBox path1 = Field<PathTextBox>(dialog, "pathTextBox1");
+            Assert.True(use1.Enabled);
+            Assert.False(path1.Enabled);
+            Assert.Equal("/export", path1.Path);
+            PathTextBox path7 = Field<PathTextBox>(dialog, "pathTextBox7");
+            Assert.Equal("free text", path7.Path);
+            Assert.Equal(0, path7.Tag);
+            Assert.True(Field<CheckBox>(dialog, "checkBoxOption7").Enabled);
+            Assert.False(Field<CheckBox>(dialog, "checkBoxUse2").Enabled);
+
+            use1.Checked = true;
+            Assert.True(path1.Enabled);
+            path1.Path = "/other";
+            Field<TextBox>(dialog, "textBox4").Text = "new";
+            Field<ToolStripButton>(dialog, "toolStripButtonOk").PerformClick();
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+        }
+        Assert.True(stored.GetUse1());
+        Assert.Equal("/other", stored.GetPath1());
+        AgendaRowMapper again = new AgendaRowMapper(session, row);
+        again.csm(false);
+        Assert.Equal("new", again.GetDescription());
+        Assert.Equal("free text", again.GetPath7());
+        Assert.Equal(7, again.GetNumber());
+        Assert.True(again.GetExportOption2());
+    }
+
+    [Fact]
+    public void PickerModesTemplateNumbersAndLookup()
+    {
+        // The dialog's two picker modes land on ImportJob's cases for the same data: the heading is
+        // the column SettingsDialog2 reads from the picked row.
+        ImportJob templates = new ImportJob(session, BrowseTarget.FileNameTemplate, false);
+        Assert.Equal(StringTable.bct(1604414832), templates.GetHeading());
+        Assert.Equal(StringTable.bct(1604388829), new ImportJob(session, BrowseTarget.ImportDefinition, false).GetHeading());
+
+        // The year placeholders and the result format are hidden; the numbering runs: padding to
+        // the width, or width nines, up to nine digits.
+        templates.ExpandTemplate("N", true, 5, false);
+        templates.ExpandTemplate("N", false, 9, true);
+        Assert.Throws<OverflowException>(() => templates.ExpandTemplate("N", true, 10, true));
+        Assert.Throws<ArgumentOutOfRangeException>(() => templates.ExpandTemplate("N", true, 0, false));
+
+        // The lookup's condition text is hidden: it stops where the condition is parsed.
+        string value;
+        Assert.Throws<FormatException>(() => ImportJob.TryFindValue(session, 1, out value));
+    }
+
+    [Fact]
+    public void StructureBuilderLaysOutItsTableAndReadsTheHost()
+    {
+        ReportDataBuilder builder = new ReportDataBuilder(session.Money.APIDataAgenda, 1m, false);
+        Assert.Equal(new[] { typeof(Guid), typeof(int), typeof(int), typeof(string), typeof(string), typeof(int), typeof(int), typeof(string), typeof(int), typeof(int), typeof(bool) },
+            builder.ResultTable.Columns.Cast<DataColumn>().Select(c => c.DataType).ToArray());
+        Assert.Equal(0, builder.ResultTable.Rows.Count);
+        // The two structure tables are named by hidden strings: the host knows no such table.
+        MonS3APIException stop = Assert.Throws<MonS3APIException>(() => builder.BuildReport());
+        Assert.Equal(MonS3APIExceptionType.TableNotFound, stop.ExceptionType);
+    }
+}
