@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using lcdgv;
 
 namespace UiHelpers
 {
@@ -91,6 +94,84 @@ namespace UiHelpers
                 source.Position = index;
             }
             return index >= 0;
+        }
+
+        /// <summary>
+        /// Applies a column layout saved by bdf(DataGridView): order, width and visibility of the
+        /// columns it names; other columns and an empty layout leave the grid as it is.
+        /// </summary>
+        public static void bdf(DataGridView grid, string layout)
+        {
+            foreach (string entry in layout.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] parts = entry.Split(',');
+                DataGridViewColumn column = grid.Columns[parts[0]];
+                if (column != null && parts.Length == 4)
+                {
+                    column.DisplayIndex = Math.Min(int.Parse(parts[1], CultureInfo.InvariantCulture), grid.Columns.Count - 1);
+                    column.Width = int.Parse(parts[2], CultureInfo.InvariantCulture);
+                    column.Visible = parts[3] == "1";
+                }
+            }
+        }
+
+        /// <summary>
+        /// The grid's column layout as "name,displayIndex,width,visible" entries in display order.
+        /// </summary>
+        public static string bdf(DataGridView grid)
+        {
+            List<string> entries = new List<string>();
+            foreach (DataGridViewColumn column in DisplayedColumns(grid, DataGridViewElementStates.None))
+            {
+                entries.Add(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", column.Name, column.DisplayIndex, column.Width, column.Visible ? 1 : 0));
+            }
+            return string.Join(";", entries.ToArray());
+        }
+
+        /// <summary>
+        /// The rows of the binding source as the grid shows them (its filter and sort) with the
+        /// grid's visible columns in display order; no rows for no source.
+        /// </summary>
+        public static DataTable bdf(LCGrid grid, BindingSource source)
+        {
+            DataTable table = new DataTable(grid.Name);
+            DataView view = source == null ? null : source.List as DataView;
+            List<DataGridViewColumn> columns = DisplayedColumns(grid.dgwMain, DataGridViewElementStates.Visible);
+            foreach (DataGridViewColumn column in columns)
+            {
+                bool known = view != null && view.Table.Columns.Contains(column.DataPropertyName);
+                table.Columns.Add(column.Name, known ? view.Table.Columns[column.DataPropertyName].DataType : typeof(string));
+            }
+            if (view != null)
+            {
+                foreach (DataRowView row in view)
+                {
+                    table.Rows.Add(columns.ConvertAll(c => view.Table.Columns.Contains(c.DataPropertyName) ? row[c.DataPropertyName] : null).ToArray());
+                }
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// The table as XML text with its schema.
+        /// </summary>
+        public static string bdf(DataTable table)
+        {
+            using (StringWriter writer = new StringWriter(CultureInfo.InvariantCulture))
+            {
+                table.WriteXml(writer, XmlWriteMode.WriteSchema);
+                return writer.ToString();
+            }
+        }
+
+        private static List<DataGridViewColumn> DisplayedColumns(DataGridView grid, DataGridViewElementStates state)
+        {
+            List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
+            for (DataGridViewColumn column = grid.Columns.GetFirstColumn(state); column != null; column = grid.Columns.GetNextColumn(column, state, DataGridViewElementStates.None))
+            {
+                columns.Add(column);
+            }
+            return columns;
         }
     }
 }

@@ -3,8 +3,8 @@ using System.Windows.Forms;
 
 /// <summary>
 /// The add-on's main window: the toolbar that becomes AgendaSession.MenuStrip, with the four buttons
-/// the report screen takes over by name (hidden until it does), and the panel the report screen is
-/// shown in.
+/// the report screen takes over by name (hidden until it does) and the button that opens the settings
+/// wizard (AgendaSyncer.RunWizard), and the panel the report screen is shown in.
 /// </summary>
 internal sealed class MainForm : Form
 {
@@ -23,6 +23,9 @@ internal sealed class MainForm : Form
             button.Visible = false;
             this.toolStrip.Items.Add(button);
         }
+        ToolStripButton settings = new ToolStripButton(StringTable.Get(1604437180));
+        settings.Click += (sender, e) => new AgendaSyncer(session).RunWizard();
+        this.toolStrip.Items.Add(settings);
         this.reportPanel.Dock = DockStyle.Fill;
         this.Controls.Add(this.reportPanel);
         this.Controls.Add(this.toolStrip);

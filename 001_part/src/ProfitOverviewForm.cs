@@ -232,7 +232,7 @@ internal sealed class ProfitOverviewForm : Form
 
 	private string HomeCurrency
 	{
-		get { return CurrentApp.Context.cie().SymbolDomaciMeny; }
+		get { return CurrentApp.Context().Money.SymbolDomaciMeny; }
 	}
 
 	/// <summary>
@@ -245,57 +245,57 @@ internal sealed class ProfitOverviewForm : Form
 		isLoading = true;
 		// Find takes the first match. An index error is raised if the host toolbar does not
 		// contain the button.
-		buttonVyber = (ToolStripButton)CurrentApp.Context.chz().Items.Find(Str(1604420108), false)[0];
+		buttonVyber = (ToolStripButton)CurrentApp.Context().MenuStrip.Items.Find(Str(1604420108), false)[0];
 		buttonVyber.Text = Str(1604325546);
 		buttonVyber.Visible = true;
 		buttonVyber.Click += buttonVyber_Click;
-		buttonEkonomika = (ToolStripButton)CurrentApp.Context.chz().Items.Find(Str(1604420597), false)[0];
+		buttonEkonomika = (ToolStripButton)CurrentApp.Context().MenuStrip.Items.Find(Str(1604420597), false)[0];
 		buttonEkonomika.Text = Str(1604412120);
 		buttonEkonomika.Visible = true;
 		buttonEkonomika.Click += buttonEkonomika_Click;
-		buttonLogistika = (ToolStripButton)CurrentApp.Context.chz().Items.Find(Str(1604420506), false)[0];
+		buttonLogistika = (ToolStripButton)CurrentApp.Context().MenuStrip.Items.Find(Str(1604420506), false)[0];
 		buttonLogistika.Text = Str(1604325463);
 		buttonLogistika.Visible = true;
 		buttonLogistika.Click += buttonLogistika_Click;
-		buttonExport = (ToolStripButton)CurrentApp.Context.chz().Items.Find(Str(1604420483), false)[0];
+		buttonExport = (ToolStripButton)CurrentApp.Context().MenuStrip.Items.Find(Str(1604420483), false)[0];
 		buttonExport.Text = Str(1604325492);
-		buttonExport.Visible = CurrentApp.Context.cig().Count > 0;
+		buttonExport.Visible = CurrentApp.Context().PageList.Count > 0;
 		buttonExport.Click += buttonExport_Click;
 
-		columnOptions = new ColumnOptions(CurrentApp.Context);
+		columnOptions = new ColumnOptions(CurrentApp.Context());
 		columnOptions.ux();
 
-		if (CurrentApp.Options.clz())
+		if (CurrentApp.Options().GetShowSummary())
 		{
-			CurrentApp.PeriodCode = string.Format(Str(1604418998), CurrentApp.PeriodStart.ToString(Str(1604445976)), CurrentApp.PeriodEnd.ToString(Str(1604445976)));
+			CurrentApp.PeriodCode(string.Format(Str(1604418998), CurrentApp.PeriodStart().ToString(Str(1604445976)), CurrentApp.PeriodEnd().ToString(Str(1604445976))));
 		}
 		else
 		{
-			CurrentApp.PeriodCode = string.Format(Str(1604400177), CurrentApp.Context.cie().APIYear.Year);
+			CurrentApp.PeriodCode(string.Format(Str(1604400177), CurrentApp.Context().Money.APIYear.Year));
 		}
-		CurrentApp.PeriodName = string.Format(Str(1604325397), CurrentApp.PeriodCode);
-		labelTitle.Text = CurrentApp.PeriodName;
-		URLaddress = CurrentApp.Log;
-		panelFilterWarning.Visible = CurrentApp.IsFiltered;
+		CurrentApp.PeriodName(string.Format(Str(1604325397), CurrentApp.PeriodCode()));
+		labelTitle.Text = CurrentApp.PeriodName();
+		URLaddress = CurrentApp.Log();
+		panelFilterWarning.Visible = CurrentApp.IsFiltered();
 
 		// The totals row is the row of the data table whose type is 0. Every summary value is read
 		// from totals[0], so that row must exist.
-		DataRow[] totals = CurrentApp.DataTables.Tables[Str(1604448643)].Select(string.Format(Str(1604448693), 0));
-		summaryPanel.Principal = (decimal)totals[0][Str(1604395659)];
-		summaryPanel.Interest = (decimal)totals[0][Str(1604395737)];
-		summaryPanel.Fees = (decimal)totals[0][Str(1604395763)];
-		summaryPanel.Balance = (decimal)totals[0][Str(1604395596)];
-		summaryPanel.PositiveColor = ZiskColor;
-		summaryPanel.NegativeColor = ZtrataColor;
-		summaryPanel.NeutralColor = ColorTransparent;
-		summaryPanel.CurrencySymbol = HomeCurrency;
-		summaryPanel.Unit = string.Format(Str(1604325832), CurrentApp.GetTitle());
+		DataRow[] totals = CurrentApp.DataTables().Tables[Str(1604448643)].Select(string.Format(Str(1604448693), 0));
+		summaryPanel.Principal((decimal)totals[0][Str(1604395659)]);
+		summaryPanel.Interest((decimal)totals[0][Str(1604395737)]);
+		summaryPanel.Fees((decimal)totals[0][Str(1604395763)]);
+		summaryPanel.Balance((decimal)totals[0][Str(1604395596)]);
+		summaryPanel.PositiveColor(ZiskColor);
+		summaryPanel.NegativeColor(ZtrataColor);
+		summaryPanel.NeutralColor(ColorTransparent);
+		summaryPanel.CurrencySymbol(HomeCurrency);
+		summaryPanel.Unit(string.Format(Str(1604325832), CurrentApp.GetTitle()));
 		// Both rates depend on the same context flag, and both are 0 when it is off.
-		summaryPanel.Rate = CurrentApp.Context.cih().cll() ? CurrentApp.ComputeVariancePercent((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m;
-		summaryPanel.Caption = string.Format(Str(1604325832), CurrentApp.GetSubtitle());
-		summaryPanel.Adjustment = CurrentApp.Context.cih().cll() ? CurrentApp.ComputeVariancePercentInverse((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m;
-		summaryPanel.Count = CurrentApp.RowCount;
-		summaryPanel.Quantity = CurrentApp.ItemCount;
+		summaryPanel.Rate(CurrentApp.Context().LoginChecker.cll() ? CurrentApp.ComputeVariancePercent((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m);
+		summaryPanel.Caption(string.Format(Str(1604325832), CurrentApp.GetSubtitle()));
+		summaryPanel.Adjustment(CurrentApp.Context().LoginChecker.cll() ? CurrentApp.ComputeVariancePercentInverse((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m);
+		summaryPanel.Count(CurrentApp.RowCount());
+		summaryPanel.Quantity(CurrentApp.ItemCount());
 		summaryPanel.RefreshDisplay();
 
 		if (!InitSummaryView())
@@ -311,10 +311,10 @@ internal sealed class ProfitOverviewForm : Form
 			return false;
 		}
 
-		ViewKind view = (ViewKind)(int)CurrentApp.Context.cii().cev(Str(1604325883), SettingScope.Integer, 0);
+		ViewKind view = (ViewKind)(int)CurrentApp.Context().ShortcutMenu.GetValue(Str(1604325883), SettingScope.Integer, 0);
 		// The saved view is ignored when it is the chart while the chart option is off, since that
 		// tab would be empty.
-		if (view == ViewKind.Summary && !CurrentApp.Options.cmp())
+		if (view == ViewKind.Summary && !CurrentApp.Options().GetShowInactive())
 		{
 			view = ViewKind.Details;
 		}
@@ -372,11 +372,11 @@ internal sealed class ProfitOverviewForm : Form
 	/// </summary>
 	private bool InitSummaryView()
 	{
-		bool chartAvailable = CurrentApp.Options.cmp();
+		bool chartAvailable = CurrentApp.Options().GetShowInactive();
 		panelChart.Visible = chartAvailable;
 		panelSummaryGrid.Visible = chartAvailable;
 		panelNoChart.Visible = !chartAvailable;
-		if (!CurrentApp.Options.cmp())
+		if (!CurrentApp.Options().GetShowInactive())
 		{
 			return true;
 		}
@@ -387,7 +387,7 @@ internal sealed class ProfitOverviewForm : Form
 		labelMaximum.Text = Str(1604325791);
 		labelMinimum.ForeColor = ColorTransparent;
 		labelMinimum.Text = Str(1604325696);
-		DataTable periods = CurrentApp.DataTables.Tables[Str(1604449254)];
+		DataTable periods = CurrentApp.DataTables().Tables[Str(1604449254)];
 		DataRow[] rows = periods.Select(Str(1604325687), Str(1604326106));
 		if (rows.Length > 0)
 		{
@@ -585,7 +585,7 @@ internal sealed class ProfitOverviewForm : Form
 		{
 			return null;
 		}
-		FilteredGridModel model = new FilteredGridModel(CurrentApp.Context, path, kind);
+		FilteredGridModel model = new FilteredGridModel(CurrentApp.Context(), path, kind);
 		model.LoadSettings();
 		return model;
 	}
@@ -606,12 +606,12 @@ internal sealed class ProfitOverviewForm : Form
 	/// </summary>
 	private bool InitDetailView()
 	{
-		panelAccess.Visible = CurrentApp.Options.cmm() != AccessLevel.Full;
-		if (CurrentApp.Options.cmm() == AccessLevel.Restricted)
+		panelAccess.Visible = CurrentApp.Options().GetDisplayMode() != AccessLevel.Full;
+		if (CurrentApp.Options().GetDisplayMode() == AccessLevel.Restricted)
 		{
 			labelAccess.Text = Str(1604326171);
 		}
-		else if (CurrentApp.Options.cmm() == AccessLevel.Partial)
+		else if (CurrentApp.Options().GetDisplayMode() == AccessLevel.Partial)
 		{
 			labelAccess.Text = Str(1604326864);
 		}
@@ -688,16 +688,16 @@ internal sealed class ProfitOverviewForm : Form
 		gridItems.AddColumn(Str(1604395227), Str(1604395222), false, 105);
 		gridItems.AddColumn(Str(1604395169), Str(1604395092), false, 120);
 
-		splitterPositionMain = (int)CurrentApp.Context.cii().cev(Str(1604326943), SettingScope.Integer, 316);
-		ComboViewIndex comboView = (ComboViewIndex)(int)CurrentApp.Context.cii().cev(Str(1604326967), SettingScope.Integer, 0);
+		splitterPositionMain = (int)CurrentApp.Context().ShortcutMenu.GetValue(Str(1604326943), SettingScope.Integer, 316);
+		ComboViewIndex comboView = (ComboViewIndex)(int)CurrentApp.Context().ShortcutMenu.GetValue(Str(1604326967), SettingScope.Integer, 0);
 		comboViewSelector.SelectedIndex = (int)comboView;
 		BindDetailGrids(comboView);
 		// Column layout and sort are restored after binding, because they need the grid's bound
 		// columns.
-		UiHelpers.ControlHelper.bdf((DataGridView)gridDocuments.dgwMain, CurrentApp.Context.cii().cev(Str(1604327363), SettingScope.Text, string.Empty).ToString());
-		UiHelpers.ControlHelper.bdf((DataGridView)gridItems.dgwMain, CurrentApp.Context.cii().cev(Str(1604327314), SettingScope.Text, string.Empty).ToString());
-		gridDocuments.SortColumn(CurrentApp.Context.cii().cev(Str(1604327333), SettingScope.Text, Str(1604395227)).ToString(), (ListSortDirection)CurrentApp.Context.cii().cev(Str(1604327275), SettingScope.Integer, 0));
-		gridItems.SortColumn(CurrentApp.Context.cii().cev(Str(1604327224), SettingScope.Text, Str(1604388719)).ToString(), (ListSortDirection)CurrentApp.Context.cii().cev(Str(1604323534), SettingScope.Integer, 0));
+		UiHelpers.ControlHelper.bdf((DataGridView)gridDocuments.dgwMain, CurrentApp.Context().ShortcutMenu.GetValue(Str(1604327363), SettingScope.Text, string.Empty).ToString());
+		UiHelpers.ControlHelper.bdf((DataGridView)gridItems.dgwMain, CurrentApp.Context().ShortcutMenu.GetValue(Str(1604327314), SettingScope.Text, string.Empty).ToString());
+		gridDocuments.SortColumn(CurrentApp.Context().ShortcutMenu.GetValue(Str(1604327333), SettingScope.Text, Str(1604395227)).ToString(), (ListSortDirection)CurrentApp.Context().ShortcutMenu.GetValue(Str(1604327275), SettingScope.Integer, 0));
+		gridItems.SortColumn(CurrentApp.Context().ShortcutMenu.GetValue(Str(1604327224), SettingScope.Text, Str(1604388719)).ToString(), (ListSortDirection)CurrentApp.Context().ShortcutMenu.GetValue(Str(1604323534), SettingScope.Integer, 0));
 		if (BS_Statistiky != null)
 		{
 			BS_Statistiky.MoveFirst();
@@ -796,7 +796,7 @@ internal sealed class ProfitOverviewForm : Form
 		gridItems.dgwMain.DataSource = null;
 		BS_Statistiky = null;
 		BS_Triedy = null;
-		DataSet data = CurrentApp.DataTables;
+		DataSet data = CurrentApp.DataTables();
 		if (data.Relations.Contains(Str(1604323487)))
 		{
 			data.Relations.Remove(Str(1604323487));
@@ -851,7 +851,7 @@ internal sealed class ProfitOverviewForm : Form
 	/// </summary>
 	private bool InitTopView()
 	{
-		cbSelectWithDoublePosition.Checked = (bool)CurrentApp.Context.cii().cev(Str(1604323514), SettingScope.Boolean, true);
+		cbSelectWithDoublePosition.Checked = (bool)CurrentApp.Context().ShortcutMenu.GetValue(Str(1604323514), SettingScope.Boolean, true);
 		gridTopMenu.RowHeadersVisible = false;
 		gridTopMenu.CellBorderStyle = DataGridViewCellBorderStyle.None;
 		gridTopMenu.BackgroundColor = Color.White;
@@ -927,7 +927,7 @@ internal sealed class ProfitOverviewForm : Form
 		// Pending messages are processed before the saved overview is selected, so grid layout is
 		// in place before the first rebuild.
 		Application.DoEvents();
-		SelectTopOverview((TOPPrehledTypeEnum)(int)CurrentApp.Context.cii().cev(Str(1604323847), SettingScope.Integer, TOPPrehledTypeEnum.Odberatele), (ValueKind)(int)CurrentApp.Context.cii().cev(Str(1604324314), SettingScope.Integer, ValueKind.Zisk));
+		SelectTopOverview((TOPPrehledTypeEnum)(int)CurrentApp.Context().ShortcutMenu.GetValue(Str(1604323847), SettingScope.Integer, TOPPrehledTypeEnum.Odberatele), (ValueKind)(int)CurrentApp.Context().ShortcutMenu.GetValue(Str(1604324314), SettingScope.Integer, ValueKind.Zisk));
 		return true;
 	}
 
@@ -1145,9 +1145,9 @@ internal sealed class ProfitOverviewForm : Form
 	{
 		// In this mode only a message is shown. The grid, and the maxima arrays, are left as they
 		// were before.
-		if (CurrentApp.Context.cij() == 2 && !CurrentApp.Context.cir())
+		if (CurrentApp.Context().RetryCount == 2 && !CurrentApp.Context().IsConnected)
 		{
-			labelTopDescription.Text = CurrentApp.Context.cja(Str(1604325463), false);
+			labelTopDescription.Text = CurrentApp.Context().FormatMessage(Str(1604325463), false);
 			panelTopWarning.Visible = false;
 			labelTopTitle.Text = Str(1604324206);
 			return;
@@ -1259,12 +1259,12 @@ internal sealed class ProfitOverviewForm : Form
 				break;
 		}
 
-		CurrentApp.PeriodKey = title;
-		labelTopTitle.Text = CurrentApp.PeriodKey;
+		CurrentApp.PeriodKey(title);
+		labelTopTitle.Text = CurrentApp.PeriodKey();
 		labelTopDescription.Text = description;
 		panelTopWarning.Visible = showWarning;
 		// This extra column is skipped for activities and stock groups.
-		if (CurrentApp.Context.cif().adl() && zobrazenePrehledy != TOPPrehledTypeEnum.Cinnosti && zobrazenePrehledy != TOPPrehledTypeEnum.SkladoveSkupiny)
+		if (CurrentApp.Context().ToggleFlags.GetThirdFlag() && zobrazenePrehledy != TOPPrehledTypeEnum.Cinnosti && zobrazenePrehledy != TOPPrehledTypeEnum.SkladoveSkupiny)
 		{
 			gridTop.AddColumn(Str(1604399413), string.Format(Str(1604336015), Environment.NewLine), true, 200);
 		}
@@ -1364,7 +1364,7 @@ internal sealed class ProfitOverviewForm : Form
 				break;
 		}
 
-		DataTable periodTable = CurrentApp.DataTables.Tables[Str(1604448899)];
+		DataTable periodTable = CurrentApp.DataTables().Tables[Str(1604448899)];
 		foreach (DataRow period in periodTable.Rows)
 		{
 			int periodId = (int)period[Str(1604388829)];
@@ -1391,7 +1391,7 @@ internal sealed class ProfitOverviewForm : Form
 		gridTop.dgwMain.Columns[0].Frozen = true;
 
 		bool allowSort = TOPPrehledPocetPrikaz == ValueKind.None;
-		DataTable topTable = CurrentApp.DataTables.Tables[Str(1604448643)];
+		DataTable topTable = CurrentApp.DataTables().Tables[Str(1604448643)];
 		BS_ASLRC = new BindingSource();
 		BS_ASLRC.DataSource = topTable;
 		string filter;
@@ -1467,9 +1467,9 @@ internal sealed class ProfitOverviewForm : Form
 
 	private void ShowView(ViewKind view)
 	{
-		buttonVyber.BackColor = CurrentApp.Context.chz().BackColor;
-		buttonEkonomika.BackColor = CurrentApp.Context.chz().BackColor;
-		buttonLogistika.BackColor = CurrentApp.Context.chz().BackColor;
+		buttonVyber.BackColor = CurrentApp.Context().MenuStrip.BackColor;
+		buttonEkonomika.BackColor = CurrentApp.Context().MenuStrip.BackColor;
+		buttonLogistika.BackColor = CurrentApp.Context().MenuStrip.BackColor;
 		Color selectedColor = Color.FromName(Str(1604336791));
 		switch (view)
 		{
@@ -1548,7 +1548,7 @@ internal sealed class ProfitOverviewForm : Form
 	private void RunExportPlugin()
 	{
 		Cursor = Cursors.WaitCursor;
-		ExportSession session = new ExportSession(CurrentApp.Context);
+		ExportSession session = new ExportSession(CurrentApp.Context());
 		if (!session.ccx())
 		{
 			Cursor = Cursors.Default;
@@ -1584,7 +1584,7 @@ internal sealed class ProfitOverviewForm : Form
 				break;
 		}
 		config.Save();
-		PluginHost host = new PluginHost(CurrentApp.Context, CurrentApp, session.ccu(), config.GetText());
+		PluginHost host = new PluginHost(CurrentApp.Context(), CurrentApp, session.ccu(), config.GetText());
 		config.Close();
 		host.RunPlugin();
 		Cursor = Cursors.Default;
@@ -1608,18 +1608,18 @@ internal sealed class ProfitOverviewForm : Form
 		{
 			buttonExport.Click -= buttonExport_Click;
 		}
-		CurrentApp.Context.cii().vd(Str(1604325883), SettingScope.Integer, (int)GetCurrentView());
-		CurrentApp.Context.cii().vd(Str(1604326967), SettingScope.Integer, comboViewSelector.SelectedIndex);
-		CurrentApp.Context.cii().vd(Str(1604327363), SettingScope.Text, UiHelpers.ControlHelper.bdf((DataGridView)gridDocuments.dgwMain));
-		CurrentApp.Context.cii().vd(Str(1604327314), SettingScope.Text, UiHelpers.ControlHelper.bdf((DataGridView)gridItems.dgwMain));
-		CurrentApp.Context.cii().vd(Str(1604327333), SettingScope.Text, gridDocuments.SortedColumnName);
-		CurrentApp.Context.cii().vd(Str(1604327275), SettingScope.Integer, (int)gridDocuments.SortStyle);
-		CurrentApp.Context.cii().vd(Str(1604327224), SettingScope.Text, gridItems.SortedColumnName);
-		CurrentApp.Context.cii().vd(Str(1604323534), SettingScope.Integer, (int)gridItems.SortStyle);
-		CurrentApp.Context.cii().vd(Str(1604326943), SettingScope.Integer, splitterPositionMain);
-		CurrentApp.Context.cii().vd(Str(1604323847), SettingScope.Integer, (int)zobrazenePrehledy);
-		CurrentApp.Context.cii().vd(Str(1604324314), SettingScope.Integer, (int)TOPPrehledPocetPrikaz);
-		CurrentApp.Context.cii().vd(Str(1604323514), SettingScope.Boolean, cbSelectWithDoublePosition.Checked);
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604325883), SettingScope.Integer, (int)GetCurrentView());
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604326967), SettingScope.Integer, comboViewSelector.SelectedIndex);
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604327363), SettingScope.Text, UiHelpers.ControlHelper.bdf((DataGridView)gridDocuments.dgwMain));
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604327314), SettingScope.Text, UiHelpers.ControlHelper.bdf((DataGridView)gridItems.dgwMain));
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604327333), SettingScope.Text, gridDocuments.SortedColumnName);
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604327275), SettingScope.Integer, (int)gridDocuments.SortStyle);
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604327224), SettingScope.Text, gridItems.SortedColumnName);
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604323534), SettingScope.Integer, (int)gridItems.SortStyle);
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604326943), SettingScope.Integer, splitterPositionMain);
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604323847), SettingScope.Integer, (int)zobrazenePrehledy);
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604324314), SettingScope.Integer, (int)TOPPrehledPocetPrikaz);
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604323514), SettingScope.Boolean, cbSelectWithDoublePosition.Checked);
 		// columnOptions is cleared after saving, so any later call that uses it fails.
 		columnOptions = null;
 	}
@@ -1637,14 +1637,14 @@ internal sealed class ProfitOverviewForm : Form
 	private void OpenDocument(string path)
 	{
 		Cursor = Cursors.WaitCursor;
-		DocumentOpener opener = new DocumentOpener(CurrentApp.Context, path);
+		DocumentOpener opener = new DocumentOpener(CurrentApp.Context(), path);
 		opener.cki();
 		Cursor = Cursors.Default;
 	}
 
 	private void linkCancel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 	{
-		CurrentApp.Context.acu(true);
+		CurrentApp.Context().IsLicensed = true;
 	}
 
 	private void comboViewSelector_SelectedIndexChanged(object sender, EventArgs e)
@@ -1662,14 +1662,14 @@ internal sealed class ProfitOverviewForm : Form
 		comboViewSelector.Visible = false;
 		cbSelectWithDoublePosition.Visible = false;
 		buttonSettings.Visible = false;
-		buttonPrint.Visible = CurrentApp.Options.cmp();
-		buttonExcel.Visible = CurrentApp.Options.cmp();
+		buttonPrint.Visible = CurrentApp.Options().GetShowInactive();
+		buttonExcel.Visible = CurrentApp.Options().GetShowInactive();
 	}
 
 	private void ShowDetailControls()
 	{
 		labelInfo.Text = Str(1604337042);
-		panelInfo.Visible = CurrentApp.Options.cmm() != AccessLevel.Restricted;
+		panelInfo.Visible = CurrentApp.Options().GetDisplayMode() != AccessLevel.Restricted;
 		buttonSettings.Visible = true;
 		buttonPrint.Visible = true;
 		buttonExcel.Visible = true;
@@ -1738,7 +1738,7 @@ internal sealed class ProfitOverviewForm : Form
 			case ViewKind.Top:
 				return gridTop;
 		}
-		return CurrentApp.Context.chz();
+		return CurrentApp.Context().MenuStrip;
 	}
 
 	private void mnuCombosUpdate_Click(object sender, EventArgs e)
@@ -1833,9 +1833,9 @@ internal sealed class ProfitOverviewForm : Form
 	private bool RunExcelTemplate(string templatePath, string outputPath)
 	{
 		bool result = false;
-		DataSetBuilder builder = new DataSetBuilder(CurrentApp.Context, CurrentApp);
+		DataSetBuilder builder = new DataSetBuilder(CurrentApp.Context(), CurrentApp);
 		DataSet data = builder.clg();
-		DataTable documents = builder.asa(BS_Statistiky, Str(1604449274), false, CurrentApp.DataTables, null);
+		DataTable documents = builder.asa(BS_Statistiky, Str(1604449274), false, CurrentApp.DataTables(), null);
 		data.Tables.Add(documents);
 		DataTable header = data.Tables[Str(1604435750)];
 		header.Columns.Add(Str(1604395737), typeof(decimal));
@@ -1851,7 +1851,7 @@ internal sealed class ProfitOverviewForm : Form
 		headerRow[Str(1604395659)] = documents.Compute(Str(1604337637), string.Empty);
 		headerRow[Str(1604395596)] = documents.Compute(Str(1604337536), string.Empty);
 		headerRow.AcceptChanges();
-		DataTable items = builder.asa(documents, Str(1604394223), CurrentApp.DataTables, Str(1604449256), Str(1604445058));
+		DataTable items = builder.asa(documents, Str(1604394223), CurrentApp.DataTables(), Str(1604449256), Str(1604445058));
 		data.Tables.Add(items);
 		DataRelation relation = new DataRelation(Str(1604337590), data.Tables[Str(1604449274)].Columns[Str(1604394223)], data.Tables[Str(1604449256)].Columns[Str(1604445058)]);
 		data.Relations.Add(relation);
@@ -1864,7 +1864,7 @@ internal sealed class ProfitOverviewForm : Form
 		}
 		catch (Exception ex)
 		{
-			CurrentApp.Context.ciz(string.Format(Str(1604337491), ex.Message, Environment.NewLine));
+			CurrentApp.Context().ShowErrorMessage(string.Format(Str(1604337491), ex.Message, Environment.NewLine));
 		}
 		return result;
 	}
@@ -1881,9 +1881,9 @@ internal sealed class ProfitOverviewForm : Form
 	/// </summary>
 	private void ExportToExcel()
 	{
-		if (CurrentApp.Context.cij() == 2 && !CurrentApp.Context.cir())
+		if (CurrentApp.Context().RetryCount == 2 && !CurrentApp.Context().IsConnected)
 		{
-			CurrentApp.Context.acu(Str(1604392707));
+			CurrentApp.Context().ShowNotice(Str(1604392707));
 			return;
 		}
 		string settingsKey = string.Format(Str(1604333650), (int)GetCurrentView());
@@ -1896,7 +1896,7 @@ internal sealed class ProfitOverviewForm : Form
 		{
 			case ViewKind.Summary:
 				grid = gridSummary.dgwMain;
-				title = string.Format(Str(1604333692), CurrentApp.PeriodCode, CurrentApp.Context.cie().AgendaName);
+				title = string.Format(Str(1604333692), CurrentApp.PeriodCode(), CurrentApp.Context().Money.AgendaName);
 				columns.afj(Str(1604395659));
 				columns.afj(Str(1604395737));
 				columns.afj(Str(1604395763));
@@ -1915,7 +1915,7 @@ internal sealed class ProfitOverviewForm : Form
 					case ComboViewIndex.DocumentsAndItems:
 					case ComboViewIndex.Documents:
 						grid = gridDocuments.dgwMain;
-						title = string.Format(Str(1604334025), CurrentApp.PeriodCode, CurrentApp.Context.cie().AgendaName);
+						title = string.Format(Str(1604334025), CurrentApp.PeriodCode(), CurrentApp.Context().Money.AgendaName);
 						columns.cjz().Add(Str(1604395169), Str(1604393348));
 						columns.cjz().Add(Str(1604395130), Str(1604393348));
 						columns.cjz().Add(Str(1604395064), Str(1604393348));
@@ -1928,7 +1928,7 @@ internal sealed class ProfitOverviewForm : Form
 						break;
 					case ComboViewIndex.Items:
 						grid = gridItems.dgwMain;
-						title = string.Format(Str(1604334008), CurrentApp.PeriodCode, CurrentApp.Context.cie().AgendaName);
+						title = string.Format(Str(1604334008), CurrentApp.PeriodCode(), CurrentApp.Context().Money.AgendaName);
 						columns.cjz().Add(Str(1604395169), Str(1604393348));
 						columns.afj(Str(1604396834));
 						columns.afj(Str(1604397003));
@@ -1940,12 +1940,13 @@ internal sealed class ProfitOverviewForm : Form
 			case ViewKind.Top:
 				settingsKey += string.Format(Str(1604400177), (int)zobrazenePrehledy);
 				grid = gridTop.dgwMain;
-				title = string.Format(Str(1604333931), labelTopTitle.Text, CurrentApp.PeriodCode, CurrentApp.Context.cie().AgendaName);
+				title = string.Format(Str(1604333931), labelTopTitle.Text, CurrentApp.PeriodCode(), CurrentApp.Context().Money.AgendaName);
+				columns.afj(Str(1604395737));
 				columns.afj(Str(1604395763));
 				columns.afj(Str(1604395659));
 				columns.afj(Str(1604395596));
 				columns.afj(Str(1604396609));
-				foreach (DataRow period in CurrentApp.DataTables.Tables[Str(1604448899)].Rows)
+				foreach (DataRow period in CurrentApp.DataTables().Tables[Str(1604448899)].Rows)
 				{
 					int periodId = (int)period[Str(1604388829)];
 					columns.afj(string.Format(Str(1604448958), periodId));
@@ -1956,15 +1957,15 @@ internal sealed class ProfitOverviewForm : Form
 				break;
 		}
 
-		CurrentApp.Context.acu(false);
+		CurrentApp.Context().IsLicensed = false;
 		Cursor = Cursors.WaitCursor;
-		ExportDialog dialog = new ExportDialog(CurrentApp.Context);
-		dialog.bra(CurrentApp.Context.cii().cev(string.Format(Str(1604333833), settingsKey), SettingScope.Text, string.Empty).ToString());
-		dialog.bra((bool)CurrentApp.Context.cii().cev(string.Format(Str(1604333873), settingsKey), SettingScope.Boolean, true));
+		ExportDialog dialog = new ExportDialog(CurrentApp.Context());
+		dialog.bra(CurrentApp.Context().ShortcutMenu.GetValue(string.Format(Str(1604333833), settingsKey), SettingScope.Text, string.Empty).ToString());
+		dialog.bra((bool)CurrentApp.Context().ShortcutMenu.GetValue(string.Format(Str(1604333873), settingsKey), SettingScope.Boolean, true));
 		if (canUseTemplate)
 		{
 			dialog.brb(true);
-			dialog.brc((bool)CurrentApp.Context.cii().cev(string.Format(Str(1604334301), settingsKey), SettingScope.Boolean, true));
+			dialog.brc((bool)CurrentApp.Context().ShortcutMenu.GetValue(string.Format(Str(1604334301), settingsKey), SettingScope.Boolean, true));
 		}
 		if (!dialog.brd())
 		{
@@ -1972,24 +1973,24 @@ internal sealed class ProfitOverviewForm : Form
 			return;
 		}
 		ShowProgress(Str(1604334278));
-		CurrentApp.Context.cii().vd(string.Format(Str(1604333833), settingsKey), SettingScope.Text, dialog.cri());
-		CurrentApp.Context.cii().vd(string.Format(Str(1604333873), settingsKey), SettingScope.Boolean, dialog.crj());
+		CurrentApp.Context().ShortcutMenu.SetValue(string.Format(Str(1604333833), settingsKey), SettingScope.Text, dialog.cri());
+		CurrentApp.Context().ShortcutMenu.SetValue(string.Format(Str(1604333873), settingsKey), SettingScope.Boolean, dialog.crj());
 		if (canUseTemplate)
 		{
-			CurrentApp.Context.cii().vd(string.Format(Str(1604334301), settingsKey), SettingScope.Boolean, dialog.brc());
+			CurrentApp.Context().ShortcutMenu.SetValue(string.Format(Str(1604334301), settingsKey), SettingScope.Boolean, dialog.brc());
 		}
 
 		bool failed = false;
-		if (!CurrentApp.Context.cip())
+		if (!CurrentApp.Context().IsLicensed)
 		{
 			string templatePath = string.Empty;
 			string tempPath = string.Empty;
 			if (dialog.brc())
 			{
-				templatePath = string.Format(Str(1604334257), CurrentApp.Context.acz());
+				templatePath = string.Format(Str(1604334257), CurrentApp.Context().DataFilePath);
 				if (!File.Exists(templatePath))
 				{
-					templatePath = string.Format(Str(1604334153), CurrentApp.Context.acz());
+					templatePath = string.Format(Str(1604334153), CurrentApp.Context().DataFilePath);
 				}
 			}
 			else
@@ -1997,16 +1998,16 @@ internal sealed class ProfitOverviewForm : Form
 				// The grid export writes to a temporary copy of the template, and the result is
 				// copied to the chosen path. The temp path is registered with the context, which
 				// outside this file may handle cleanup.
-				tempPath = string.Format(Str(1604434635), CurrentApp.Context.acs(), Guid.NewGuid().ToString());
-				CurrentApp.Context.cik().Add(tempPath);
-				templatePath = string.Format(Str(1604334176), CurrentApp.Context.acz());
+				tempPath = string.Format(Str(1604434635), CurrentApp.Context().TempDirectory, Guid.NewGuid().ToString());
+				CurrentApp.Context().FileNames.Add(tempPath);
+				templatePath = string.Format(Str(1604334176), CurrentApp.Context().DataFilePath);
 				try
 				{
 					File.Copy(templatePath, tempPath, true);
 				}
 				catch (Exception ex)
 				{
-					CurrentApp.Context.ciz(ex.Message);
+					CurrentApp.Context().ShowErrorMessage(ex.Message);
 					failed = true;
 				}
 			}
@@ -2021,7 +2022,7 @@ internal sealed class ProfitOverviewForm : Form
 					columns.afi(title);
 					if (!columns.afh(grid, tempPath, 1, 1, 1, true, Str(1604334091), Str(1604334082)))
 					{
-						CurrentApp.Context.ciz(columns.afh());
+						CurrentApp.Context().ShowErrorMessage(columns.afh());
 						failed = true;
 					}
 					else
@@ -2032,7 +2033,7 @@ internal sealed class ProfitOverviewForm : Form
 						}
 						catch (Exception ex)
 						{
-							CurrentApp.Context.ciz(string.Format(Str(1604337491), ex.Message, Environment.NewLine));
+							CurrentApp.Context().ShowErrorMessage(string.Format(Str(1604337491), ex.Message, Environment.NewLine));
 							failed = true;
 						}
 					}
@@ -2048,7 +2049,7 @@ internal sealed class ProfitOverviewForm : Form
 		HideProgress(view);
 		Cursor = Cursors.Default;
 		// Opening the file is skipped after a failure, and errors from the shell are ignored.
-		if (!CurrentApp.Context.cip() && !failed && dialog.crj())
+		if (!CurrentApp.Context().IsLicensed && !failed && dialog.crj())
 		{
 			try
 			{
@@ -2067,7 +2068,7 @@ internal sealed class ProfitOverviewForm : Form
 	private void ShowProgress(string text)
 	{
 		labelProgress.Text = text;
-		CurrentApp.Context.chz().Enabled = false;
+		CurrentApp.Context().MenuStrip.Enabled = false;
 		panelTop.Enabled = false;
 		tabControlMain.SetSelectedTab(tabProgress);
 		Application.DoEvents();
@@ -2088,7 +2089,7 @@ internal sealed class ProfitOverviewForm : Form
 				break;
 		}
 		panelTop.Enabled = true;
-		CurrentApp.Context.chz().Enabled = true;
+		CurrentApp.Context().MenuStrip.Enabled = true;
 	}
 
 	private void buttonPrint_Click(object sender, EventArgs e)
@@ -2104,10 +2105,10 @@ internal sealed class ProfitOverviewForm : Form
 	/// </summary>
 	private void PrintReport()
 	{
-		CurrentApp.Context.acu(false);
-		if (GetCurrentView() == ViewKind.Top && CurrentApp.Context.cij() == 2 && !CurrentApp.Context.cir())
+		CurrentApp.Context().IsLicensed = false;
+		if (GetCurrentView() == ViewKind.Top && CurrentApp.Context().RetryCount == 2 && !CurrentApp.Context().IsConnected)
 		{
-			CurrentApp.Context.acu(Str(1604325463));
+			CurrentApp.Context().ShowNotice(Str(1604325463));
 			return;
 		}
 		Cursor = Cursors.WaitCursor;
@@ -2167,28 +2168,28 @@ internal sealed class ProfitOverviewForm : Form
 				break;
 		}
 
-		DataSetBuilder builder = new DataSetBuilder(CurrentApp.Context, CurrentApp);
+		DataSetBuilder builder = new DataSetBuilder(CurrentApp.Context(), CurrentApp);
 		DataSet data = builder.clg();
 		switch (kind)
 		{
 			case ExportKind.Summary:
-				data.Tables.Add(builder.asa(BS_Data, Str(1604449254), false, CurrentApp.DataTables, null));
+				data.Tables.Add(builder.asa(BS_Data, Str(1604449254), false, CurrentApp.DataTables(), null));
 				break;
 			case ExportKind.DocumentsWithItems:
 			{
-				DataTable documents = builder.asa(BS_Statistiky, Str(1604449274), false, CurrentApp.DataTables, null);
+				DataTable documents = builder.asa(BS_Statistiky, Str(1604449274), false, CurrentApp.DataTables(), null);
 				data.Tables.Add(documents);
-				DataTable items = builder.asa(documents, Str(1604394223), CurrentApp.DataTables, Str(1604449256), Str(1604445058));
+				DataTable items = builder.asa(documents, Str(1604394223), CurrentApp.DataTables(), Str(1604449256), Str(1604445058));
 				data.Tables.Add(items);
 				DataRelation relation = new DataRelation(Str(1604337590), data.Tables[Str(1604449274)].Columns[Str(1604394223)], data.Tables[Str(1604449256)].Columns[Str(1604445058)]);
 				data.Relations.Add(relation);
 				break;
 			}
 			case ExportKind.Documents:
-				data.Tables.Add(builder.asa(BS_Statistiky, Str(1604449274), false, CurrentApp.DataTables, null));
+				data.Tables.Add(builder.asa(BS_Statistiky, Str(1604449274), false, CurrentApp.DataTables(), null));
 				break;
 			case ExportKind.Items:
-				data.Tables.Add(builder.asa(BS_Triedy, Str(1604449256), false, CurrentApp.DataTables, null));
+				data.Tables.Add(builder.asa(BS_Triedy, Str(1604449256), false, CurrentApp.DataTables(), null));
 				break;
 			case ExportKind.TopOrders:
 			case ExportKind.TopCustomers:
@@ -2199,28 +2200,28 @@ internal sealed class ProfitOverviewForm : Form
 			case ExportKind.TopStock:
 			case ExportKind.TopStockGroups:
 			case ExportKind.TopAddressKeys:
-				data.Tables.Add(builder.asa(BS_ASLRC, Str(1604448643), false, CurrentApp.DataTables, null));
+				data.Tables.Add(builder.asa(BS_ASLRC, Str(1604448643), false, CurrentApp.DataTables(), null));
 				break;
 		}
 		labelProgress.Text = Str(1604334591);
 		Application.DoEvents();
 		HideProgress(view);
 		Cursor = Cursors.Default;
-		if (!CurrentApp.Context.cip())
+		if (!CurrentApp.Context().IsLicensed)
 		{
-			ReportBuilder report = new ReportBuilder((int)kind, data, CurrentApp.Context.cia(), CurrentApp.Context.acw(), true);
+			ReportBuilder report = new ReportBuilder((int)kind, data, CurrentApp.Context().BaseDirectory, CurrentApp.Context().DataPathText, true);
 			if (kind != ExportKind.Summary)
 			{
 				report.yy(Str(1604334461));
 			}
 			report.ze(true);
-			report.yx(!CurrentApp.Context.cib());
-			report.yy(!CurrentApp.Context.cib());
-			report.yz(!CurrentApp.Context.cib());
+			report.yx(!CurrentApp.Context().IsDebugMode);
+			report.yy(!CurrentApp.Context().IsDebugMode);
+			report.yz(!CurrentApp.Context().IsDebugMode);
 			report.zf(true);
 			report.zg(true);
 			report.zh(true);
-			report.yw(CurrentApp.Context.cib());
+			report.yw(CurrentApp.Context().IsDebugMode);
 			report.zm();
 		}
 	}
@@ -3113,23 +3114,23 @@ internal sealed class ProfitOverviewForm : Form
 		// 
 		// summaryPanel
 		// 
-		summaryPanel.Interest = new decimal(new int[] { 0, 0, 0, 0 });
-		summaryPanel.Principal = new decimal(new int[] { 0, 0, 0, 0 });
-		summaryPanel.Count = 0;
-		summaryPanel.Quantity = 0;
-		summaryPanel.Fees = new decimal(new int[] { 0, 0, 0, 0 });
-		summaryPanel.Balance = new decimal(new int[] { 0, 0, 0, 0 });
-		summaryPanel.NeutralColor = Color.Empty;
-		summaryPanel.PositiveColor = Color.Empty;
-		summaryPanel.NegativeColor = Color.Empty;
+		summaryPanel.Interest(new decimal(new int[] { 0, 0, 0, 0 }));
+		summaryPanel.Principal(new decimal(new int[] { 0, 0, 0, 0 }));
+		summaryPanel.Count(0);
+		summaryPanel.Quantity(0);
+		summaryPanel.Fees(new decimal(new int[] { 0, 0, 0, 0 }));
+		summaryPanel.Balance(new decimal(new int[] { 0, 0, 0, 0 }));
+		summaryPanel.NeutralColor(Color.Empty);
+		summaryPanel.PositiveColor(Color.Empty);
+		summaryPanel.NegativeColor(Color.Empty);
 		summaryPanel.Location = new Point(491, 1);
 		summaryPanel.Name = Str(1604329689);
-		summaryPanel.Rate = new decimal(new int[] { 0, 0, 0, 0 });
-		summaryPanel.Unit = null;
-		summaryPanel.Adjustment = new decimal(new int[] { 0, 0, 0, 0 });
-		summaryPanel.Caption = null;
+		summaryPanel.Rate(new decimal(new int[] { 0, 0, 0, 0 }));
+		summaryPanel.Unit(null);
+		summaryPanel.Adjustment(new decimal(new int[] { 0, 0, 0, 0 }));
+		summaryPanel.Caption(null);
 		summaryPanel.Size = new Size(578, 70);
-		summaryPanel.CurrencySymbol = null;
+		summaryPanel.CurrencySymbol(null);
 		summaryPanel.TabIndex = 15;
 		// 
 		// headerTop

@@ -30,6 +30,12 @@ internal static class Program
             {
                 return;
             }
+            AgendaSyncer syncer = new AgendaSyncer(session);
+            if (!syncer.SyncWithAgenda())
+            {
+                session.ShowErrorMessage(syncer.GetError());
+                return;
+            }
             session.HideProgress();
             Application.Run(new MainForm(session));
         }

@@ -10,9 +10,9 @@ using Xunit;
 
 /// <summary>
 /// The report engine (SummaryReport) and its log screen through their own classes, over the stand-in
-/// host with a session set up as the start leaves it. LoadReport stops where the hidden strings stop it
-/// (the first condition text of the document load, or the per-period column names); the tests check
-/// what it has done by then. Nothing here opens a modal box.
+/// host with a session set up as the start leaves it. A run (LoadReport) stops at the hidden host table
+/// of the option filters, so its steps are called one by one where the hidden strings let them run.
+/// Nothing here opens a modal box.
 /// </summary>
 public class SummaryReportTests : IDisposable
 {
@@ -87,19 +87,31 @@ public class SummaryReportTests : IDisposable
     }
 
     [Fact]
+    public void RunStopsAtTheHiddenTableOfTheKeyFilter()
+    {
+        SummaryReport report = Report(options);
+        session.IsLicensed = true;
+        // rebuilding the option filters reads the stock-group tree from host table 1604388396,
+        // whose name is hidden, so the run ends there and the worker gets the host's error
+        MonS3APIException error = Assert.Throws<MonS3APIException>(() => report.LoadReport());
+        Assert.Equal(MonS3APIExceptionType.TableNotFound, error.ExceptionType);
+        // the cancel flag was cleared when the run began
+        Assert.False(session.IsLicensed);
+    }
+
+    [Fact]
     public void LastWeekIsTheWeekBeforeThisOne()
     {
         options.SetShowSummary(true);
         options.SetDatePreset(DatePreset.LastWeek);
-        options.SetShowInactive(false);
         SummaryReport report = Report(options);
-        // the document load's first condition text is hidden (1604433923), so the run stops there
-        Assert.Throws<FormatException>(() => report.LoadReport());
+        Assert.True((bool)Call(report, "ResolveDateRange"));
         DateTime today = DateTime.Today;
         Assert.Equal(6, (report.PeriodEnd() - report.PeriodStart()).Days);
         Assert.InRange(today, report.PeriodStart().AddDays(7), report.PeriodEnd().AddDays(7));
-        // the summary table with its total row was made before the load
-        Assert.Single(Table(report, 1604448643).Rows);
+        options.SetShowSummary(false);
+        Assert.True((bool)Call(report, "ResolveDateRange"));
+        Assert.Equal(new DateTime(2024, 12, 31), report.PeriodEnd());
     }
 
     [Fact]
@@ -127,9 +139,8 @@ public class SummaryReportTests : IDisposable
         options.SetShowInactive(true);
         options.SetSortMode(DisplayMode.Month);
         SummaryReport report = Report(options);
-        // the per-period column names are one hidden format (1604448958...), so the second period's
-        // columns clash and the run stops when the summary table is made
-        Assert.Throws<DuplicateNameException>(() => report.LoadReport());
+        Call(report, "ResolveDateRange");
+        Assert.True((bool)Call(report, "BuildPeriods"));
         DataTable periods = Table(report, 1604448899);
         Assert.Equal(3, periods.Rows.Count);
         Assert.Equal(new DateTime(2024, 2, 1), periods.Rows[1][StringTable.bct(1604328472)]);
@@ -138,7 +149,7 @@ public class SummaryReportTests : IDisposable
     }
 
     [Fact]
-    public void MoreThan120PeriodsFailTheRun()
+    public void MoreThan120PeriodsFailTheBuild()
     {
         options.SetShowSummary(true);
         options.SetDatePreset(DatePreset.Custom);
@@ -147,8 +158,8 @@ public class SummaryReportTests : IDisposable
         options.SetShowInactive(true);
         options.SetSortMode(DisplayMode.Day);
         SummaryReport report = Report(options);
-        report.LoadReport();
-        Assert.True(report.IsDirty());
+        Call(report, "ResolveDateRange");
+        Assert.False((bool)Call(report, "BuildPeriods"));
         Assert.Equal(StringTable.bct(1604328452), report.LastError());
         Assert.Equal(366, Table(report, 1604448899).Rows.Count);
     }
@@ -187,8 +198,9 @@ public class SummaryReportTests : IDisposable
             session.IsSilent = true;
             AgendaFilterState loadedOptions = new AgendaFilterState(session);
             SummaryReport loaded = Report(loadedOptions);
-            loaded.LoadReport();
-            Assert.False(loaded.IsDirty());
+            // the values are read back before the option filters are rebuilt, which stops at the
+            // hidden host table 1604388396 as in every run
+            Assert.Throws<MonS3APIException>(() => loaded.LoadReport());
             Assert.Equal(new DateTime(2024, 6, 30), loaded.PeriodEnd());
             Assert.Equal("Q2", loaded.PeriodName());
             Assert.Equal(3, loaded.RowCount());
