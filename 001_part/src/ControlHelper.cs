@@ -121,7 +121,7 @@ namespace UiHelpers
         public static string bdf(DataGridView grid)
         {
             List<string> entries = new List<string>();
-            foreach (DataGridViewColumn column in DisplayedColumns(grid, DataGridViewElementStates.None))
+            foreach (DataGridViewColumn column in DisplayedColumns(grid, false))
             {
                 entries.Add(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", column.Name, column.DisplayIndex, column.Width, column.Visible ? 1 : 0));
             }
@@ -136,7 +136,7 @@ namespace UiHelpers
         {
             DataTable table = new DataTable(grid.Name);
             DataView view = source == null ? null : source.List as DataView;
-            List<DataGridViewColumn> columns = DisplayedColumns(grid.dgwMain, DataGridViewElementStates.Visible);
+            List<DataGridViewColumn> columns = DisplayedColumns(grid.dgwMain, true);
             foreach (DataGridViewColumn column in columns)
             {
                 bool known = view != null && view.Table.Columns.Contains(column.DataPropertyName);
@@ -164,13 +164,17 @@ namespace UiHelpers
             }
         }
 
-        private static List<DataGridViewColumn> DisplayedColumns(DataGridView grid, DataGridViewElementStates state)
+        private static List<DataGridViewColumn> DisplayedColumns(DataGridView grid, bool visibleOnly)
         {
             List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
-            for (DataGridViewColumn column = grid.Columns.GetFirstColumn(state); column != null; column = grid.Columns.GetNextColumn(column, state, DataGridViewElementStates.None))
+            foreach (DataGridViewColumn column in grid.Columns)
             {
-                columns.Add(column);
+                if (column.Visible || !visibleOnly)
+                {
+                    columns.Add(column);
+                }
             }
+            columns.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
             return columns;
         }
     }

@@ -1,10 +1,13 @@
+using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
 /// The add-on's main window: the toolbar that becomes AgendaSession.MenuStrip, with the four buttons
 /// the report screen takes over by name (hidden until it does) and the button that opens the settings
-/// wizard (AgendaSyncer.RunWizard), and the panel the report screen is shown in.
+/// wizard (AgendaSyncer.RunWizard), and the panel the report screen is shown in. Once shown, it runs
+/// the report and shows its screen in that panel; on close the screen is closed.
 /// </summary>
 internal sealed class MainForm : Form
 {
@@ -12,8 +15,13 @@ internal sealed class MainForm : Form
 
     private Panel reportPanel = new Panel();
 
+    private AgendaSession session;
+
+    private SummaryReport report;
+
     public MainForm(AgendaSession session)
     {
+        this.session = session;
         this.Text = session.ProductName;
         this.ClientSize = new Size(1000, 700);
         foreach (int id in new int[] { 1604420108, 1604420597, 1604420506, 1604420483 })
@@ -37,6 +45,59 @@ internal sealed class MainForm : Form
         get
         {
             return this.reportPanel;
+        }
+    }
+
+    protected override void OnShown(EventArgs e)
+    {
+        base.OnShown(e);
+        this.RunReport();
+    }
+
+    protected override void OnFormClosed(FormClosedEventArgs e)
+    {
+        if (this.report != null)
+        {
+            this.report.CloseReportForm();
+        }
+        base.OnFormClosed(e);
+    }
+
+    /// <summary>
+    /// The stored options are loaded, then a background worker runs SummaryReport.LoadReport and
+    /// shows its progress texts.
+    /// </summary>
+    private void RunReport()
+    {
+        AgendaFilterState options = new AgendaFilterState(this.session);
+        options.LoadSettings();
+        BackgroundWorker worker = new BackgroundWorker();
+        worker.WorkerReportsProgress = true;
+        this.report = new SummaryReport(this.session, options, worker, false);
+        worker.DoWork += (sender, e) => this.report.LoadReport();
+        worker.ProgressChanged += (sender, e) => this.session.ShowProgress((string)e.UserState, true);
+        worker.RunWorkerCompleted += this.ReportCompleted;
+        worker.RunWorkerAsync();
+    }
+
+    /// <summary>
+    /// A run that ended without error shows the report screen in the panel; otherwise its error is
+    /// shown.
+    /// </summary>
+    private void ReportCompleted(object sender, RunWorkerCompletedEventArgs e)
+    {
+        this.session.HideProgress();
+        if (e.Error != null)
+        {
+            this.session.ShowErrorMessage(e.Error.Message);
+        }
+        else if (this.report.IsDirty())
+        {
+            this.session.ShowErrorMessage(this.report.LastError());
+        }
+        else
+        {
+            this.report.ShowInParent(this.reportPanel);
         }
     }
 }

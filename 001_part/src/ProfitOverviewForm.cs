@@ -2221,7 +2221,7 @@ internal sealed class ProfitOverviewForm : Form
 			report.zf(true);
 			report.zg(true);
 			report.zh(true);
-			report.yw(CurrentApp.Context().IsDebugMode);
+			report.SetDebugMode(CurrentApp.Context().IsDebugMode);
 			report.zm();
 		}
 	}

@@ -57,10 +57,14 @@ internal sealed class ExportColumnList
 	public bool afh(DataGridView grid, string file, int sheet, int firstRow, int firstColumn, bool headers, string sheetName, string totalCaption)
 	{
 		List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
-		for (DataGridViewColumn column = grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible); column != null; column = grid.Columns.GetNextColumn(column, DataGridViewElementStates.Visible, DataGridViewElementStates.None))
+		foreach (DataGridViewColumn column in grid.Columns)
 		{
-			columns.Add(column);
+			if (column.Visible)
+			{
+				columns.Add(column);
+			}
 		}
+		columns.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
 		string indent = new string('\t', Math.Max(firstColumn - 1, 0));
 		StringBuilder text = new StringBuilder();
 		for (int i = 1; i < firstRow; i++)

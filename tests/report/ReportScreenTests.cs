@@ -1,0 +1,284 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using lcdgv;
+using MonS3API;
+using Xunit;
+
+/// <summary>
+/// The report screen (ProfitOverviewForm and its parts) through its own classes over a report model and
+/// the stand-in host, with a session set up as the start leaves it. The screen's full load stops at the
+/// hidden filter expression of the totals row, so its views are built one by one where the hidden
+/// strings let them run. Nothing here opens a modal box.
+/// </summary>
+public class ReportScreenTests : IDisposable
+{
+    static readonly string HostPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libMonS3Host.so");
+
+    readonly string data = Path.Combine(Path.GetTempPath(), "screen-" + Guid.NewGuid().ToString("N"));
+    readonly MonS3APIDataMain main = new MonS3APIDataMain();
+    readonly AgendaSession session = new AgendaSession();
+    readonly AgendaFilterState options;
+    readonly SummaryReport report;
+
+    public ReportScreenTests()
+    {
+        Directory.CreateDirectory(Path.Combine(data, "fir"));
+        Write("agendas.tsv", "visiblename:str\tname:str\tic:str\tright:int\text:str\tisdemo:bool\tpoznamka:str", "Firma\tFirma a.s.\t87654321\t2\tfir\t0\t");
+        Write("years.tsv", "agenda:str\tyear:int\tdatefrom:date\tdateto:date\tright:int\text:str", "fir\t2024\t2024-01-01\t2024-12-31\t2\t024");
+        Write("users.tsv", "name:str\tid:int\temail:str\tgroup:str\tgroupid:str\tpassword:str", "Admin\t7\ta@b.cz\tAdmins\tG1\tsecret");
+        Write("rights.tsv", "user:str\tright:str\tgroup:str", "Admin\tReadAll\tAdmins");
+        main.LoadDLL(HostPath, "tests");
+        main.SetDataPath(data);
+        session.Money.APIDataMain = main;
+        session.Money.APIDataProgram = main.GetProgramInstance();
+        session.Money.APIDataProgram.ConnectData();
+        session.Money.APIDataProgram.Login("secret");
+        session.Money.APIDataAgenda = main.GetAgendaInstance();
+        session.Money.APIDataAgenda.SetAgenda("fir");
+        session.Money.APIDataAgenda.ConnectData();
+        session.Money.SymbolDomaciMeny = "CZK";
+        session.ShortcutMenu = new ISettingsStore(session, "report", Path.Combine(data, "user.ini"));
+        options = new AgendaFilterState(session);
+        options.LoadSettings();
+        report = new SummaryReport(session, options, new BackgroundWorker(), false);
+    }
+
+    public void Dispose()
+    {
+        main.UnLoadDLL();
+        Directory.Delete(data, true);
+    }
+
+    void Write(string file, params string[] lines)
+    {
+        File.WriteAllText(Path.Combine(data, file), string.Join("\n", lines) + "\n");
+    }
+
+    static string S(int id)
+    {
+        return StringTable.bct(id);
+    }
+
+    static object Call(object target, string method, params object[] args)
+    {
+        return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+    }
+
+    static T Field<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+    }
+
+    /// <summary>
+    /// One document of the report model with its items; the amounts are its profit.
+    /// </summary>
+    void AddDocument(string number, decimal profit, params decimal[] itemProfits)
+    {
+        DataTable documents = report.DataTables().Tables[S(1604449274)];
+        DataRow document = documents.NewRow();
+        document[S(1604394223)] = Guid.NewGuid();
+        document[S(1604395227)] = number;
+        document[S(1604395596)] = profit;
+        documents.Rows.Add(document);
+        DataTable items = report.DataTables().Tables[S(1604449256)];
+        for (int i = 0; i < itemProfits.Length; i++)
+        {
+            DataRow item = items.NewRow();
+            item[S(1604394223)] = Guid.NewGuid();
+            item[S(1604445058)] = document[S(1604394223)];
+            item[S(1604388719)] = i + 1;
+            item[S(1604409526)] = itemProfits[i];
+            item[S(1604409490)] = itemProfits[i];
+            items.Rows.Add(item);
+        }
+    }
+
+    /// <summary>
+    /// The screen as the report shows it, with its Details view built (column options as stored).
+    /// </summary>
+    ProfitOverviewForm DetailsScreen()
+    {
+        ProfitOverviewForm form = new ProfitOverviewForm();
+        form.CurrentApp = report;
+        ColumnOptions columns = new ColumnOptions(session);
+        columns.ux();
+        typeof(ProfitOverviewForm).GetField("columnOptions", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, columns);
+        form.Show();
+        Assert.True((bool)Call(form, "InitDetailView"));
+        return form;
+    }
+
+    static List<string> Column(DataGridView grid, int id)
+    {
+        List<string> values = new List<string>();
+        foreach (DataGridViewRow row in grid.Rows)
+        {
+            values.Add(Convert.ToString(row.Cells[S(id)].Value));
+        }
+        return values;
+    }
+
+    [Fact]
+    public void DocumentFilterTestsTextAndDateWindow()
+    {
+        Write("fir/doklady.tsv", S(1604396160) + ":str\tdatum:date", "Oprava motoru\t2024-03-10", "Servis\t2024-05-01");
+        MonS3APIDataSelectResult rows = AgendaQueries.Select(session.Money.APIDataAgenda, "doklady", null, null, null, 0, -1);
+        report.ColumnNames().bbw = "datum";
+        options.SetShowClosed(true);
+        options.SetSearchText("MOTOR");
+        options.SetShowPrivate(true);
+        options.SetShowCategories(true);
+        options.SetCustomFrom(new DateTime(2024, 3, 1));
+        options.SetCustomTo(new DateTime(2024, 3, 31));
+        Assert.True((bool)Call(report, "MatchesDocumentFilter", rows, SectionKind.Invoices));
+        rows.Next();
+        Assert.False((bool)Call(report, "MatchesDocumentFilter", rows, SectionKind.Invoices));
+        // the text matches, but the paid-date window excludes the document's date
+        options.SetSearchText("servis");
+        Assert.False((bool)Call(report, "MatchesDocumentFilter", rows, SectionKind.Invoices));
+        options.SetCustomTo(new DateTime(2024, 5, 31));
+        Assert.True((bool)Call(report, "MatchesDocumentFilter", rows, SectionKind.Invoices));
+    }
+
+    [Fact]
+    public void ItemFilterTakesTheDocumentsGroupWhereTheItemHasNone()
+    {
+        Write("fir/polozky.tsv", S(1604395941) + ":str", "B", "");
+        MonS3APIDataSelectResult items = AgendaQueries.Select(session.Money.APIDataAgenda, "polozky", null, null, null, 0, -1);
+        DataRow document = report.DataTables().Tables[S(1604449274)].NewRow();
+        document[S(1604395941)] = "A";
+        options.SetSortDescending(true);
+        options.SetSelectedGroups(new Dictionary<string, int> { { "A", 0 } });
+        Assert.False((bool)Call(report, "MatchesItemFilter", document, items, null, SectionKind.Invoices));
+        items.Next();
+        Assert.True((bool)Call(report, "MatchesItemFilter", document, items, null, SectionKind.Invoices));
+        options.SetGroupFilterNegated(true);
+        Assert.False((bool)Call(report, "MatchesItemFilter", document, items, null, SectionKind.Invoices));
+    }
+
+    [Fact]
+    public void HighlightRuleIsSavedLoadedAndColoursMatchingCells()
+    {
+        FilteredGridModel rule = new FilteredGridModel(session, string.Empty, PathKind.Document);
+        rule.LoadSettings();
+        rule.SetColumnName(S(1604395596));
+        rule.SetFilterOperator(FilterOperator.Between);
+        rule.SetFilterValue("10");
+        rule.SetFilterValueTo("20");
+        rule.SetHighlightKind(HighlightKind.Red);
+        Assert.True(rule.SaveSettings());
+
+        FilteredGridModel loaded = new FilteredGridModel(session, rule.GetSettingsKey(), PathKind.Document);
+        loaded.LoadSettings();
+        Assert.Equal(S(1604395596), loaded.GetColumnName());
+        Assert.Equal(FilterOperator.Between, loaded.GetFilterOperator());
+        Assert.Equal("20", loaded.GetFilterValueTo());
+        Assert.Equal(HighlightKind.Red, loaded.GetHighlightKind());
+
+        AddDocument("F1", 15m);
+        AddDocument("F2", 25m);
+        DataView documents = report.DataTables().Tables[S(1604449274)].DefaultView;
+        using (DataGridView grid = new DataGridView())
+        {
+            DataGridViewCellFormattingEventArgs inRange = new DataGridViewCellFormattingEventArgs(0, 0, 15m, typeof(string), new DataGridViewCellStyle());
+            loaded.ApplyCellStyle(documents[0], grid, ref inRange);
+            Assert.Equal(Color.LightPink, inRange.CellStyle.BackColor);
+            DataGridViewCellFormattingEventArgs outside = new DataGridViewCellFormattingEventArgs(0, 1, 25m, typeof(string), new DataGridViewCellStyle());
+            loaded.ApplyCellStyle(documents[1], grid, ref outside);
+            Assert.True(outside.CellStyle.BackColor.IsEmpty);
+
+            // a stored text without a rule highlights nothing (it used to throw on every cell)
+            FilteredGridModel empty = new FilteredGridModel(session, "[x]\n", PathKind.Document);
+            empty.LoadSettings();
+            empty.ApplyCellStyle(documents[0], grid, ref outside);
+            Assert.True(outside.CellStyle.BackColor.IsEmpty);
+        }
+    }
+
+    [Fact]
+    public void SummaryPanelColoursTheBalanceBySign()
+    {
+        using (SummaryPanel panel = new SummaryPanel())
+        {
+            panel.PositiveColor(Color.Green);
+            panel.NegativeColor(Color.Red);
+            panel.NeutralColor(Color.Gray);
+            panel.CurrencySymbol("CZK");
+            panel.Count(12);
+            panel.Quantity(30);
+            Label balance = (Label)panel.Controls.Find(S(1604443591), false)[0];
+            Label caption = (Label)panel.Controls.Find(S(1604443176), false)[0];
+            Label currency = (Label)panel.Controls.Find(S(1604443480), false)[0];
+
+            panel.Balance(-3m);
+            panel.RefreshDisplay();
+            Assert.Equal(Color.Red, balance.ForeColor);
+            Assert.Equal(Color.Red, caption.ForeColor);
+            Assert.Equal("CZK", currency.Text);
+            Assert.Equal("12", panel.Controls.Find(S(1604443763), false)[0].Text);
+            Assert.Equal("30", panel.Controls.Find(S(1604443679), false)[0].Text);
+            panel.Balance(0m);
+            panel.RefreshDisplay();
+            Assert.Equal(Color.Gray, currency.ForeColor);
+            panel.Balance(7m);
+            panel.RefreshDisplay();
+            Assert.Equal(Color.Green, balance.ForeColor);
+        }
+    }
+
+    [Fact]
+    public void DetailsViewShowsTheItemsOfTheCurrentDocument()
+    {
+        AddDocument("F1", 10m, 4m, 6m);
+        AddDocument("F2", -5m, -5m);
+        using (ProfitOverviewForm form = DetailsScreen())
+        {
+            LCGrid documents = Field<LCGrid>(form, "gridDocuments");
+            LCGrid items = Field<LCGrid>(form, "gridItems");
+            Assert.Equal(2, documents.dgwMain.Rows.Count);
+            Assert.Equal(new[] { "1", "2" }, Column(items.dgwMain, 1604388719));
+            Field<BindingSource>(form, "BS_Statistiky").Position = 1;
+            Assert.Equal(new[] { "1" }, Column(items.dgwMain, 1604388719));
+
+            // the items-only layout lists every item
+            ComboBox layout = Field<ComboBox>(form, "comboViewSelector");
+            typeof(ProfitOverviewForm).GetField("isLoading", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, false);
+            layout.SelectedIndex = (int)ComboViewIndex.Items;
+            Assert.Equal(3, items.dgwMain.Rows.Count);
+            Assert.False(Field<Panel>(form, "panelDocuments").Visible);
+        }
+    }
+
+    [Fact]
+    public void GridColumnsSortAndLayoutAreKeptAcrossScreens()
+    {
+        AddDocument("F1", 10m);
+        AddDocument("F3", 30m);
+        AddDocument("F2", 20m);
+        using (ProfitOverviewForm form = DetailsScreen())
+        {
+            LCGrid documents = Field<LCGrid>(form, "gridDocuments");
+            // the saved default sorts by document number, ascending
+            Assert.Equal(new[] { "F1", "F2", "F3" }, Column(documents.dgwMain, 1604395227));
+            Assert.False(documents.dgwMain.Columns[S(1604398955)].Visible);
+            Assert.Equal(DataGridViewContentAlignment.TopRight, documents.dgwMain.Columns[S(1604395596)].DefaultCellStyle.Alignment);
+            documents.SortColumn(S(1604395596), ListSortDirection.Descending);
+            documents.dgwMain.Columns[S(1604395227)].Width = 77;
+            Call(form, "SaveSettings");
+        }
+        using (ProfitOverviewForm form = DetailsScreen())
+        {
+            LCGrid documents = Field<LCGrid>(form, "gridDocuments");
+            Assert.Equal(S(1604395596), documents.SortedColumnName);
+            Assert.Equal(ListSortDirection.Descending, documents.SortStyle);
+            Assert.Equal(new[] { "F3", "F2", "F1" }, Column(documents.dgwMain, 1604395227));
+            Assert.Equal(77, documents.dgwMain.Columns[S(1604395227)].Width);
+        }
+    }
+}
