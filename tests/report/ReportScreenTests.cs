@@ -125,6 +125,24 @@ public class ReportScreenTests : IDisposable
     }
 
     [Fact]
+    public void LoadTakesOverTheToolbarAndStopsAtTheHiddenTotalsFilter()
+    {
+        session.Money.APIYear = AgendaQueries.GetYear(session.Money.APIDataAgenda, "024");
+        Call(report, "CreateSummaryTable");
+        using (MainForm window = new MainForm(session))
+        using (ProfitOverviewForm form = new ProfitOverviewForm())
+        {
+            form.CurrentApp = report;
+            // the totals row is found with the hidden filter expression 1604448693, which names no column
+            Assert.Throws<EvaluateException>(() => form.TryLoad());
+            ToolStripItem summaryButton = session.MenuStrip.Items.Find(S(1604420108), false)[0];
+            Assert.Equal(S(1604325546), summaryButton.Text);
+            Assert.False(session.MenuStrip.Items.Find(S(1604420483), false)[0].Visible);
+            Assert.Equal(string.Format(S(1604325397), report.PeriodCode()), report.PeriodName());
+        }
+    }
+
+    [Fact]
     public void DocumentFilterTestsTextAndDateWindow()
     {
         Write("fir/doklady.tsv", S(1604396160) + ":str\tdatum:date", "Oprava motoru\t2024-03-10", "Servis\t2024-05-01");
@@ -199,6 +217,33 @@ public class ReportScreenTests : IDisposable
             empty.ApplyCellStyle(documents[0], grid, ref outside);
             Assert.True(outside.CellStyle.BackColor.IsEmpty);
         }
+    }
+
+    [Fact]
+    public void RuleEditorSavesAValidRuleIntoItsModel()
+    {
+        FilteredGridModel rule = new FilteredGridModel(session, string.Empty, PathKind.Item);
+        rule.LoadSettings();
+        using (FilterEditorForm editor = new FilterEditorForm())
+        {
+            editor.SetOwner(rule);
+            editor.Show();
+            Func<int, Control> find = id => editor.Controls.Find(S(id), true)[0];
+            ((ComboBox)find(1604407433)).SelectedItem = rule.GetColumns().Find(c => c.FieldName == S(1604396609));
+            ((ComboBox)find(1604411193)).SelectedIndex = (int)FilterOperator.Between;
+            Assert.True(find(1604410946).Visible);
+            find(1604410904).Text = "1";
+            find(1604410946).Text = "5";
+            ((ComboBox)find(1604410961)).SelectedIndex = (int)HighlightKind.Yellow;
+            Call(editor, "ConfirmDialog");
+            Assert.Equal(DialogResult.OK, editor.DialogResult);
+        }
+        FilteredGridModel saved = new FilteredGridModel(session, rule.GetSettingsKey(), PathKind.Item);
+        saved.LoadSettings();
+        Assert.Equal(S(1604396609), saved.GetColumnName());
+        Assert.Equal(FilterOperator.Between, saved.GetFilterOperator());
+        Assert.Equal("5", saved.GetFilterValueTo());
+        Assert.Equal(HighlightKind.Yellow, saved.GetHighlightKind());
     }
 
     [Fact]
