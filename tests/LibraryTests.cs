@@ -9,55 +9,13 @@ using Xunit;
 /// The MonS3API library through its real classes against the stand-in host (stubs/host), on a
 /// data folder of its own per test.
 /// </summary>
-public class LibraryTests : IDisposable
+public class LibraryTests : HostData
 {
-	static readonly string HostPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libMonS3Host.so");
-
-	readonly string data = Path.Combine(Path.GetTempPath(), "mons3lib-" + Guid.NewGuid().ToString("N"));
-	readonly MonS3APIDataMain main = new MonS3APIDataMain();
-
 	public LibraryTests()
 	{
-		Directory.CreateDirectory(Path.Combine(data, "fir"));
-		Write("agendas.tsv", "visiblename:str\tname:str\tic:str\tright:int\text:str\tisdemo:bool\tpoznamka:str",
-			"Demo\tDemo s.r.o.\t11111111\t2\tDEM\t1\t", "Firma\tFirma a.s.\t87654321\t2\tfir\t0\tmain");
-		Write("years.tsv", "agenda:str\tyear:int\tdatefrom:date\tdateto:date\tright:int\text:str",
-			"fir\t2023\t2023-01-01\t2023-12-31\t2\t023", "fir\t2024\t2024-01-01\t2024-12-31\t2\t024");
-		Write("users.tsv", "name:str\tid:int\temail:str\tgroup:str\tgroupid:str\tpassword:str", "Admin\t7\ta@b.cz\tAdmins\tG1\tsecret");
-		Write("rights.tsv", "user:str\tright:str\tgroup:str", "Admin\tReadAll\tAdmins", "Admin\tWrite\tAdmins");
 		Write("fir/items.tsv", "id:int\tname:str:20\tamount:ext\tyear:int\tactive:bool\tday:date",
 			"1\tAlpha\t100.50\t2024\t1\t2024-01-05", "2\tBeta\t5500\t2024\t0\t2024-02-01",
 			"3\tGamma\t20\t2023\t1\t2023-03-01", "4\tDelta\t7000\t2024\t0\t2024-04-01");
-		main.LoadDLL(HostPath, "tests");
-		main.SetDataPath(data);
-	}
-
-	public void Dispose()
-	{
-		main.UnLoadDLL();
-		Directory.Delete(data, true);
-	}
-
-	void Write(string file, params string[] lines)
-	{
-		File.WriteAllText(Path.Combine(data, file), string.Join("\n", lines) + "\n");
-	}
-
-	MonS3APIDataProgram LoggedIn()
-	{
-		MonS3APIDataProgram program = main.GetProgramInstance();
-		program.ConnectData();
-		program.Login("secret");
-		return program;
-	}
-
-	MonS3APIDataAgenda Agenda()
-	{
-		LoggedIn();
-		MonS3APIDataAgenda agenda = main.GetAgendaInstance();
-		agenda.SetAgenda("fir");
-		agenda.ConnectData();
-		return agenda;
 	}
 
 	static MonS3APIDataWhereList Where(string column, MonS3APIDataWhereOperator op, MonS3APIValue value)
@@ -110,7 +68,7 @@ public class LibraryTests : IDisposable
 	[Fact]
 	public void UserInfoAndRightsOfTheLoggedInUser()
 	{
-		MonS3APIDataProgram program = LoggedIn();
+		Agenda();
 		MonS3APIUserInfo user = program.GetUserInfo();
 		Assert.Equal("Admin", user.Name);
 		Assert.Equal(7, user.UserID);

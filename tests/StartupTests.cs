@@ -11,48 +11,13 @@ using Xunit;
 /// session's command-line helpers, and two controls. All of it sits behind the start and the licence
 /// check; nothing here opens a modal box.
 /// </summary>
-public class StartupTests : IDisposable
+public class StartupTests : HostData
 {
-    static readonly string HostPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libMonS3Host.so");
-
-    readonly string data = Path.Combine(Path.GetTempPath(), "startup-" + Guid.NewGuid().ToString("N"));
-    readonly MonS3APIDataMain main = new MonS3APIDataMain();
-
     public StartupTests()
     {
-        Directory.CreateDirectory(Path.Combine(data, "fir"));
-        Write("agendas.tsv", "visiblename:str\tname:str\tic:str\tright:int\text:str\tisdemo:bool\tpoznamka:str", "Firma\tFirma a.s.\t87654321\t2\tfir\t0\t");
-        Write("years.tsv", "agenda:str\tyear:int\tdatefrom:date\tdateto:date\tright:int\text:str",
-            "fir\t2023\t2023-01-01\t2023-12-31\t2\t023", "fir\t2024\t2024-01-01\t2024-12-31\t2\t024");
-        Write("users.tsv", "name:str\tid:int\temail:str\tgroup:str\tgroupid:str\tpassword:str", "Admin\t7\ta@b.cz\tAdmins\tG1\tsecret");
-        Write("rights.tsv", "user:str\tright:str\tgroup:str", "Admin\tReadAll\tAdmins");
         Write("fir/zasoby.tsv", "id:int\tnazev:str\tcena:ext\taktivni:bool",
             "1\tAlpha\t15\t1", "2\tBeta\t15\t1", "3\tAlphonse\t25\t0");
         Write("fir/s3latab.tsv", "kod:int\tcolumntype:str", "3\tstr", "5\tint", "3\text");
-        main.LoadDLL(HostPath, "tests");
-        main.SetDataPath(data);
-    }
-
-    public void Dispose()
-    {
-        main.UnLoadDLL();
-        Directory.Delete(data, true);
-    }
-
-    void Write(string file, params string[] lines)
-    {
-        File.WriteAllText(Path.Combine(data, file), string.Join("\n", lines) + "\n");
-    }
-
-    MonS3APIDataAgenda Agenda()
-    {
-        MonS3APIDataProgram program = main.GetProgramInstance();
-        program.ConnectData();
-        program.Login("secret");
-        MonS3APIDataAgenda agenda = main.GetAgendaInstance();
-        agenda.SetAgenda("fir");
-        agenda.ConnectData();
-        return agenda;
     }
 
     [Fact]
@@ -186,8 +151,9 @@ public class StartupTests : IDisposable
         {
             int raised = 0;
             toggle.AddToggled((sender, e) => raised++);
-            Label label = (Label)typeof(ToggleIndicator).GetField("lblText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(toggle);
+            Control label = toggle.Controls["lblText"];
             Assert.Equal("Skrýt filtr", label.Text);
+            // a user's click: Control.OnClick is protected
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(toggle, new object[] { EventArgs.Empty });
             Assert.False(toggle.GetState());
             Assert.Equal("Zobrazit filtr", label.Text);

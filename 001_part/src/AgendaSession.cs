@@ -397,11 +397,6 @@ internal sealed class AgendaSession
         private bool secondFlag;
         private bool thirdFlag;
 
-        public bool GetFirstFlag()
-        {
-            return this.firstFlag;
-        }
-
         public void SetFirstFlag(bool value)
         {
             this.firstFlag = value;

@@ -164,7 +164,7 @@ namespace UiHelpers
             }
         }
 
-        private static List<DataGridViewColumn> DisplayedColumns(DataGridView grid, bool visibleOnly)
+        internal static List<DataGridViewColumn> DisplayedColumns(DataGridView grid, bool visibleOnly)
         {
             List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
             foreach (DataGridViewColumn column in grid.Columns)

@@ -23,10 +23,10 @@ internal sealed class FilterDialog : Form
         this.grid.Columns.Add(new DataGridViewTextBoxColumn { ReadOnly = true, AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
         this.grid.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "negace" });
         okButton.SetBounds(256, 226, 75, 26);
-        okButton.Text = "OK";
+        okButton.Text = StringTable.Get(1604402984);
         okButton.Click += new System.EventHandler(this.OnOkClick);
         cancelButton.SetBounds(337, 226, 75, 26);
-        cancelButton.Text = "Storno";
+        cancelButton.Text = StringTable.Get(1604399303);
         cancelButton.DialogResult = DialogResult.Cancel;
         this.Controls.Add(this.grid);
         this.Controls.Add(okButton);

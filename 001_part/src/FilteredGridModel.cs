@@ -151,7 +151,7 @@ internal sealed class FilteredGridModel
 		SetFilterValue(config.Read(StringTable.bct(1604398979), StringTable.bct(1604398929), string.Empty));
 		SetFilterValueTo(config.Read(StringTable.bct(1604398979), StringTable.bct(1604398924), string.Empty));
 		SetHighlightKind((HighlightKind)config.Read(StringTable.bct(1604398979), StringTable.bct(1604398971), 0));
-		// sr() is called once all reads are done. After that the object is not used again.
+		// Close() is called once all reads are done. After that the object is not used again.
 		config.Close();
 		config = null;
 		return true;
@@ -167,7 +167,7 @@ internal sealed class FilteredGridModel
 		config.Write(StringTable.bct(1604398979), StringTable.bct(1604398929), GetFilterValue(), false);
 		config.Write(StringTable.bct(1604398979), StringTable.bct(1604398924), GetFilterValueTo(), false);
 		config.Write(StringTable.bct(1604398979), StringTable.bct(1604398971), (int)GetHighlightKind(), false);
-		// cea() runs after all the writes and before the key is read back.
+		// Save() runs after all the writes and before the key is read back.
 		config.Save();
 		// The settings key is replaced with the one returned by the config file. Later loads and
 		// saves use this returned key, not the one passed to the constructor.

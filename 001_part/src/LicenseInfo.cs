@@ -11,14 +11,6 @@ internal sealed class LicenseInfo
 
     private string message = string.Empty;
 
-    private int retryCount;
-
-    private DateTime lastUpdated;
-
-    private bool isConnected;
-
-    private bool isDirty;
-
     public LicenseInfo(int productCode, int maxCount, string productName, string version, string text1, string text2, string licenseFile, bool option, string key)
     {
         this.key = key;
@@ -49,21 +41,21 @@ internal sealed class LicenseInfo
 
     public int GetRetryCount()
     {
-        return this.retryCount;
+        return 0;
     }
 
     public DateTime GetLastUpdated()
     {
-        return this.lastUpdated;
+        return DateTime.MinValue;
     }
 
     public bool GetIsConnected()
     {
-        return this.isConnected;
+        return false;
     }
 
     public bool GetIsDirty()
     {
-        return this.isDirty;
+        return false;
     }
 }

@@ -27,7 +27,7 @@ internal sealed class MainForm : Form
         foreach (int id in new int[] { 1604420108, 1604420597, 1604420506, 1604420483 })
         {
             ToolStripButton button = new ToolStripButton();
-            button.Name = StringTable.bct(id);
+            button.Name = StringTable.Get(id);
             button.Visible = false;
             this.toolStrip.Items.Add(button);
         }
@@ -38,14 +38,6 @@ internal sealed class MainForm : Form
         this.Controls.Add(this.reportPanel);
         this.Controls.Add(this.toolStrip);
         session.MenuStrip = this.toolStrip;
-    }
-
-    public Panel ReportPanel
-    {
-        get
-        {
-            return this.reportPanel;
-        }
     }
 
     protected override void OnShown(EventArgs e)

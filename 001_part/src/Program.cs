@@ -36,6 +36,8 @@ internal static class Program
                 session.ShowErrorMessage(syncer.GetError());
                 return;
             }
+            // Every later use connects to the data itself and disconnects when done.
+            session.Money.DisconnectData();
             session.HideProgress();
             Application.Run(new MainForm(session));
         }

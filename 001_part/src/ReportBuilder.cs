@@ -13,11 +13,7 @@ internal sealed class ReportBuilder
 
     private DataSet data;
 
-    private string baseDirectory;
-
     private string dataPath;
-
-    private bool debugMode;
 
     private string error = string.Empty;
 
@@ -25,13 +21,13 @@ internal sealed class ReportBuilder
     {
         this.kind = kind;
         this.data = data;
-        this.baseDirectory = baseDirectory;
         this.dataPath = dataPath;
     }
 
+    // The engine's debug mode and the report options the callers set (SetDebugMode and yx..zh);
+    // what each one switches in the engine is not in the tree, so the stand-in has no use for them.
     public void SetDebugMode(bool value)
     {
-        this.debugMode = value;
     }
 
     /// <summary>
@@ -40,17 +36,7 @@ internal sealed class ReportBuilder
     /// </summary>
     public bool Apply(DataTable definitions)
     {
-        try
-        {
-            Directory.CreateDirectory(this.dataPath);
-            definitions.WriteXml(Path.Combine(this.dataPath, definitions.TableName + ".xml"), XmlWriteMode.WriteSchema);
-            return true;
-        }
-        catch (Exception exception)
-        {
-            this.error = exception.Message;
-            return false;
-        }
+        return this.Store(definitions.TableName + ".xml", path => definitions.WriteXml(path, XmlWriteMode.WriteSchema));
     }
 
     public string GetError()
@@ -63,50 +49,36 @@ internal sealed class ReportBuilder
         this.data = null;
     }
 
-    // The report options the callers set; what each one switches in the engine is not in the tree,
-    // so the stand-in only keeps them.
-    private bool optionYx, optionYy, optionYz, optionZe, optionZf, optionZg, optionZh;
-
-    private string caption = string.Empty;
-
     public void yx(bool value)
     {
-        this.optionYx = value;
     }
 
     public void yy(bool value)
     {
-        this.optionYy = value;
     }
 
     public void yy(string value)
     {
-        this.caption = value;
     }
 
     public void yz(bool value)
     {
-        this.optionYz = value;
     }
 
     public void ze(bool value)
     {
-        this.optionZe = value;
     }
 
     public void zf(bool value)
     {
-        this.optionZf = value;
     }
 
     public void zg(bool value)
     {
-        this.optionZg = value;
     }
 
     public void zh(bool value)
     {
-        this.optionZh = value;
     }
 
     /// <summary>
@@ -115,10 +87,15 @@ internal sealed class ReportBuilder
     /// </summary>
     public bool zm()
     {
+        return this.Store("report" + this.kind + ".xml", path => this.data.WriteXml(path, XmlWriteMode.WriteSchema));
+    }
+
+    private bool Store(string fileName, Action<string> write)
+    {
         try
         {
             Directory.CreateDirectory(this.dataPath);
-            this.data.WriteXml(Path.Combine(this.dataPath, "report" + this.kind + ".xml"), XmlWriteMode.WriteSchema);
+            write(Path.Combine(this.dataPath, fileName));
             return true;
         }
         catch (Exception exception)

@@ -12,11 +12,6 @@ namespace MonS3API
 			Add(new MonS3APIDataWhere(column, op, value));
 		}
 
-		public void AddWhere(string column, MonS3APIDataWhereOperator op, MonS3APIValueList values)
-		{
-			Add(new MonS3APIDataWhere(column, op, values));
-		}
-
 		public void AddOperatorAND()
 		{
 			Add(new MonS3APIDataWhere(MonS3APIDataWhereType.OperatorAND));

@@ -1,7 +1,7 @@
 namespace MonS3API
 {
 	/// <summary>
-	/// Comparison of a filter condition; In compares with every value of the list.
+	/// Comparison of a filter condition.
 	/// </summary>
 	public enum MonS3APIDataWhereOperator : byte
 	{
@@ -12,6 +12,5 @@ namespace MonS3API
 		Greater = 4,
 		GreaterOrEqual = 5,
 		Like = 6,
-		In = 7,
 	}
 }

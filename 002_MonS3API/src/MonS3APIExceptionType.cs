@@ -5,7 +5,6 @@ namespace MonS3API
 	/// </summary>
 	public enum MonS3APIExceptionType
 	{
-		Unknown = 0,
 		FileNotFound = 1,
 		LoadDll = 2,
 		DLLNotLoaded = 3,
@@ -15,12 +14,8 @@ namespace MonS3API
 		FunctionNotFound = 7,
 		ObjectNotFound = 8,
 		BadRequest = 9,
-		NotConnected = 10,
-		NotLoggedIn = 11,
-		AgendaNotFound = 12,
-		TableNotFound = 13,
-		TypeMismatch = 14,
-		AccessDenied = 15,
-		TransactionError = 16,
+		AgendaNotFound = 10,
+		TableNotFound = 11,
+		TypeMismatch = 12,
 	}
 }

@@ -16,14 +16,10 @@ namespace MonS3API
 		public _MonS3APIParser.ValType ValType { get; private set; }
 
 		public static MonS3APIValue CreateInt(int value) { return new MonS3APIValue { AsInt = value }; }
-		public static MonS3APIValue CreateInt64(long value) { return new MonS3APIValue { AsInt64 = value }; }
 		public static MonS3APIValue CreateDecimal(decimal value) { return new MonS3APIValue { AsDecimal = value }; }
 		public static MonS3APIValue CreateString(string value) { return new MonS3APIValue { AsString = value }; }
 		public static MonS3APIValue CreateBool(bool value) { return new MonS3APIValue { AsBool = value }; }
 		public static MonS3APIValue CreateDate(DateTime value) { return new MonS3APIValue { AsDate = value }; }
-		public static MonS3APIValue CreateTime(TimeSpan value) { return new MonS3APIValue { AsTime = value }; }
-		public static MonS3APIValue CreateDateTime(DateTime value) { return new MonS3APIValue { AsDateTime = value }; }
-		public static MonS3APIValue CreateData(byte[] value) { return new MonS3APIValue { AsData = value }; }
 
 		void _Set(_MonS3APIParser.ValType type, object value)
 		{

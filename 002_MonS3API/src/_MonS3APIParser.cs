@@ -157,11 +157,8 @@ namespace MonS3API
 
 			try
 			{
-				int total = Marshal.ReadInt32(reply);
-				if (total < 4)
-					throw new MonS3APIException(MonS3APIExceptionType.BadReply, string.Empty);
-				_reply = new byte[total];
-				Marshal.Copy(reply, _reply, 0, total);
+				_reply = new byte[Marshal.ReadInt32(reply)];
+				Marshal.Copy(reply, _reply, 0, _reply.Length);
 			}
 			finally
 			{

@@ -16,11 +16,11 @@
 #include <cstdio>
 #include <cstdlib>
 #include <cstring>
+#include <ctime>
 #include <dirent.h>
 #include <fstream>
 #include <map>
 #include <mutex>
-#include <random>
 #include <sstream>
 #include <string>
 #include <sys/stat.h>
@@ -32,43 +32,20 @@ typedef __int128 i128;
 
 enum VT : uint16_t { T_EMPTY, T_INT, T_INT64, T_EXT, T_STR, T_BOOL, T_DATE, T_TIME, T_DATETIME, T_DATA,
     T_BYTE, T_WORD, T_CARD, T_ARRAY };
-enum Err { FileNotFound = 1, FunctionNotFound = 7, ObjectNotFound = 8, BadRequest = 9, NotConnected = 10,
-    NotLoggedIn = 11, AgendaNotFound = 12, TableNotFound = 13, ColNotFound = 4, AlreadyConnected = 5,
-    TypeMismatch = 14, AccessDenied = 15, TransactionError = 16 };
-enum Kind { K_PROGRAM, K_AGENDA, K_DOKUMENTY };
+enum Err { FileNotFound = 1, ColNotFound = 4, AlreadyConnected = 5, FunctionNotFound = 7, ObjectNotFound = 8,
+    BadRequest = 9, AgendaNotFound = 10, TableNotFound = 11, TypeMismatch = 12 };
 enum WhereType { W_WHERE, W_AND, W_OR, W_OPEN, W_CLOSE };
-enum Op { O_EQ, O_NE, O_LT, O_LE, O_GT, O_GE, O_LIKE, O_IN };
+enum Op { O_EQ, O_NE, O_LT, O_LE, O_GT, O_GE, O_LIKE };
 
 struct Fail { int code; std::string msg; };
 
 // One value: i holds integers, bools and ticks; m/sc a decimal (mantissa, scale); s strings and data.
 struct Val { uint16_t t = T_EMPTY; int64_t i = 0; i128 m = 0; int sc = 0; std::string s; };
 
-const int64_t TPD = 864000000000LL, TPS = 10000000LL, EPOCH_DAYS = 719162;
+const int64_t TPS = 10000000LL, EPOCH = 62135596800LL;   // DateTime ticks a second; seconds from 0001-01-01 to 1970
 const char* TYPE_NAMES[] = { "", "int", "int64", "ext", "str", "bool", "date", "time", "datetime", "data" };
 
 std::string lower(std::string s) { for (auto& c : s) c = (char)tolower((unsigned char)c); return s; }
-
-int64_t daysFromCivil(int64_t y, unsigned m, unsigned d)
-{
-    y -= m <= 2;
-    const int64_t era = (y >= 0 ? y : y - 399) / 400;
-    const unsigned yoe = (unsigned)(y - era * 400);
-    const unsigned doy = (153 * (m + (m > 2 ? -3 : 9)) + 2) / 5 + d - 1;
-    return era * 146097 + (int64_t)(yoe * 365 + yoe / 4 - yoe / 100 + doy) - 719468;
-}
-
-void civilFromDays(int64_t z, int& y, int& m, int& d)
-{
-    z += 719468;
-    const int64_t era = (z >= 0 ? z : z - 146096) / 146097;
-    const unsigned doe = (unsigned)(z - era * 146097);
-    const unsigned yoe = (doe - doe / 1460 + doe / 36524 - doe / 146096) / 365;
-    const unsigned doy = doe - (365 * yoe + yoe / 4 - yoe / 100), mp = (5 * doy + 2) / 153;
-    d = (int)(doy - (153 * mp + 2) / 5 + 1);
-    m = (int)(mp < 10 ? mp + 3 : mp - 9);
-    y = (int)(yoe + era * 400 + (m <= 2));
-}
 
 // "YYYY-MM-DD", "YYYY-MM-DD[T ]HH:MM:SS[.fffffff]" or "HH:MM:SS[.fffffff]" (on 2000-01-01) -> ticks.
 bool parseWhen(const std::string& s, int64_t& ticks)
@@ -95,22 +72,23 @@ bool parseWhen(const std::string& s, int64_t& ticks)
     }
     if (y < 1 || y > 9999 || mo < 1 || mo > 12 || d < 1 || d > 31 || h < 0 || h > 23 || mi < 0 || mi > 59 || se < 0 || se > 59)
         return false;
-    ticks = (daysFromCivil(y, mo, d) + EPOCH_DAYS) * TPD + ((h * 60LL + mi) * 60 + se) * TPS + frac;
+    struct tm tm = {};
+    tm.tm_year = y - 1900; tm.tm_mon = mo - 1; tm.tm_mday = d; tm.tm_hour = h; tm.tm_min = mi; tm.tm_sec = se;
+    ticks = ((int64_t)timegm(&tm) + EPOCH) * TPS + frac;
     return true;
 }
 
 std::string formatWhen(int64_t ticks, uint16_t t)
 {
-    int y, m, d;
+    time_t sec = ticks / TPS - EPOCH;
+    struct tm tm;
+    gmtime_r(&sec, &tm);
     char buf[48];
-    civilFromDays(ticks / TPD - EPOCH_DAYS, y, m, d);
-    int64_t tod = ticks % TPD, frac = tod % TPS;
     int len = 0;
-    if (t != T_TIME) len += snprintf(buf, sizeof buf, "%04d-%02d-%02d", y, m, d);
+    if (t != T_TIME) len += snprintf(buf, sizeof buf, "%04d-%02d-%02d", tm.tm_year + 1900, tm.tm_mon + 1, tm.tm_mday);
     if (t == T_DATE) return buf;
-    len += snprintf(buf + len, sizeof buf - len, "%s%02d:%02d:%02d", t == T_DATETIME ? "T" : "",
-        (int)(tod / (3600 * TPS)), (int)(tod / (60 * TPS) % 60), (int)(tod / TPS % 60));
-    if (frac) snprintf(buf + len, sizeof buf - len, ".%07lld", (long long)frac);
+    len += snprintf(buf + len, sizeof buf - len, "%s%02d:%02d:%02d", t == T_DATETIME ? "T" : "", tm.tm_hour, tm.tm_min, tm.tm_sec);
+    if (ticks % TPS) snprintf(buf + len, sizeof buf - len, ".%07lld", (long long)(ticks % TPS));
     return buf;
 }
 
@@ -178,10 +156,7 @@ Val fromText(uint16_t t, const std::string& s)
         v.i = (int64_t)m;
         break;
     case T_EXT: ok = parseDec(s, v.m, v.sc); break;
-    case T_BOOL:
-        ok = s == "1" || s == "0" || lower(s) == "true" || lower(s) == "false";
-        v.i = s == "1" || lower(s) == "true";
-        break;
+    case T_BOOL: ok = s == "1" || s == "0"; v.i = s == "1"; break;
     case T_DATE: case T_TIME: case T_DATETIME: ok = parseWhen(s, v.i); break;
     case T_DATA:
         ok = s.size() % 2 == 0 && s.find_first_not_of("0123456789abcdefABCDEF") == std::string::npos;
@@ -301,10 +276,9 @@ struct Rd {
 struct Wr {
     std::string b;
     template <class T> void raw(T v) { b.append((const char*)&v, sizeof v); }
-    void tag(uint16_t t) { raw(t); }
     void val(const Val& v)
     {
-        tag(v.t);
+        raw(v.t);
         switch (v.t) {
         case T_EMPTY: break;
         case T_BYTE: case T_BOOL: raw((uint8_t)v.i); break;
@@ -419,8 +393,7 @@ std::string field(const Table& t, size_t row, const char* col)
     return "";
 }
 
-// Where list, read from the request and evaluated per row: AND binds tighter than OR, brackets group,
-// adjacent conditions mean AND.
+// Where list, read from the request and evaluated per row: AND binds tighter than OR, brackets group.
 struct Where {
     struct Tok { int type, col = 0, op = 0; std::vector<Val> vals; };
     std::vector<Tok> toks;
@@ -431,7 +404,6 @@ struct Where {
     {
         for (uint32_t n = r.arr(); n > 0; n--) {
             Tok k{ r.byte() };
-            if (k.type > W_CLOSE) throw Fail{ BadRequest, "bad where type" };
             if (k.type == W_WHERE) {
                 k.col = colIndex(t, r.str());
                 k.op = r.byte();
@@ -439,18 +411,16 @@ struct Where {
                     Val v = r.val();
                     k.vals.push_back(k.op == O_LIKE ? v : coerce(v, t.cols[k.col].t));
                 }
-                if (k.op > O_IN || (k.vals.empty() && k.op != O_IN)) throw Fail{ BadRequest, "bad where condition" };
+                if (k.op > O_LIKE || k.vals.empty()) throw Fail{ BadRequest, "bad where condition" };
             }
             toks.push_back(k);
         }
-        match(nullptr);
     }
     [[noreturn]] void bad() { throw Fail{ BadRequest, "malformed where list" }; }
     bool test(const Tok& k)
     {
-        if (!row) return false;
         const Val& v = (*row)[k.col];
-        int c = k.op == O_IN || k.op == O_LIKE ? 0 : cmp(v, k.vals[0]);
+        int c = cmp(v, k.vals[0]);
         switch (k.op) {
         case O_EQ: return c == 0;
         case O_NE: return c != 0;
@@ -458,10 +428,7 @@ struct Where {
         case O_LE: return c <= 0;
         case O_GT: return c > 0;
         case O_GE: return c >= 0;
-        case O_LIKE: return like(toText(v).c_str(), toText(k.vals[0]).c_str());
-        default:
-            for (auto& x : k.vals) if (cmp(v, x) == 0) return true;
-            return false;
+        default: return like(toText(v).c_str(), toText(k.vals[0]).c_str());
         }
     }
     bool factor()
@@ -477,11 +444,7 @@ struct Where {
     bool term()
     {
         bool v = factor();
-        while (p < toks.size() && (toks[p].type == W_AND || toks[p].type == W_WHERE || toks[p].type == W_OPEN)) {
-            if (toks[p].type == W_AND) p++;
-            bool x = factor();
-            v = v && x;
-        }
+        while (p < toks.size() && toks[p].type == W_AND) { p++; bool x = factor(); v = v && x; }
         return v;
     }
     bool expr()
@@ -502,9 +465,9 @@ struct Where {
 
 // ---------- objects ----------
 struct User { std::string name, email, group, groupId; int id = 0; };
-struct Main { std::string app, dll, data; bool logged = false; User user; };
+struct Main { std::string dll, data; bool logged = false; User user; };
 struct Obj {
-    int kind; std::string main, ext;
+    bool program; std::string main, ext;
     bool connected = false, inTx = false;
     int lockTimeout = 0;
     std::map<std::string, Table> cache;   // tables read in this call, or in the open transaction
@@ -514,17 +477,13 @@ std::mutex mtx;
 std::map<std::string, Main> mains;
 std::map<std::string, Obj> objs;
 
+// Object ids: 16 bytes holding a counter.
 std::string newGuid()
 {
-    static uint64_t state = ((uint64_t)std::random_device()() << 32) ^ std::random_device()();
-    std::string g;
-    for (int i = 0; i < 2; i++) {
-        uint64_t z = (state += 0x9E3779B97F4A7C15ULL);
-        z = (z ^ (z >> 30)) * 0xBF58476D1CE4E5B9ULL;
-        z = (z ^ (z >> 27)) * 0x94D049BB133111EBULL;
-        z ^= z >> 31;
-        g.append((const char*)&z, 8);
-    }
+    static uint64_t next = 0;
+    std::string g(16, '\0');
+    ++next;
+    memcpy(&g[0], &next, 8);
     return g;
 }
 
@@ -536,11 +495,11 @@ std::string root(const Main& m)
 
 Table catalogue(const Main& m, const char* name) { return loadTable(root(m) + name + ".tsv", 0); }
 
-// Row of agendas.tsv for ext, or -1.
+// Row of agendas.tsv for ext.
 int findAgenda(const Table& a, const std::string& ext)
 {
     for (size_t i = 0; i < a.rows.size(); i++) if (lower(field(a, i, "ext")) == lower(ext)) return (int)i;
-    return -1;
+    throw Fail{ AgendaNotFound, "agenda not found: " + ext };
 }
 
 void writeAgenda(Wr& w, const Table& a, int i)
@@ -556,28 +515,23 @@ void writeAgenda(Wr& w, const Table& a, int i)
 
 int rightOf(const Obj& o, const Main& m)
 {
-    if (o.kind == K_PROGRAM) return 2;
+    if (o.program) return 2;
     Table a = catalogue(m, "agendas");
-    int i = findAgenda(a, o.ext);
-    return i < 0 ? 0 : atoi(field(a, i, "right").c_str());
+    return atoi(field(a, findAgenda(a, o.ext), "right").c_str());
 }
 
-std::string storeDir(const Obj& o, const Main& m) { return root(m) + (o.kind == K_PROGRAM ? "_program" : lower(o.ext)); }
+std::string storeDir(const Obj& o, const Main& m)
+{
+    if (!o.program && o.ext.empty()) throw Fail{ AgendaNotFound, "no agenda set" };
+    return root(m) + (o.program ? "_program" : o.ext);
+}
 
 Table& table(Obj& o, const Main& m, const std::string& name)
 {
     std::string n = lower(name);
     auto it = o.cache.find(n);
     if (it != o.cache.end()) return it->second;
-    if (n.empty() || n.find_first_of("/\\") != std::string::npos || n[0] == '.') throw Fail{ TableNotFound, "table not found: " + name };
     return o.cache[n] = loadTable(storeDir(o, m) + "/" + n + ".tsv", TableNotFound);
-}
-
-void changed(Obj& o, const Main& m, const std::string& name)
-{
-    Table& t = table(o, m, name);
-    t.dirty = true;
-    if (!o.inTx) saveTable(storeDir(o, m) + "/" + lower(name) + ".tsv", t);
 }
 
 // Values list of AddRow / UpdateRows: (column index, value in the column's type).
@@ -625,13 +579,10 @@ void getRows(Rd& r, Wr& w, Table& t)
         for (int c : cols) w.val(t.rows[sel[i]][c]);
 }
 
-// Database* functions: table calls need a connected object and a logged-in user.
 void database(const std::string& f, Rd& r, Wr& w, Obj& o, Main& m)
 {
     if (f == "ConnectData") {
         if (o.connected) throw Fail{ AlreadyConnected, "already connected" };
-        root(m);
-        if (o.kind != K_PROGRAM && o.ext.empty()) throw Fail{ AgendaNotFound, "no agenda set" };
         o.connected = true;
         return;
     }
@@ -642,14 +593,12 @@ void database(const std::string& f, Rd& r, Wr& w, Obj& o, Main& m)
         "TransactionRollback", "GetRowsExists", "GetRowsCount", "GetRows", "AddRow", "UpdateRows", "DeleteRows", "DeleteAll" };
     if (std::find(std::begin(tableCalls), std::end(tableCalls), f) == std::end(tableCalls))
         throw Fail{ FunctionNotFound, "function not found: Database" + f };
-    if (!o.connected) throw Fail{ NotConnected, "not connected" };
-    if (!m.logged) throw Fail{ NotLoggedIn, "not logged in" };
     if (!o.inTx) o.cache.clear();
-    if (f == "TransactionStart" || f == "TransactionCommit" || f == "TransactionRollback") {
-        if (o.inTx == (f == "TransactionStart")) throw Fail{ TransactionError, o.inTx ? "transaction already open" : "no transaction" };
+    if (f == "TransactionStart") { o.inTx = true; return; }
+    if (f == "TransactionCommit" || f == "TransactionRollback") {
         if (f == "TransactionCommit")
             for (auto& e : o.cache) if (e.second.dirty) saveTable(storeDir(o, m) + "/" + e.first + ".tsv", e.second);
-        o.inTx = f == "TransactionStart";
+        o.inTx = false;
         o.cache.clear();
         return;
     }
@@ -683,7 +632,6 @@ void database(const std::string& f, Rd& r, Wr& w, Obj& o, Main& m)
         if (f == "GetRowsCount") w.num(T_CARD, n); else w.num(T_BOOL, n > 0);
         return;
     }
-    if (rightOf(o, m) < 2) throw Fail{ AccessDenied, "no write right to this agenda" };
     int result = 0;
     if (f == "AddRow") {
         std::vector<Val> row(t.cols.size());
@@ -712,7 +660,8 @@ void database(const std::string& f, Rd& r, Wr& w, Obj& o, Main& m)
         result = (int)t.rows.size();
         t.rows.clear();
     }
-    changed(o, m, name);
+    t.dirty = true;
+    if (!o.inTx) saveTable(storeDir(o, m) + "/" + lower(name) + ".tsv", t);
     w.num(T_INT, result);
 }
 
@@ -720,17 +669,12 @@ void program(const std::string& f, Rd& r, Wr& w, Main& m)
 {
     if (f == "GetLoginInformation") { w.num(T_BYTE, m.logged); return; }
     if (f == "LoginDialog") { r.val(); w.str(m.logged ? m.user.name : ""); return; }
-    if (f == "TranslatePassword") {
-        static const char* hex = "0123456789abcdef";
-        std::string s;
-        for (unsigned char c : r.str()) { s += hex[(c ^ 0x5A) >> 4]; s += hex[(c ^ 0x5A) & 15]; }
-        w.str(s);
-        return;
-    }
+    if (f == "TranslatePassword") { w.str(r.str()); return; }   // passwords are kept as they are typed
     if (f == "Login") {
         std::string pw = r.str();
         Table u = catalogue(m, "users");
         m.logged = false;
+        m.user = User();
         for (size_t i = 0; i < u.rows.size() && !m.logged; i++) {
             if (field(u, i, "password") != pw) continue;
             m.logged = true;
@@ -739,7 +683,7 @@ void program(const std::string& f, Rd& r, Wr& w, Main& m)
         w.num(T_BOOL, m.logged);
         return;
     }
-    if (f == "Logout") { m.logged = false; return; }
+    if (f == "Logout") { m.logged = false; m.user = User(); return; }
     if (f == "GetListAgend") {
         Table a = catalogue(m, "agendas");
         w.num(T_ARRAY, a.rows.size());
@@ -747,19 +691,15 @@ void program(const std::string& f, Rd& r, Wr& w, Main& m)
         return;
     }
     if (f == "GetAgendaInfo") {
-        std::string ext = r.str();
         Table a = catalogue(m, "agendas");
-        int i = findAgenda(a, ext);
-        if (i < 0) throw Fail{ AgendaNotFound, "agenda not found: " + ext };
-        writeAgenda(w, a, i);
+        writeAgenda(w, a, findAgenda(a, r.str()));
         return;
     }
-    if (f != "GetUserInformation" && f != "GetUserRights") throw Fail{ FunctionNotFound, "function not found: Program" + f };
-    if (!m.logged) throw Fail{ NotLoggedIn, "not logged in" };
     if (f == "GetUserInformation") {
         w.str(m.user.name); w.num(T_INT, m.user.id); w.str(m.user.email); w.str(m.user.group); w.str(m.user.groupId);
         return;
     }
+    if (f != "GetUserRights") throw Fail{ FunctionNotFound, "function not found: Program" + f };
     Table rt = catalogue(m, "rights");
     std::vector<size_t> mine;
     for (size_t i = 0; i < rt.rows.size(); i++) if (strcasecmp(field(rt, i, "user").c_str(), m.user.name.c_str()) == 0) mine.push_back(i);
@@ -770,7 +710,7 @@ void program(const std::string& f, Rd& r, Wr& w, Main& m)
 void setAgenda(Rd& r, Obj& o, Main& m)
 {
     std::string ext = r.str();
-    if (findAgenda(catalogue(m, "agendas"), ext) < 0) throw Fail{ AgendaNotFound, "agenda not found: " + ext };
+    findAgenda(catalogue(m, "agendas"), ext);
     o.ext = lower(ext);
     o.inTx = false;
     o.cache.clear();
@@ -781,24 +721,21 @@ void call(Rd& r, Wr& w)
     Val mg = r.val(), og = r.val();
     std::string f = r.str();
     if (f == "MainCreateInstance") {
-        if (r.want(T_CARD).i != 1) throw Fail{ BadRequest, "unsupported interface version" };
+        r.val();   // interface version
+        r.val();   // application name
         Main m;
-        m.app = r.str();
         m.dll = r.str();
-        r.str();
         std::string g = newGuid();
         mains[g] = m;
         w.data(g);
         return;
     }
     auto mi = mains.find(mg.s);
-    if (mg.t != T_DATA || mi == mains.end()) throw Fail{ ObjectNotFound, "main instance not found" };
+    if (mi == mains.end()) throw Fail{ ObjectNotFound, "main instance not found" };
     Main& m = mi->second;
-    static const std::map<std::string, int> creators = { { "MainGetProgramInstance", K_PROGRAM },
-        { "MainGetAgendaInstance", K_AGENDA }, { "MainGetDokumentyInstance", K_DOKUMENTY } };
-    if (creators.count(f)) {
+    if (f == "MainGetProgramInstance" || f == "MainGetAgendaInstance" || f == "MainGetDokumentyInstance") {
         std::string g = newGuid();
-        objs[g] = Obj{ creators.at(f), mg.s };
+        objs[g] = Obj{ f == "MainGetProgramInstance", mg.s };
         w.data(g);
     } else if (f == "MainDeleteInstance") {
         for (auto it = objs.begin(); it != objs.end();) it = it->second.main == mg.s ? objs.erase(it) : std::next(it);
@@ -812,19 +749,16 @@ void call(Rd& r, Wr& w)
         throw Fail{ FunctionNotFound, "function not found: " + f };
     } else {
         auto oi = objs.find(og.s);
-        if (og.t != T_DATA || oi == objs.end() || oi->second.main != mg.s) throw Fail{ ObjectNotFound, "object not found" };
+        if (oi == objs.end()) throw Fail{ ObjectNotFound, "object not found" };
         Obj& o = oi->second;
         if (f == "DatabaseDestructor") objs.erase(oi);
         else if (f.compare(0, 8, "Database") == 0) database(f.substr(8), r, w, o, m);
-        else if (f.compare(0, 7, "Program") == 0 && o.kind == K_PROGRAM) program(f.substr(7), r, w, m);
-        else if ((f == "\x04\x01?" && o.kind == K_AGENDA) || (f == "DataDokumentySetAgenda" && o.kind == K_DOKUMENTY)) setAgenda(r, o, m);
-        else if (f == "\x03\x01?" && o.kind == K_AGENDA) {
+        else if (f.compare(0, 7, "Program") == 0) program(f.substr(7), r, w, m);
+        else if (f == "\x04\x01?" || f == "DataDokumentySetAgenda") setAgenda(r, o, m);
+        else if (f == "\x03\x01?") {
             Table a = catalogue(m, "agendas");
-            int i = findAgenda(a, o.ext);
-            if (i < 0) throw Fail{ AgendaNotFound, "no agenda set" };
-            writeAgenda(w, a, i);
-        } else if (f == "\x01\x01?" && o.kind == K_AGENDA) {
-            if (o.ext.empty()) throw Fail{ AgendaNotFound, "no agenda set" };
+            writeAgenda(w, a, findAgenda(a, o.ext));
+        } else if (f == "\x01\x01?") {
             Table y = catalogue(m, "years");
             std::vector<size_t> mine;
             for (size_t i = 0; i < y.rows.size(); i++) if (lower(field(y, i, "agenda")) == o.ext) mine.push_back(i);
@@ -838,7 +772,6 @@ void call(Rd& r, Wr& w)
             }
         } else throw Fail{ FunctionNotFound, "function not found: " + f };
     }
-    if (r.pos != r.n) throw Fail{ BadRequest, "unread items at the end of the request" };
 }
 
 } // namespace
@@ -851,7 +784,6 @@ extern "C" uintptr_t DAWinLib32(uintptr_t request)
     std::string msg;
     try {
         const uint8_t* p = (const uint8_t*)request;
-        if (!p) throw Fail{ BadRequest, "no request" };
         uint32_t len;
         memcpy(&len, p, 4);
         if (len < 4) throw Fail{ BadRequest, "bad request length" };

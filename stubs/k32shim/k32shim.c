@@ -1,7 +1,8 @@
 /* Stand-in for the few Windows kernel32 functions the program and its library import, for running
  * under Mono on Linux (mapped with <dllmap dll="i:kernel32.dll"/"i:kernel32" target="libk32shim.so">):
  * LoadLibrary/GetProcAddress/FreeLibrary over dlopen/dlsym/dlclose, and Get/WritePrivateProfileString
- * over a plain INI file. W names take UTF-16 strings, plain and A names UTF-8 (Mono's "Ansi" on Unix). */
+ * over a plain INI file. GetPrivateProfileStringW (the library's Unicode import) takes UTF-16 strings;
+ * the A names (the program's default-charset imports; Mono's "Ansi" is UTF-8 on Unix) take UTF-8. */
 #include <dlfcn.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -54,17 +55,9 @@ static uint32_t to_utf16(const char *s, wchar16 *out, uint32_t size)
     return o;
 }
 
-void *LoadLibraryA(const char *path) { return path ? dlopen(path, RTLD_NOW | RTLD_LOCAL) : NULL; }
-void *LoadLibrary(const char *path) { return LoadLibraryA(path); }
-void *LoadLibraryW(const wchar16 *path)
-{
-    char *p = to_utf8(path);
-    void *h = LoadLibraryA(p);
-    free(p);
-    return h;
-}
-void *GetProcAddress(void *module, const char *name) { return module && name ? dlsym(module, name) : NULL; }
-int FreeLibrary(void *module) { return module && dlclose(module) == 0; }
+void *LoadLibrary(const char *path) { return dlopen(path, RTLD_NOW | RTLD_LOCAL); }
+void *GetProcAddress(void *module, const char *name) { return dlsym(module, name); }
+int FreeLibrary(void *module) { return dlclose(module) == 0; }
 
 /* Trims spaces, tabs and CR/LF at both ends, in place. */
 static char *trim(char *s)
@@ -119,14 +112,13 @@ static char *ini_get(const char *file, const char *section, const char *key)
     return res;
 }
 
-/* Sets (value != NULL), deletes the key (value == NULL) or the whole section (key == NULL). */
+/* Sets [section] key, or deletes it when value is NULL. */
 static int ini_set(const char *file, const char *section, const char *key, const char *value)
 {
     char *buf = read_file(file), *p, *next;
     FILE *out;
-    int in = 0, done = 0, found = 0;
+    int in = 0, done = !value, found = 0;
     char tmp[4096];
-    if (!section) return 0;
     snprintf(tmp, sizeof tmp, "%s.tmp", file);
     if (!(out = fopen(tmp, "wb"))) { free(buf); return 0; }
     for (p = buf; p && *p; p = next) {
@@ -141,18 +133,17 @@ static int ini_set(const char *file, const char *section, const char *key, const
         if (*t == '[') {
             char *close = strchr(t, ']');
             if (close) *close = 0;
-            if (in && !done && key && value) { fprintf(out, "%s=%s\n", key, value); done = 1; }
+            if (in && !done) { fprintf(out, "%s=%s\n", key, value); done = 1; }
             in = !strcasecmp(trim(t + 1), section);
             found |= in;
-            if (in && !key) continue;
-        } else if (in && (!key || ((eq = strchr(t, '=')) && (*eq = 0, !strcasecmp(trim(t), key))))) {
-            if (key && value && !done) { fprintf(out, "%s=%s\n", key, value); done = 1; }
+        } else if (in && (eq = strchr(t, '=')) && (*eq = 0, !strcasecmp(trim(t), key))) {
+            if (!done) { fprintf(out, "%s=%s\n", key, value); done = 1; }
             continue;
         }
         fwrite(p, 1, next - p, out);
         if (next[-1] != '\n') fputc('\n', out);
     }
-    if (key && value && !done) {
+    if (!done) {
         if (!found) fprintf(out, "[%s]\n", section);
         fprintf(out, "%s=%s\n", key, value);
     }
@@ -163,7 +154,7 @@ static int ini_set(const char *file, const char *section, const char *key, const
 
 int GetPrivateProfileStringA(const char *section, const char *key, const char *def, char *ret, int size, const char *file)
 {
-    char *v = section && key && file ? ini_get(file, section, key) : NULL;
+    char *v = ini_get(file, section, key);
     const char *src = v ? v : def ? def : "";
     int n = 0;
     if (size > 0) {
@@ -177,22 +168,14 @@ int GetPrivateProfileStringA(const char *section, const char *key, const char *d
 
 int64_t WritePrivateProfileStringA(const char *section, const char *key, const char *value, const char *file)
 {
-    return file ? ini_set(file, section, key, value) : 0;
+    return ini_set(file, section, key, value);
 }
 
 int GetPrivateProfileStringW(const wchar16 *section, const wchar16 *key, const wchar16 *def, wchar16 *ret, int size, const wchar16 *file)
 {
     char *s = to_utf8(section), *k = to_utf8(key), *d = to_utf8(def), *f = to_utf8(file);
-    char *v = s && k && f ? ini_get(f, s, k) : NULL;
+    char *v = ini_get(f, s, k);
     int n = (int)to_utf16(v ? v : d ? d : "", ret, size > 0 ? (uint32_t)size : 0);
     free(s); free(k); free(d); free(f); free(v);
     return n;
-}
-
-int64_t WritePrivateProfileStringW(const wchar16 *section, const wchar16 *key, const wchar16 *value, const wchar16 *file)
-{
-    char *s = to_utf8(section), *k = to_utf8(key), *v = to_utf8(value), *f = to_utf8(file);
-    int64_t r = f ? ini_set(f, s, k, v) : 0;
-    free(s); free(k); free(v); free(f);
-    return r;
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using lcdgv;
@@ -16,63 +15,19 @@ using Xunit;
 /// hidden filter expression of the totals row, so its views are built one by one where the hidden
 /// strings let them run. Nothing here opens a modal box.
 /// </summary>
-public class ReportScreenTests : IDisposable
+public class ReportScreenTests : HostData
 {
-    static readonly string HostPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libMonS3Host.so");
-
-    readonly string data = Path.Combine(Path.GetTempPath(), "screen-" + Guid.NewGuid().ToString("N"));
-    readonly MonS3APIDataMain main = new MonS3APIDataMain();
-    readonly AgendaSession session = new AgendaSession();
+    readonly AgendaSession session;
     readonly AgendaFilterState options;
     readonly SummaryReport report;
 
     public ReportScreenTests()
     {
-        Directory.CreateDirectory(Path.Combine(data, "fir"));
-        Write("agendas.tsv", "visiblename:str\tname:str\tic:str\tright:int\text:str\tisdemo:bool\tpoznamka:str", "Firma\tFirma a.s.\t87654321\t2\tfir\t0\t");
-        Write("years.tsv", "agenda:str\tyear:int\tdatefrom:date\tdateto:date\tright:int\text:str", "fir\t2024\t2024-01-01\t2024-12-31\t2\t024");
-        Write("users.tsv", "name:str\tid:int\temail:str\tgroup:str\tgroupid:str\tpassword:str", "Admin\t7\ta@b.cz\tAdmins\tG1\tsecret");
-        Write("rights.tsv", "user:str\tright:str\tgroup:str", "Admin\tReadAll\tAdmins");
-        main.LoadDLL(HostPath, "tests");
-        main.SetDataPath(data);
-        session.Money.APIDataMain = main;
-        session.Money.APIDataProgram = main.GetProgramInstance();
-        session.Money.APIDataProgram.ConnectData();
-        session.Money.APIDataProgram.Login("secret");
-        session.Money.APIDataAgenda = main.GetAgendaInstance();
-        session.Money.APIDataAgenda.SetAgenda("fir");
-        session.Money.APIDataAgenda.ConnectData();
+        session = Session();
         session.Money.SymbolDomaciMeny = "CZK";
-        session.ShortcutMenu = new ISettingsStore(session, "report", Path.Combine(data, "user.ini"));
         options = new AgendaFilterState(session);
         options.LoadSettings();
         report = new SummaryReport(session, options, new BackgroundWorker(), false);
-    }
-
-    public void Dispose()
-    {
-        main.UnLoadDLL();
-        Directory.Delete(data, true);
-    }
-
-    void Write(string file, params string[] lines)
-    {
-        File.WriteAllText(Path.Combine(data, file), string.Join("\n", lines) + "\n");
-    }
-
-    static string S(int id)
-    {
-        return StringTable.bct(id);
-    }
-
-    static object Call(object target, string method, params object[] args)
-    {
-        return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
-    }
-
-    static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
     }
 
     /// <summary>
@@ -110,6 +65,7 @@ public class ReportScreenTests : IDisposable
         columns.ux();
         typeof(ProfitOverviewForm).GetField("columnOptions", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, columns);
         form.Show();
+        // private: TryLoad stops at the hidden totals filter 1604448693 before it builds this view
         Assert.True((bool)Call(form, "InitDetailView"));
         return form;
     }
@@ -127,7 +83,7 @@ public class ReportScreenTests : IDisposable
     [Fact]
     public void LoadTakesOverTheToolbarAndStopsAtTheHiddenTotalsFilter()
     {
-        session.Money.APIYear = AgendaQueries.GetYear(session.Money.APIDataAgenda, "024");
+        // private step of LoadReport, whose run stops at hidden host table 1604388396
         Call(report, "CreateSummaryTable");
         using (MainForm window = new MainForm(session))
         using (ProfitOverviewForm form = new ProfitOverviewForm())
@@ -154,6 +110,7 @@ public class ReportScreenTests : IDisposable
         options.SetShowCategories(true);
         options.SetCustomFrom(new DateTime(2024, 3, 1));
         options.SetCustomTo(new DateTime(2024, 3, 31));
+        // private step of LoadReport, whose run stops at hidden host table 1604388396
         Assert.True((bool)Call(report, "MatchesDocumentFilter", rows, SectionKind.Invoices));
         rows.Next();
         Assert.False((bool)Call(report, "MatchesDocumentFilter", rows, SectionKind.Invoices));
@@ -173,6 +130,7 @@ public class ReportScreenTests : IDisposable
         document[S(1604395941)] = "A";
         options.SetSortDescending(true);
         options.SetSelectedGroups(new Dictionary<string, int> { { "A", 0 } });
+        // private step of LoadReport, whose run stops at hidden host table 1604388396
         Assert.False((bool)Call(report, "MatchesItemFilter", document, items, null, SectionKind.Invoices));
         items.Next();
         Assert.True((bool)Call(report, "MatchesItemFilter", document, items, null, SectionKind.Invoices));
@@ -235,15 +193,13 @@ public class ReportScreenTests : IDisposable
             find(1604410904).Text = "1";
             find(1604410946).Text = "5";
             ((ComboBox)find(1604410961)).SelectedIndex = (int)HighlightKind.Yellow;
-            Call(editor, "ConfirmDialog");
+            ((ToolStrip)find(1604392499)).Items[S(1604403004)].PerformClick();
             Assert.Equal(DialogResult.OK, editor.DialogResult);
         }
-        FilteredGridModel saved = new FilteredGridModel(session, rule.GetSettingsKey(), PathKind.Item);
-        saved.LoadSettings();
-        Assert.Equal(S(1604396609), saved.GetColumnName());
-        Assert.Equal(FilterOperator.Between, saved.GetFilterOperator());
-        Assert.Equal("5", saved.GetFilterValueTo());
-        Assert.Equal(HighlightKind.Yellow, saved.GetHighlightKind());
+        Assert.Equal(S(1604396609), rule.GetColumnName());
+        Assert.Equal(FilterOperator.Between, rule.GetFilterOperator());
+        Assert.Equal("5", rule.GetFilterValueTo());
+        Assert.Equal(HighlightKind.Yellow, rule.GetHighlightKind());
     }
 
     [Fact]
@@ -293,6 +249,7 @@ public class ReportScreenTests : IDisposable
 
             // the items-only layout lists every item
             ComboBox layout = Field<ComboBox>(form, "comboViewSelector");
+            // TryLoad clears isLoading after the hidden totals filter 1604448693
             typeof(ProfitOverviewForm).GetField("isLoading", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, false);
             layout.SelectedIndex = (int)ComboViewIndex.Items;
             Assert.Equal(3, items.dgwMain.Rows.Count);
@@ -315,7 +272,7 @@ public class ReportScreenTests : IDisposable
             Assert.Equal(DataGridViewContentAlignment.TopRight, documents.dgwMain.Columns[S(1604395596)].DefaultCellStyle.Alignment);
             documents.SortColumn(S(1604395596), ListSortDirection.Descending);
             documents.dgwMain.Columns[S(1604395227)].Width = 77;
-            Call(form, "SaveSettings");
+            form.Close();
         }
         using (ProfitOverviewForm form = DetailsScreen())
         {

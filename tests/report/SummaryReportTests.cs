@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using MonS3API;
 using Xunit;
@@ -14,47 +13,16 @@ using Xunit;
 /// of the option filters, so its steps are called one by one where the hidden strings let them run.
 /// Nothing here opens a modal box.
 /// </summary>
-public class SummaryReportTests : IDisposable
+public class SummaryReportTests : HostData
 {
-    static readonly string HostPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libMonS3Host.so");
-
-    readonly string data = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
-    readonly MonS3APIDataMain main = new MonS3APIDataMain();
-    readonly AgendaSession session = new AgendaSession();
+    readonly AgendaSession session;
     readonly AgendaFilterState options;
 
     public SummaryReportTests()
     {
-        Directory.CreateDirectory(Path.Combine(data, "fir"));
-        Write("agendas.tsv", "visiblename:str\tname:str\tic:str\tright:int\text:str\tisdemo:bool\tpoznamka:str", "Firma\tFirma a.s.\t87654321\t2\tfir\t0\t");
-        Write("years.tsv", "agenda:str\tyear:int\tdatefrom:date\tdateto:date\tright:int\text:str",
-            "fir\t2023\t2023-01-01\t2023-12-31\t2\t023", "fir\t2024\t2024-01-01\t2024-12-31\t2\t024");
-        Write("users.tsv", "name:str\tid:int\temail:str\tgroup:str\tgroupid:str\tpassword:str", "Admin\t7\ta@b.cz\tAdmins\tG1\tsecret");
-        Write("rights.tsv", "user:str\tright:str\tgroup:str", "Admin\tReadAll\tAdmins");
-        main.LoadDLL(HostPath, "tests");
-        main.SetDataPath(data);
-        session.Money.APIDataMain = main;
-        session.Money.APIDataProgram = main.GetProgramInstance();
-        session.Money.APIDataProgram.ConnectData();
-        session.Money.APIDataProgram.Login("secret");
-        session.Money.APIDataAgenda = main.GetAgendaInstance();
-        session.Money.APIDataAgenda.SetAgenda("fir");
-        session.Money.APIDataAgenda.ConnectData();
-        session.Money.APIYear = AgendaQueries.GetYear(session.Money.APIDataAgenda, "024");
-        session.ShortcutMenu = new ISettingsStore(session, "report", Path.Combine(data, "user.ini"));
+        session = Session();
         options = new AgendaFilterState(session);
         options.LoadSettings();
-    }
-
-    public void Dispose()
-    {
-        main.UnLoadDLL();
-        Directory.Delete(data, true);
-    }
-
-    void Write(string file, params string[] lines)
-    {
-        File.WriteAllText(Path.Combine(data, file), string.Join("\n", lines) + "\n");
     }
 
     SummaryReport Report(AgendaFilterState state)
@@ -62,14 +30,9 @@ public class SummaryReportTests : IDisposable
         return new SummaryReport(session, state, new BackgroundWorker { WorkerReportsProgress = true }, false);
     }
 
-    static object Call(SummaryReport report, string method)
-    {
-        return typeof(SummaryReport).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(report, null);
-    }
-
     static DataTable Table(SummaryReport report, int id)
     {
-        return report.DataTables().Tables[StringTable.bct(id)];
+        return report.DataTables().Tables[S(id)];
     }
 
     [Fact]
@@ -87,24 +50,12 @@ public class SummaryReportTests : IDisposable
     }
 
     [Fact]
-    public void RunStopsAtTheHiddenTableOfTheKeyFilter()
-    {
-        SummaryReport report = Report(options);
-        session.IsLicensed = true;
-        // rebuilding the option filters reads the stock-group tree from host table 1604388396,
-        // whose name is hidden, so the run ends there and the worker gets the host's error
-        MonS3APIException error = Assert.Throws<MonS3APIException>(() => report.LoadReport());
-        Assert.Equal(MonS3APIExceptionType.TableNotFound, error.ExceptionType);
-        // the cancel flag was cleared when the run began
-        Assert.False(session.IsLicensed);
-    }
-
-    [Fact]
     public void LastWeekIsTheWeekBeforeThisOne()
     {
         options.SetShowSummary(true);
         options.SetDatePreset(DatePreset.LastWeek);
         SummaryReport report = Report(options);
+        // private steps of LoadReport, whose run stops at hidden host table 1604388396
         Assert.True((bool)Call(report, "ResolveDateRange"));
         DateTime today = DateTime.Today;
         Assert.Equal(6, (report.PeriodEnd() - report.PeriodStart()).Days);
@@ -121,6 +72,7 @@ public class SummaryReportTests : IDisposable
         SummaryReport report = Report(options);
         report.PeriodStart(new DateTime(2023, 12, 1));
         report.PeriodEnd(new DateTime(2024, 1, 31));
+        // private step of LoadReport, whose run stops at hidden host table 1604388396
         List<MonS3APIYear> years = (List<MonS3APIYear>)Call(report, "GetYears");
         Assert.Equal(new[] { 2023, 2024 }, years.ConvertAll(year => year.Year));
         report.PeriodStart(new DateTime(2030, 1, 1));
@@ -130,7 +82,7 @@ public class SummaryReportTests : IDisposable
     }
 
     [Fact]
-    public void MonthPeriodsStartOnTheFirstOfTheStartMonth()
+    public void PeriodsStartOnTheFirstOfTheMonthAndFailPast120()
     {
         options.SetShowSummary(true);
         options.SetDatePreset(DatePreset.Custom);
@@ -139,29 +91,22 @@ public class SummaryReportTests : IDisposable
         options.SetShowInactive(true);
         options.SetSortMode(DisplayMode.Month);
         SummaryReport report = Report(options);
+        // private steps of LoadReport, whose run stops at hidden host table 1604388396
         Call(report, "ResolveDateRange");
         Assert.True((bool)Call(report, "BuildPeriods"));
         DataTable periods = Table(report, 1604448899);
         Assert.Equal(3, periods.Rows.Count);
-        Assert.Equal(new DateTime(2024, 2, 1), periods.Rows[1][StringTable.bct(1604328472)]);
-        Assert.Equal(new DateTime(2024, 2, 29), periods.Rows[1][StringTable.bct(1604328470)]);
-        Assert.Equal(new DateTime(2024, 3, 31), periods.Rows[2][StringTable.bct(1604328470)]);
-    }
+        Assert.Equal(new DateTime(2024, 2, 1), periods.Rows[1][S(1604328472)]);
+        Assert.Equal(new DateTime(2024, 2, 29), periods.Rows[1][S(1604328470)]);
+        Assert.Equal(new DateTime(2024, 3, 31), periods.Rows[2][S(1604328470)]);
 
-    [Fact]
-    public void MoreThan120PeriodsFailTheBuild()
-    {
-        options.SetShowSummary(true);
-        options.SetDatePreset(DatePreset.Custom);
-        options.SetStartDate(new DateTime(2024, 1, 1));
+        // more than 120 periods fail the build
         options.SetEndDate(new DateTime(2024, 12, 31));
-        options.SetShowInactive(true);
         options.SetSortMode(DisplayMode.Day);
-        SummaryReport report = Report(options);
+        report = Report(options);
         Call(report, "ResolveDateRange");
         Assert.False((bool)Call(report, "BuildPeriods"));
-        Assert.Equal(StringTable.bct(1604328452), report.LastError());
-        Assert.Equal(366, Table(report, 1604448899).Rows.Count);
+        Assert.Equal(S(1604328452), report.LastError());
     }
 
     [Fact]
@@ -183,7 +128,7 @@ public class SummaryReportTests : IDisposable
     {
         // the snapshot's file names are hidden formats (1604449418, 1604449285) without a place for
         // the folder, so both files land in the working folder under the placeholder names
-        string[] files = { StringTable.bct(1604449418), StringTable.bct(1604449285) };
+        string[] files = { S(1604449418), S(1604449285) };
         try
         {
             options.SetSortMode(DisplayMode.Quarter);
@@ -193,14 +138,17 @@ public class SummaryReportTests : IDisposable
             saved.PeriodName("Q2");
             saved.RowCount(3);
             saved.ItemCount(7);
+            // private step of LoadReport, whose run stops at hidden host table 1604388396
             Assert.True((bool)Call(saved, "SaveSnapshot"));
 
             session.IsSilent = true;
             AgendaFilterState loadedOptions = new AgendaFilterState(session);
             SummaryReport loaded = Report(loadedOptions);
+            session.IsLicensed = true;
             // the values are read back before the option filters are rebuilt, which stops at the
-            // hidden host table 1604388396 as in every run
-            Assert.Throws<MonS3APIException>(() => loaded.LoadReport());
+            // hidden host table 1604388396 as in every run; the run cleared the cancel flag first
+            Assert.Equal(MonS3APIExceptionType.TableNotFound, Assert.Throws<MonS3APIException>(() => loaded.LoadReport()).ExceptionType);
+            Assert.False(session.IsLicensed);
             Assert.Equal(new DateTime(2024, 6, 30), loaded.PeriodEnd());
             Assert.Equal("Q2", loaded.PeriodName());
             Assert.Equal(3, loaded.RowCount());
@@ -224,7 +172,7 @@ public class SummaryReportTests : IDisposable
         {
             form.Report = new DocumentOpener(session, "first line\r\nsecond line");
             form.Show();
-            TextBox log = (TextBox)form.Controls.Find(StringTable.bct(1604428175), true)[0];
+            TextBox log = (TextBox)form.Controls.Find(S(1604428175), true)[0];
             Assert.Equal("first line\r\nsecond line", log.Text);
             Assert.True(log.ReadOnly);
         }

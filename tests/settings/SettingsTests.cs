@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MonS3API;
 using Xunit;
@@ -14,52 +13,22 @@ using Xunit;
 /// nothing here opens a modal box. One class, so the tests that use the settings table file (whose
 /// hidden name is relative) never run side by side.
 /// </summary>
-public class SettingsTests : IDisposable
+public class SettingsTests : HostData
 {
-    static readonly string HostPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libMonS3Host.so");
-
-    readonly string data = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
-    readonly MonS3APIDataMain main = new MonS3APIDataMain();
-    readonly AgendaSession session = new AgendaSession();
+    readonly AgendaSession session;
 
     public SettingsTests()
     {
-        Directory.CreateDirectory(Path.Combine(data, "fir"));
-        Write("agendas.tsv", "visiblename:str\tname:str\tic:str\tright:int\text:str\tisdemo:bool\tpoznamka:str", "Firma\tFirma a.s.\t87654321\t2\tfir\t0\t");
-        Write("years.tsv", "agenda:str\tyear:int\tdatefrom:date\tdateto:date\tright:int\text:str", "fir\t2024\t2024-01-01\t2024-12-31\t2\t024");
-        Write("users.tsv", "name:str\tid:int\temail:str\tgroup:str\tgroupid:str\tpassword:str", "Admin\t7\ta@b.cz\tAdmins\tG1\tsecret");
-        Write("rights.tsv", "user:str\tright:str\tgroup:str", "Admin\tReadAll\tAdmins");
-        main.LoadDLL(HostPath, "tests");
-        main.SetDataPath(data);
-        session.Money.APIDataMain = main;
-        session.Money.APIDataProgram = main.GetProgramInstance();
-        session.Money.APIDataProgram.ConnectData();
-        session.Money.APIDataProgram.Login("secret");
-        session.Money.APIDataAgenda = main.GetAgendaInstance();
-        session.Money.APIDataAgenda.SetAgenda("fir");
-        session.Money.APIDataAgenda.ConnectData();
-        session.Money.APIYear = AgendaQueries.GetYear(session.Money.APIDataAgenda, "024");
+        session = Session();
         session.LoginChecker = new LoginChecker(session.Money.APIDataProgram);
         Assert.True(session.LoginChecker.Check());
-        session.ShortcutMenu = new ISettingsStore(session, "Settings", Path.Combine(data, "user.ini"));
         File.Delete(session.AgendaPathText);
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         File.Delete(session.AgendaPathText);
-        main.UnLoadDLL();
-        Directory.Delete(data, true);
-    }
-
-    void Write(string file, params string[] lines)
-    {
-        File.WriteAllText(Path.Combine(data, file), string.Join("\n", lines) + "\n");
-    }
-
-    static T Field<T>(object owner, string name)
-    {
-        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        base.Dispose();
     }
 
     [Fact]
@@ -103,8 +72,9 @@ public class SettingsTests : IDisposable
         options.SetSectionFilterNegated(true);
         options.SetOwnerList("O1;O2");
         options.SetTagFilterList("x;y");
-        // The key set comes from the structure tables, whose names are hidden: the host knows no
-        // such table, so the rebuild stops there, after the list sets are built.
+        // The key set comes from the structure tables, whose names are hidden (1604388396): the host
+        // knows no such table, so the rebuild stops there, after the list sets are built and before
+        // the date presets are turned into dates (that job stays untested).
         MonS3APIException stop = Assert.Throws<MonS3APIException>(() => options.RebuildFilters());
         Assert.Equal(MonS3APIExceptionType.TableNotFound, stop.ExceptionType);
 

@@ -1,25 +1,20 @@
+using System;
 using MonS3API;
 
 /// <summary>
-/// Reads a document header's totals without and with VAT. The tree does not name the host's
-/// total columns of any header kind; the stand-in host's header tables carry them under
-/// TotalColumn and TotalVatColumn.
+/// Reads a document header's totals without and with VAT. The tree names none of the host's header
+/// total columns, for any document kind, so the reading stops here.
 /// </summary>
 internal sealed class AmountCalculator
 {
-    public const string TotalColumn = "totalnet";
-    public const string TotalVatColumn = "totalgross";
-
-    private decimal total;
-    private decimal totalVat;
+    private const string Unknown = "The host's document total columns are not known.";
 
     /// <summary>
     /// Reads the totals of the header the result is on.
     /// </summary>
     public void xj(MonS3APIDataSelectResult header, CalcKind kind)
     {
-        total = header.GetColByName(TotalColumn).AsDecimal;
-        totalVat = header.GetColByName(TotalVatColumn).AsDecimal;
+        throw new NotSupportedException(Unknown);
     }
 
     /// <summary>
@@ -27,7 +22,7 @@ internal sealed class AmountCalculator
     /// </summary>
     public decimal cfk()
     {
-        return total;
+        throw new NotSupportedException(Unknown);
     }
 
     /// <summary>
@@ -35,6 +30,6 @@ internal sealed class AmountCalculator
     /// </summary>
     public decimal xl()
     {
-        return totalVat;
+        throw new NotSupportedException(Unknown);
     }
 }

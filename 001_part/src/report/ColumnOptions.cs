@@ -3,7 +3,8 @@ using System.Windows.Forms;
 /// <summary>
 /// The user's column choices of the profit overview, kept in the session's settings store: three
 /// highlight rules (FilteredGridModel settings texts, empty = no rule) for the documents grid and
-/// three for the items grid, and the switches of the optional columns of the ranked grid.
+/// three for the items grid, and the switches of the optional columns of the ranked grid. The tree
+/// names no keys for them; RuleKeys and FlagKeys are this class's own, read and written only here.
 /// </summary>
 internal sealed class ColumnOptions
 {
@@ -12,7 +13,9 @@ internal sealed class ColumnOptions
 	private static readonly string[] FlagKeys = { "uq", "ur", "us", "uu", "uv", "cek", "um", "un", "uo", "up", "uw", "ut" };
 
 	/// <summary>
-	/// Caption ids of the ranked grid's columns that the switches show, in FlagKeys order.
+	/// Caption ids of the ranked grid's columns that the switches show, in FlagKeys order. The first
+	/// two take the currency as first value; the others' first value (a title or the line break)
+	/// and every line break are left blank here.
 	/// </summary>
 	private static readonly int[] FlagCaptions = { 1604335974, 1604335934, 1604336365, 1604336264, 1604336301, 1604336233, 1604321957, 1604336152, 1604336151, 1604336182, 1604336606, 1604336533 };
 
@@ -130,7 +133,7 @@ internal sealed class ColumnOptions
 				list.CheckOnClick = true;
 				for (int i = 0; i < FlagKeys.Length; i++)
 				{
-					list.Items.Add(string.Format(StringTable.bct(FlagCaptions[i]), session.Money.SymbolDomaciMeny, " ").Trim(), flags[i]);
+					list.Items.Add(string.Format(StringTable.bct(FlagCaptions[i]), i < 2 ? session.Money.SymbolDomaciMeny : " ", " ").Trim(), flags[i]);
 				}
 				list.ItemCheck += delegate(object sender, ItemCheckEventArgs e)
 				{

@@ -8,13 +8,11 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed class DataSetBuilder
 {
-	private AgendaSession session;
-	private SummaryReport report;
-
+	/// <summary>
+	/// What is built needs neither the session nor the report (ReportForm passes no report).
+	/// </summary>
 	public DataSetBuilder(AgendaSession session, SummaryReport report)
 	{
-		this.session = session;
-		this.report = report;
 	}
 
 	/// <summary>

@@ -56,15 +56,7 @@ internal sealed class ExportColumnList
 	/// </summary>
 	public bool afh(DataGridView grid, string file, int sheet, int firstRow, int firstColumn, bool headers, string sheetName, string totalCaption)
 	{
-		List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
-		foreach (DataGridViewColumn column in grid.Columns)
-		{
-			if (column.Visible)
-			{
-				columns.Add(column);
-			}
-		}
-		columns.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
+		List<DataGridViewColumn> columns = UiHelpers.ControlHelper.DisplayedColumns(grid, true);
 		string indent = new string('\t', Math.Max(firstColumn - 1, 0));
 		StringBuilder text = new StringBuilder();
 		for (int i = 1; i < firstRow; i++)

@@ -10,7 +10,6 @@ internal sealed class PathTextBox : UserControl
     private TextBox textBox = new TextBox();
     private Button button = new Button();
     private ToolTip toolTip = new ToolTip();
-    private string buttonToolTip;
 
     public event EventHandler ButtonClick;
 
@@ -55,12 +54,8 @@ internal sealed class PathTextBox : UserControl
 
     public string ButtonToolTip
     {
-        get { return buttonToolTip; }
-        set
-        {
-            buttonToolTip = value;
-            toolTip.SetToolTip(button, value);
-        }
+        get { return toolTip.GetToolTip(button); }
+        set { toolTip.SetToolTip(button, value); }
     }
 
     public int MaxLength

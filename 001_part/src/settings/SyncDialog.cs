@@ -4,8 +4,8 @@ using System.Windows.Forms;
 
 /// <summary>
 /// The settings wizard AgendaSyncer.RunWizard opens: the list of settings records of the syncer's
-/// table by number and name. Add and Edit open SettingsDialog2 on the record, Delete takes it out of the
-/// table; the syncer saves the table when the dialog ends with OK.
+/// table by number and name. Add and Edit open SettingsDialog2 on the record; the syncer saves the
+/// table when the dialog ends with OK.
 /// </summary>
 internal sealed class SyncDialog : Form
 {
@@ -27,15 +27,14 @@ internal sealed class SyncDialog : Form
         toolStrip.Items.Add(new ToolStripSeparator());
         toolStrip.Items.Add("Add", null, (sender, e) => AddRecord());
         toolStrip.Items.Add("Edit", null, (sender, e) => EditRecord());
-        toolStrip.Items.Add("Delete", null, (sender, e) => DeleteRecord());
         Controls.Add(grid);
         Controls.Add(toolStrip);
         StartPosition = FormStartPosition.CenterParent;
         Size = new System.Drawing.Size(600, 400);
         Load += (sender, e) =>
         {
-            grid.Columns[StringTable.bct(1604394223)].Visible = false;
-            grid.Columns[StringTable.bct(1604409325)].Visible = false;
+            grid.Columns[StringTable.Get(1604394223)].Visible = false;
+            grid.Columns[StringTable.Get(1604409325)].Visible = false;
         };
     }
 
@@ -55,14 +54,6 @@ internal sealed class SyncDialog : Form
         if (grid.CurrentRow != null)
         {
             OpenSettings(((DataRowView)grid.CurrentRow.DataBoundItem).Row);
-        }
-    }
-
-    private void DeleteRecord()
-    {
-        if (grid.CurrentRow != null)
-        {
-            syncer.GetTable().Rows.Remove(((DataRowView)grid.CurrentRow.DataBoundItem).Row);
         }
     }
 
