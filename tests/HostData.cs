@@ -68,6 +68,18 @@ public abstract class HostData : IDisposable
         return session;
     }
 
+    /// <summary>
+    /// fir's two structure tables, which the option filters read, under the placeholder names and
+    /// columns the code asks for: which groups are in the structure (flag, id), and the items (parent,
+    /// group, name, item, id, code).
+    /// </summary>
+    protected void WriteStructure()
+    {
+        Write("fir/_1604388396.tsv", "_1604388412:bool\t_1604388829:int", "1\t5", "0\t6");
+        Write("fir/_1604388832.tsv", "_1604388809:int\t_1604388856:int\t_1604388852:str\t_1604388753:int\t_1604388829:int\t_1604388772:str",
+            "1\t6\tChild\t2\t12\tC", "0\t7\tAlpha\t3\t13\tA", "0\t5\tRoot\t1\t11\tR");
+    }
+
     protected static string S(int id)
     {
         return StringTable.bct(id);

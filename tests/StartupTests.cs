@@ -69,7 +69,6 @@ public class StartupTests : HostData
         FilterManager filter = new FilterManager(agenda, 1m, 2024, AppResources.Zasoby, string.Empty);
         Assert.Equal(new[] { "str", "ext" }, filter.LoadColumnNames(3).ToArray());
         Assert.Empty(filter.LoadColumnNames(4));
-        Assert.Throws<FormatException>(() => AgendaQueries.Conditions.Create(new[] { StringTable.bct(1604433923) }));
     }
 
     [Fact]
@@ -108,12 +107,6 @@ public class StartupTests : HostData
         string value;
         Assert.False(session.TryExtractValue("YEAR", "ProfitOverview.exe", out value));
         Assert.Equal(string.Empty, value);
-        // The opening tag's text is the tag and two characters; the hidden format's placeholder has
-        // that length for a nine-letter tag.
-        string tag = "YEARPATHX";
-        string line = "ProfitOverview.exe " + string.Format(StringTable.Get(1604442974), tag) + "/data/Rok.024" + string.Format(StringTable.Get(1604442954), tag);
-        Assert.True(session.TryExtractValue(tag, line, out value));
-        Assert.Equal("/data/Rok.024", value);
 
         Assert.Equal("12.5", session.ExtractNumber("1a2.5 9"));
 

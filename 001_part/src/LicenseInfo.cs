@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// The add-on's licence. Check passes only with a licence key that passes the program's key check
 /// (FileChecks.VerifyPathChecksum); with no key it fails and GetMessage holds the licence message.
-/// The other answers keep their defaults: nothing in the tree tells how a key would set them.
+/// The other answers keep their defaults: nothing in the code tells how a key would set them.
 /// </summary>
 internal sealed class LicenseInfo
 {

@@ -69,8 +69,8 @@ internal sealed class LoginChecker
     }
 
     // The rights to issued invoices, received invoices, orders, the report source and the address
-    // directory. The names these rights are held under are not in the tree (they stood in the lost
-    // body as hidden strings), so none of them is found: as clm answers for a name the user lacks.
+    // directory. The names these rights are held under are not in the code, so none of them is found: as clm
+    // answers for a name the user lacks.
     public AgendaType avb() { return AgendaType.None; }
     public AgendaType ava() { return AgendaType.None; }
     public AgendaType auf() { return AgendaType.None; }
@@ -78,6 +78,6 @@ internal sealed class LoginChecker
     public AgendaType aue() { return AgendaType.None; }
 
     // May the user see costs and margins (without it the report zeroes them). The name of that right
-    // is not in the tree either, so, as above, it is not found.
+    // is not in the code either, so, as above, it is not found.
     public bool cll() { return false; }
 }

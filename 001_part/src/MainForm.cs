@@ -74,7 +74,7 @@ internal sealed class MainForm : Form
 
     /// <summary>
     /// A run that ended without error shows the report screen in the panel; otherwise its error is
-    /// shown.
+    /// shown, as is a failed load of the screen. The window stays open either way.
     /// </summary>
     private void ReportCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
@@ -89,7 +89,17 @@ internal sealed class MainForm : Form
         }
         else
         {
-            this.report.ShowInParent(this.reportPanel);
+            try
+            {
+                if (!this.report.ShowInParent(this.reportPanel))
+                {
+                    this.session.ShowErrorMessage(this.report.LastError());
+                }
+            }
+            catch (Exception ex)
+            {
+                this.session.ShowErrorMessage(ex.Message);
+            }
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using lcdgv;
@@ -83,14 +84,31 @@ public class ReportScreenTests : HostData
     [Fact]
     public void LoadTakesOverTheToolbarAndStopsAtTheHiddenTotalsFilter()
     {
-        // private step of LoadReport, whose run stops at hidden host table 1604388396
+        // private step of LoadReport, whose run stops at the hidden section condition 1604433923
         Call(report, "CreateSummaryTable");
         using (MainForm window = new MainForm(session))
-        using (ProfitOverviewForm form = new ProfitOverviewForm())
         {
-            form.CurrentApp = report;
-            // the totals row is found with the hidden filter expression 1604448693, which names no column
-            Assert.Throws<EvaluateException>(() => form.TryLoad());
+            typeof(MainForm).GetField("report", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, report);
+            string shown = null;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box != null)
+                {
+                    timer.Stop();
+                    shown = box.Text + ": " + Field<string>(box, "msgbox_text");
+                    box.Close();
+                }
+            };
+            timer.Start();
+            // the run ended well and the window shows the screen, whose load stops at the totals row:
+            // it is found with the hidden filter expression 1604448693, which names no column; the
+            // error box (closed by the timer) tells so, and the window stays
+            Call(window, "ReportCompleted", null, new RunWorkerCompletedEventArgs(null, null, false));
+            Assert.StartsWith(S(1604393599) + ": ", shown);
+            Assert.Contains(S(1604448693), shown);
+            Assert.False(window.IsDisposed);
             ToolStripItem summaryButton = session.MenuStrip.Items.Find(S(1604420108), false)[0];
             Assert.Equal(S(1604325546), summaryButton.Text);
             Assert.False(session.MenuStrip.Items.Find(S(1604420483), false)[0].Visible);
@@ -110,7 +128,7 @@ public class ReportScreenTests : HostData
         options.SetShowCategories(true);
         options.SetCustomFrom(new DateTime(2024, 3, 1));
         options.SetCustomTo(new DateTime(2024, 3, 31));
-        // private step of LoadReport, whose run stops at hidden host table 1604388396
+        // private step of LoadReport, whose run stops at the hidden section condition 1604433923
         Assert.True((bool)Call(report, "MatchesDocumentFilter", rows, SectionKind.Invoices));
         rows.Next();
         Assert.False((bool)Call(report, "MatchesDocumentFilter", rows, SectionKind.Invoices));
@@ -130,7 +148,7 @@ public class ReportScreenTests : HostData
         document[S(1604395941)] = "A";
         options.SetSortDescending(true);
         options.SetSelectedGroups(new Dictionary<string, int> { { "A", 0 } });
-        // private step of LoadReport, whose run stops at hidden host table 1604388396
+        // private step of LoadReport, whose run stops at the hidden section condition 1604433923
         Assert.False((bool)Call(report, "MatchesItemFilter", document, items, null, SectionKind.Invoices));
         items.Next();
         Assert.True((bool)Call(report, "MatchesItemFilter", document, items, null, SectionKind.Invoices));

@@ -3,15 +3,16 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using MonS3API;
 using Xunit;
 
 /// <summary>
 /// The report engine (SummaryReport) and its log screen through their own classes, over the stand-in
-/// host with a session set up as the start leaves it. A run (LoadReport) stops at the hidden host table
-/// of the option filters, so its steps are called one by one where the hidden strings let them run.
-/// Nothing here opens a modal box.
+/// host with a session set up as the start leaves it. A run (LoadReport) stops at the hidden condition
+/// of the documents, so the steps past that, and those it cannot reach, are called one by one where
+/// the hidden strings let them run. Nothing here opens a modal box.
 /// </summary>
 public class SummaryReportTests : HostData
 {
@@ -20,6 +21,7 @@ public class SummaryReportTests : HostData
 
     public SummaryReportTests()
     {
+        WriteStructure();
         session = Session();
         options = new AgendaFilterState(session);
         options.LoadSettings();
@@ -36,17 +38,29 @@ public class SummaryReportTests : HostData
     }
 
     [Fact]
-    public void EmptyResultModel()
+    public void RunBuildsThePeriodsAndTheSummaryThenStopsAtTheHiddenDocumentCondition()
     {
+        options.SetShowSummary(true);
+        options.SetDatePreset(DatePreset.Custom);
+        options.SetStartDate(new DateTime(2024, 2, 10));
+        options.SetEndDate(new DateTime(2024, 2, 20));
+        options.SetShowInactive(true);
+        options.SetSortMode(DisplayMode.Month);
         SummaryReport report = Report(options);
-        Assert.Equal(5, report.DataTables().Tables.Count);
-        Assert.Single(Table(report, 1604449163).Rows);
-        Assert.Empty(Table(report, 1604448899).Rows);
-        Assert.Empty(Table(report, 1604449274).Rows);
-        Assert.Empty(Table(report, 1604449256).Rows);
-        Assert.Empty(Table(report, 1604449254).Rows);
-        // the summary table is made by the run, once the periods are known
         Assert.Null(Table(report, 1604448643));
+        // the documents are read with the hidden condition 1604433923, which does not parse
+        Assert.Equal(S(1604433923), Assert.Throws<FormatException>(() => report.LoadReport()).Message);
+        Assert.Equal(new DateTime(2024, 2, 10), report.PeriodStart());
+        Assert.Equal(new DateTime(2024, 2, 20), report.PeriodEnd());
+        DataRow period = Assert.Single(Table(report, 1604448899).Rows.Cast<DataRow>());
+        Assert.Equal(new DateTime(2024, 2, 1), period[S(1604328472)]);
+        Assert.Equal(new DateTime(2024, 2, 29), period[S(1604328470)]);
+        // the summary: its fixed columns and four for the period, and the total row
+        DataTable summary = Table(report, 1604448643);
+        Assert.Equal(26, summary.Columns.Count);
+        DataRow total = Assert.Single(summary.Rows.Cast<DataRow>());
+        Assert.Equal((int)TOPPrehledTypeEnum.CelkovySouhrnReportu, total[S(1604448983)]);
+        Assert.Equal(0m, total[S(1604448958)]);
     }
 
     [Fact]
@@ -55,7 +69,7 @@ public class SummaryReportTests : HostData
         options.SetShowSummary(true);
         options.SetDatePreset(DatePreset.LastWeek);
         SummaryReport report = Report(options);
-        // private steps of LoadReport, whose run stops at hidden host table 1604388396
+        // private step of LoadReport, whose run stops at the hidden condition 1604433923
         Assert.True((bool)Call(report, "ResolveDateRange"));
         DateTime today = DateTime.Today;
         Assert.Equal(6, (report.PeriodEnd() - report.PeriodStart()).Days);
@@ -72,7 +86,7 @@ public class SummaryReportTests : HostData
         SummaryReport report = Report(options);
         report.PeriodStart(new DateTime(2023, 12, 1));
         report.PeriodEnd(new DateTime(2024, 1, 31));
-        // private step of LoadReport, whose run stops at hidden host table 1604388396
+        // private step of LoadReport, whose run stops at the hidden condition before it shows the years
         List<MonS3APIYear> years = (List<MonS3APIYear>)Call(report, "GetYears");
         Assert.Equal(new[] { 2023, 2024 }, years.ConvertAll(year => year.Year));
         report.PeriodStart(new DateTime(2030, 1, 1));
@@ -91,7 +105,8 @@ public class SummaryReportTests : HostData
         options.SetShowInactive(true);
         options.SetSortMode(DisplayMode.Month);
         SummaryReport report = Report(options);
-        // private steps of LoadReport, whose run stops at hidden host table 1604388396
+        // private steps of LoadReport: with more than one period the run cannot build the summary,
+        // whose period column names are hidden formats (1604448958 and three more) that give one name
         Call(report, "ResolveDateRange");
         Assert.True((bool)Call(report, "BuildPeriods"));
         DataTable periods = Table(report, 1604448899);
@@ -138,16 +153,17 @@ public class SummaryReportTests : HostData
             saved.PeriodName("Q2");
             saved.RowCount(3);
             saved.ItemCount(7);
-            // private step of LoadReport, whose run stops at hidden host table 1604388396
+            // private step of LoadReport, whose run stops at the hidden condition before it saves
             Assert.True((bool)Call(saved, "SaveSnapshot"));
 
             session.IsSilent = true;
             AgendaFilterState loadedOptions = new AgendaFilterState(session);
             SummaryReport loaded = Report(loadedOptions);
             session.IsLicensed = true;
-            // the values are read back before the option filters are rebuilt, which stops at the
-            // hidden host table 1604388396 as in every run; the run cleared the cancel flag first
-            Assert.Equal(MonS3APIExceptionType.TableNotFound, Assert.Throws<MonS3APIException>(() => loaded.LoadReport()).ExceptionType);
+            // the silent run reads the values back and rebuilds the option filters; it cleared the
+            // cancel flag first
+            loaded.LoadReport();
+            Assert.False(loaded.IsDirty());
             Assert.False(session.IsLicensed);
             Assert.Equal(new DateTime(2024, 6, 30), loaded.PeriodEnd());
             Assert.Equal("Q2", loaded.PeriodName());

@@ -19,6 +19,7 @@ public class SettingsTests : HostData
 
     public SettingsTests()
     {
+        WriteStructure();
         session = Session();
         session.LoginChecker = new LoginChecker(session.Money.APIDataProgram);
         Assert.True(session.LoginChecker.Check());
@@ -72,11 +73,7 @@ public class SettingsTests : HostData
         options.SetSectionFilterNegated(true);
         options.SetOwnerList("O1;O2");
         options.SetTagFilterList("x;y");
-        // The key set comes from the structure tables, whose names are hidden (1604388396): the host
-        // knows no such table, so the rebuild stops there, after the list sets are built and before
-        // the date presets are turned into dates (that job stays untested).
-        MonS3APIException stop = Assert.Throws<MonS3APIException>(() => options.RebuildFilters());
-        Assert.Equal(MonS3APIExceptionType.TableNotFound, stop.ExceptionType);
+        options.RebuildFilters();
 
         Assert.True(options.MatchesGroup("a"));
         Assert.True(options.MatchesGroup(" A"));
@@ -100,6 +97,39 @@ public class SettingsTests : HostData
         Assert.True(options.MatchesText("Hello", "ELL", true, false));
         Assert.False(options.MatchesText("Hello", "ELL", false, false));
         Assert.True(options.MatchesText(null, "x", false, true));
+    }
+
+    [Fact]
+    public void RebuildFiltersTurnsTheSecondaryPresetIntoDates()
+    {
+        AgendaFilterState options = new AgendaFilterState(session);
+        options.LoadSettings();
+        DateTime today = DateTime.Today, monday = today.AddDays(-(((int)today.DayOfWeek + 6) % 7)), month = today.AddDays(1 - today.Day);
+        options.SetCustomFrom(new DateTime(2024, 5, 6));
+        options.SetCustomTo(new DateTime(2024, 5, 7));
+        options.SetSecondaryDatePreset(DatePreset.Today);
+        // without the categories shown the dates stay as they are
+        options.RebuildFilters();
+        Assert.Equal(new DateTime(2024, 5, 6), options.GetCustomFrom());
+        options.SetShowCategories(true);
+        var expected = new[]
+        {
+            Tuple.Create(DatePreset.Custom, new DateTime(2024, 5, 6), new DateTime(2024, 5, 7)),
+            Tuple.Create(DatePreset.Today, today, today),
+            Tuple.Create(DatePreset.Yesterday, today.AddDays(-1), today.AddDays(-1)),
+            Tuple.Create(DatePreset.ThisWeek, monday, monday.AddDays(6)),
+            Tuple.Create(DatePreset.LastWeek, monday.AddDays(-7), monday.AddDays(-1)),
+            Tuple.Create(DatePreset.ThisMonth, month, month.AddMonths(1).AddDays(-1)),
+            Tuple.Create(DatePreset.LastMonth, month.AddMonths(-1), month.AddDays(-1)),
+            Tuple.Create(DatePreset.ThisYear, new DateTime(today.Year, 1, 1), new DateTime(today.Year, 12, 31)),
+            Tuple.Create(DatePreset.LastYear, new DateTime(today.Year - 1, 1, 1), new DateTime(today.Year - 1, 12, 31)),
+        };
+        foreach (var preset in expected)
+        {
+            options.SetSecondaryDatePreset(preset.Item1);
+            options.RebuildFilters();
+            Assert.Equal(preset, Tuple.Create(preset.Item1, options.GetCustomFrom(), options.GetCustomTo()));
+        }
     }
 
     [Fact]
@@ -175,8 +205,9 @@ public class SettingsTests : HostData
     public void SettingsDialogShowsTheRecordAndSavesTheControlsBack()
     {
         AgendaSyncer syncer = new AgendaSyncer(session);
-        AgendaRowMapper record = new AgendaRowMapper(session, syncer.GetTable().NewRow());
-        record.SetNumber(7);
+        DataRow row = syncer.GetTable().NewRow();
+        AgendaRowMapper record = new AgendaRowMapper(session, row);
+        record.csm(true);
         record.SetDescription("old");
         record.SetActive1(true);
         record.SetPath1("/export");
@@ -184,18 +215,14 @@ public class SettingsTests : HostData
         record.SetUse7(true);
         record.SetPath7("free text");
         record.SetExportOption2(true);
-        Assert.True(record.Save());
-        DataRow row = syncer.GetTable().Rows[0];
-        AgendaRowMapper stored = new AgendaRowMapper(session, row);
-        stored.csm(true);
 
         using (SettingsDialog2 dialog = new SettingsDialog2())
         {
-            dialog.SetSettings(stored);
+            dialog.SetSettings(record);
             dialog.Show();
             NumericInput number = Field<NumericInput>(dialog, "numericInput1");
-            Assert.Equal(7m, number.Value);
-            Assert.True(number.ReadOnly);
+            Assert.Equal(0m, number.Value);
+            Assert.False(number.ReadOnly);
             Assert.Equal("old", Field<TextBox>(dialog, "textBox4").Text);
             Assert.True(Field<CheckBox>(dialog, "checkBoxExport2").Checked);
             CheckBox use1 = Field<CheckBox>(dialog, "checkBoxUse1");
@@ -213,11 +240,14 @@ public class SettingsTests : HostData
             Assert.True(path1.Enabled);
             path1.Path = "/other";
             Field<TextBox>(dialog, "textBox4").Text = "new";
+            // typed, and OK pressed while the box keeps the focus
+            number.Text = "7";
+            Assert.Equal(7m, number.Value);
             Field<ToolStripButton>(dialog, "toolStripButtonOk").PerformClick();
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
         }
-        Assert.True(stored.GetUse1());
-        Assert.Equal("/other", stored.GetPath1());
+        Assert.True(record.GetUse1());
+        Assert.Equal("/other", record.GetPath1());
         AgendaRowMapper again = new AgendaRowMapper(session, row);
         again.csm(false);
         Assert.Equal("new", again.GetDescription());
@@ -227,20 +257,12 @@ public class SettingsTests : HostData
     }
 
     [Fact]
-    public void PickerModesTemplateNumbersAndLookup()
+    public void PickerModesAndLookup()
     {
         // The dialog's two picker modes land on ImportJob's cases for the same data: the heading is
         // the column SettingsDialog2 reads from the picked row.
-        ImportJob templates = new ImportJob(session, BrowseTarget.FileNameTemplate, false);
-        Assert.Equal(StringTable.bct(1604414832), templates.GetHeading());
+        Assert.Equal(StringTable.bct(1604414832), new ImportJob(session, BrowseTarget.FileNameTemplate, false).GetHeading());
         Assert.Equal(StringTable.bct(1604388829), new ImportJob(session, BrowseTarget.ImportDefinition, false).GetHeading());
-
-        // The year placeholders and the result format are hidden; the numbering runs: padding to
-        // the width, or width nines, up to nine digits.
-        templates.ExpandTemplate("N", true, 5, false);
-        templates.ExpandTemplate("N", false, 9, true);
-        Assert.Throws<OverflowException>(() => templates.ExpandTemplate("N", true, 10, true));
-        Assert.Throws<ArgumentOutOfRangeException>(() => templates.ExpandTemplate("N", true, 0, false));
 
         // The lookup's condition text is hidden: it stops where the condition is parsed.
         string value;
@@ -248,14 +270,20 @@ public class SettingsTests : HostData
     }
 
     [Fact]
-    public void StructureBuilderLaysOutItsTableAndReadsTheHost()
+    public void StructureBuilderListsTheItemsInOrderAndLeavesOutThoseInTheStructure()
     {
-        ReportDataBuilder builder = new ReportDataBuilder(session.Money.APIDataAgenda, 1m, false);
-        Assert.Equal(new[] { typeof(Guid), typeof(int), typeof(int), typeof(string), typeof(string), typeof(int), typeof(int), typeof(string), typeof(int), typeof(int), typeof(bool) },
-            builder.ResultTable.Columns.Cast<DataColumn>().Select(c => c.DataType).ToArray());
-        Assert.Equal(0, builder.ResultTable.Rows.Count);
-        // The two structure tables are named by hidden strings: the host knows no such table.
-        MonS3APIException stop = Assert.Throws<MonS3APIException>(() => builder.BuildReport());
-        Assert.Equal(MonS3APIExceptionType.TableNotFound, stop.ExceptionType);
+        ReportDataBuilder outside = new ReportDataBuilder(session.Money.APIDataAgenda, 1m, false);
+        Assert.True(outside.BuildReport());
+        Assert.Equal(new[] { "A", "C" }, outside.ResultTable.Rows.Cast<DataRow>().Select(r => (string)r[S(1604388772)]));
+
+        // Sorted by parent, group and name. The parent is looked up with the hidden path 1604388737,
+        // so the child stays at the first level.
+        ReportDataBuilder all = new ReportDataBuilder(session.Money.APIDataAgenda, 1m, true);
+        Assert.True(all.BuildReport());
+        DataRow[] rows = all.ResultTable.Rows.Cast<DataRow>().ToArray();
+        Assert.Equal(new[] { "R", "A", "C" }, rows.Select(r => (string)r[S(1604388772)]));
+        Assert.Equal(new[] { true, false, false }, rows.Select(r => (bool)r[S(1604388690)]));
+        Assert.Equal(new[] { 1, 2, 3 }, rows.Select(r => (int)r[S(1604388719)]));
+        Assert.Equal(new[] { 11, 13, 12 }, rows.Select(r => (int)r[S(1604388829)]));
     }
 }

@@ -28,7 +28,7 @@ internal sealed class DataSetBuilder
 
 	/// <summary>
 	/// Copy of the table tableName of source holding the rows as the binding source shows them
-	/// (its filter and sort). Every caller passes false and null for the last two arguments; the tree
+	/// (its filter and sort). Every caller passes false and null for the last two arguments; the code
 	/// does not show what they select.
 	/// </summary>
 	public DataTable asa(BindingSource shown, string tableName, bool flag, DataSet source, object extra)

@@ -4,8 +4,9 @@ using System.Windows.Forms;
 
 /// <summary>
 /// A text box for a number. Value is kept as a decimal (never null) and shown with DecimalPlaces;
-/// typed text is taken over when the box loses focus, rounded and kept at or above Minimum, and a text
-/// that is no number gives the value back. IntegerOnly lets only digits be typed.
+/// typed text is taken over as it is typed, rounded and kept at or above Minimum; a text that is no
+/// number leaves the value as it was, and the box shows the value again when it loses focus.
+/// IntegerOnly lets only digits be typed.
 /// </summary>
 internal sealed class NumericInput : TextBox
 {
@@ -40,10 +41,19 @@ internal sealed class NumericInput : TextBox
         base.OnKeyPress(e);
     }
 
-    protected override void OnValidating(System.ComponentModel.CancelEventArgs e)
+    protected override void OnTextChanged(EventArgs e)
     {
         decimal typed;
-        Value = decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out typed) ? typed : value;
+        if (decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out typed))
+        {
+            value = Math.Max(Minimum, Math.Round(typed, DecimalPlaces));
+        }
+        base.OnTextChanged(e);
+    }
+
+    protected override void OnValidating(System.ComponentModel.CancelEventArgs e)
+    {
+        Value = value;
         base.OnValidating(e);
     }
 }

@@ -1,12 +1,11 @@
+// Stand-in for the report/print engine that the program drives through ReportBuilder, which is not in
+// the project: one report kind over a data set. Instead of rendering or printing, it writes the data it
+// is given as XML under the data path (Apply: the definitions table; zm: the report's data set). Own
+// code, not the original engine.
 using System;
 using System.Data;
 using System.IO;
 
-/// <summary>
-/// The add-on's side of its report engine: one report kind over a data set, with templates under the
-/// add-on folder and the engine's store under the data path. The engine itself is not in the tree;
-/// Apply keeps report definitions as XML files in that store.
-/// </summary>
 internal sealed class ReportBuilder
 {
     private int kind;
@@ -25,7 +24,7 @@ internal sealed class ReportBuilder
     }
 
     // The engine's debug mode and the report options the callers set (SetDebugMode and yx..zh);
-    // what each one switches in the engine is not in the tree, so the stand-in has no use for them.
+    // what each one switches in the engine is not in the code, so the stand-in has no use for them.
     public void SetDebugMode(bool value)
     {
     }
