@@ -69,8 +69,8 @@ internal sealed class LoginChecker
     }
 
     // The rights to issued invoices, received invoices, orders, the report source and the address
-    // directory. The names these rights are held under are not in the code, so none of them is found: as clm
-    // answers for a name the user lacks.
+    // directory. The names these rights are held under are not in the code, so none of them is
+    // found: as clm answers for a name the user lacks.
     public AgendaType avb() { return AgendaType.None; }
     public AgendaType ava() { return AgendaType.None; }
     public AgendaType auf() { return AgendaType.None; }
