@@ -423,6 +423,10 @@ internal sealed class AgendaSyncer
             SetError(string.Format(StringTable.bct(1604432824), startInfo.FileName, System.Environment.NewLine + System.Environment.NewLine + ex.Message));
             return result;
         }
+        finally
+        {
+            if (process != null) { process.Dispose(); }
+        }
         // The tool writes its status back into the input INI; the -1 default means a missing
         // status value counts as failure, and the error text is taken from that same file.
         ini = new IniFile(inputFileName);

@@ -291,11 +291,17 @@ internal sealed class SummaryReport
         ResetLog();
 
         Context().Money.ConnectData();
-        // IsDirty is set when processing did not complete.
-        IsDirty(!Process());
-        // If IsLicensed is true after the run, its message replaces any earlier error text.
-        if (Context().IsLicensed) { LastError(StringTable.bct(1604448262)); }
-        Context().Money.DisconnectData();
+        try
+        {
+            // IsDirty is set when processing did not complete.
+            IsDirty(!Process());
+            // If IsLicensed is true after the run, its message replaces any earlier error text.
+            if (Context().IsLicensed) { LastError(StringTable.bct(1604448262)); }
+        }
+        finally
+        {
+            Context().Money.DisconnectData();
+        }
     }
 
     public void RebuildSummary(TOPPrehledTypeEnum type)
@@ -446,7 +452,7 @@ internal sealed class SummaryReport
             }
             // merged holds at most one row per key. Later rows with the same key add into that
             // row.
-            matches = merged.Select(string.Format(StringTable.bct(1604448556), key));
+            matches = merged.Select(string.Format(StringTable.bct(1604448556), key.Replace("'", "''")));
             if (matches.Length == 0)
             {
                 target = merged.NewRow();
@@ -709,10 +715,10 @@ internal sealed class SummaryReport
         catch (Exception ex)
         {
             LastError(string.Format(StringTable.bct(1604449468), ex.Message));
+            if (store != null) { store.ceu(); }
 
             return result;
         }
-        // The store is released only on success. The error paths return before reaching this.
         if (store != null)
         {
             store.ceu();
@@ -780,6 +786,7 @@ internal sealed class SummaryReport
         catch (Exception ex)
         {
             LastError(string.Format(StringTable.bct(1604449332), ex.Message));
+            if (store != null) { store.ceu(); }
 
             return result;
         }
@@ -2572,7 +2579,7 @@ internal sealed class SummaryReport
 
             DataTable summary = DataTables().Tables[StringTable.bct(1604448643)];
             DataRow target = null;
-            DataRow[] matches = summary.Select(string.Format(StringTable.bct(1604445581), (int)type, key));
+            DataRow[] matches = summary.Select(string.Format(StringTable.bct(1604445581), (int)type, key.Replace("'", "''")));
             if (matches.Length > 0)
             {
                 target = matches[0];

@@ -50,6 +50,8 @@ public class SummaryReportTests : HostData
         Assert.Null(Table(report, 1604448643));
         // the documents are read with the hidden condition 1604433923, which does not parse
         Assert.Equal(S(1604433923), Assert.Throws<FormatException>(() => report.LoadReport()).Message);
+        // the failed run has closed its data connection, so it can be opened again
+        session.Money.APIDataAgenda.ConnectData();
         Assert.Equal(new DateTime(2024, 2, 10), report.PeriodStart());
         Assert.Equal(new DateTime(2024, 2, 20), report.PeriodEnd());
         DataRow period = Assert.Single(Table(report, 1604448899).Rows.Cast<DataRow>());
