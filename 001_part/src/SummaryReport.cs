@@ -500,9 +500,17 @@ internal sealed class SummaryReport
             target[StringTable.bct(1604395659)] = (decimal)target[StringTable.bct(1604395659)] + (decimal)source[StringTable.bct(1604395659)];
             target[StringTable.bct(1604395596)] = (decimal)target[StringTable.bct(1604395596)] + (decimal)source[StringTable.bct(1604395596)];
             // Percentages are recomputed from the accumulated sums rather than summed, since
-            // percentages do not add.
-            target[StringTable.bct(1604395630)] = ComputeVariancePercent((decimal)target[StringTable.bct(1604395737)], (decimal)target[StringTable.bct(1604395659)]);
-            target[StringTable.bct(1604395578)] = ComputeVariancePercentInverse((decimal)target[StringTable.bct(1604395737)], (decimal)target[StringTable.bct(1604395659)]);
+            // percentages do not add. Without the cll permission they stay 0, as in the rows merged.
+            if (!Context().LoginChecker.cll())
+            {
+                target[StringTable.bct(1604395630)] = 0;
+                target[StringTable.bct(1604395578)] = 0;
+            }
+            else
+            {
+                target[StringTable.bct(1604395630)] = ComputeVariancePercent((decimal)target[StringTable.bct(1604395737)], (decimal)target[StringTable.bct(1604395659)]);
+                target[StringTable.bct(1604395578)] = ComputeVariancePercentInverse((decimal)target[StringTable.bct(1604395737)], (decimal)target[StringTable.bct(1604395659)]);
+            }
             target[StringTable.bct(1604396609)] = (decimal)target[StringTable.bct(1604396609)] + (decimal)source[StringTable.bct(1604396609)];
             target[StringTable.bct(1604448916)] = (decimal)target[StringTable.bct(1604448916)] + (decimal)source[StringTable.bct(1604448916)];
 
