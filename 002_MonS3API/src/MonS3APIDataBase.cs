@@ -343,14 +343,14 @@ namespace MonS3API
 		/// </summary>
 		public MonS3APIAgenda _ParseAgendaInfo(_MonS3APIParser parser)
 		{
-			string ext = parser.GetStr();
+			string visibleName = parser.GetStr();
 			string name = parser.GetStr();
-			string short_name = parser.GetStr();
+			string ic = parser.GetStr();
 			MonS3APIRight right = (MonS3APIRight)parser.GetByte();
-			string guid = parser.GetStr();
-			bool is_projekt = parser.GetBool();
-			string default_agenda = parser.GetStr();
-			MonS3APIAgenda a = new MonS3APIAgenda(ext, name, short_name, right, guid, is_projekt, default_agenda);
+			string ext = parser.GetStr();
+			bool isDemo = parser.GetBool();
+			string poznamka = parser.GetStr();
+			MonS3APIAgenda a = new MonS3APIAgenda(visibleName, name, ic, right, ext, isDemo, poznamka);
 			return a;
 		}
 		#endregion

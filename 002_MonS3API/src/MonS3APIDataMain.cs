@@ -17,19 +17,19 @@ namespace MonS3API
         /// process bitness.
         /// </summary>
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        delegate UInt32 TDAWinLib32(UInt32 p0);
+        delegate UInt32 TCall32(UInt32 p0);
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        delegate UInt64 TDAWinLib641(UInt64 p0);
+        delegate UInt64 TCall64(UInt64 p0);
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        delegate void TDAPFLib32(UInt32 p0);
+        delegate void TFree32(UInt32 p0);
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        delegate void TDAPFLib64(UInt64 p0);
+        delegate void TFree64(UInt64 p0);
 
 
-        TDAWinLib32 DAWinLib32;
-        TDAWinLib641 DAWinLib641;
-        TDAPFLib32 DAPFLib32;
-        TDAPFLib64 DAPFLib64;
+        TCall32 Call32;
+        TCall64 Call64;
+        TFree32 Free32;
+        TFree64 Free64;
 
         [DllImport("kernel32", EntryPoint = "GetPrivateProfileString", CharSet = CharSet.Unicode)]
         static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
@@ -59,16 +59,16 @@ namespace MonS3API
             string DllwinPath = string.Empty;
 
             if(string.IsNullOrEmpty(DllwinPath))
-                DllwinPath = GetDLLFileNamePart1(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles), DLLType);
+                DllwinPath = FindInVendorFolders(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles), DLLType);
 
             if (string.IsNullOrEmpty(DllwinPath) && Environment.Is64BitOperatingSystem)
-                DllwinPath = GetDLLFileNamePart1(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFilesX86), DLLType);
+                DllwinPath = FindInVendorFolders(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFilesX86), DLLType);
 
             if (string.IsNullOrEmpty(DllwinPath))
-                DllwinPath = GetDLLFileNamePart4(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), DLLType);
+                DllwinPath = FindInProgramFolders(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), DLLType);
 
             if (string.IsNullOrEmpty(DllwinPath) && Environment.Is64BitOperatingSystem)
-                DllwinPath = GetDLLFileNamePart4(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), DLLType);
+                DllwinPath = FindInProgramFolders(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), DLLType);
 
             return DllwinPath;
         }
@@ -76,17 +76,17 @@ namespace MonS3API
         /// <summary>
         /// Tries the "dorsania" folder before "LORVAZA" under the given root.
         /// </summary>
-        string GetDLLFileNamePart1(string TestPath, MonS3APIDLLType DLLType)
+        string FindInVendorFolders(string TestPath, MonS3APIDLLType DLLType)
         {
             string ret = string.Empty;
             if (string.IsNullOrEmpty(TestPath))
                 return ret;
 
             if (string.IsNullOrEmpty(ret))
-                ret = GetDLLFileNamePart2(Path.Combine(TestPath, "dorsania"), DLLType);
+                ret = FindInVendorFolder(Path.Combine(TestPath, "dorsania"), DLLType);
 
             if (string.IsNullOrEmpty(ret))
-                ret = GetDLLFileNamePart2(Path.Combine(TestPath, "LORVAZA"), DLLType);
+                ret = FindInVendorFolder(Path.Combine(TestPath, "LORVAZA"), DLLType);
 
             return ret;
         }
@@ -95,25 +95,25 @@ namespace MonS3API
         /// A DLL directly in the root wins; otherwise the path from AppData64.ini is tried before
         /// AppData32.ini.
         /// </summary>
-        string GetDLLFileNamePart2(string TestPathRoot, MonS3APIDLLType DLLType)
+        string FindInVendorFolder(string TestPathRoot, MonS3APIDLLType DLLType)
         {
             string ret = string.Empty;
             if (string.IsNullOrEmpty(TestPathRoot))
                 return ret;
 
             if (string.IsNullOrEmpty(ret))
-                ret = GetDLLFileNamePart5(TestPathRoot, DLLType);
+                ret = GetExistingDLL(TestPathRoot, DLLType);
 
             if (string.IsNullOrEmpty(ret))
-                ret = GetDLLFileNamePart3(Path.Combine(TestPathRoot, "MonSW", "AppData64.ini"), DLLType);
+                ret = FindFromIni(Path.Combine(TestPathRoot, "MonSW", "AppData64.ini"), DLLType);
 
             if (string.IsNullOrEmpty(ret))
-                ret = GetDLLFileNamePart3(Path.Combine(TestPathRoot, "MonSW", "AppData32.ini"), DLLType);
+                ret = FindFromIni(Path.Combine(TestPathRoot, "MonSW", "AppData32.ini"), DLLType);
 
             return ret;
         }
 
-        string GetDLLFileNamePart3(string iniPath, MonS3APIDLLType DLLType)
+        string FindFromIni(string iniPath, MonS3APIDLLType DLLType)
         {
             if (string.IsNullOrEmpty(iniPath) || !File.Exists(iniPath))
                 return string.Empty;
@@ -123,20 +123,20 @@ namespace MonS3API
             var temp = new StringBuilder(65535);
             GetPrivateProfileString("MonS3", "Path", String.Empty, temp, 65535, iniPath);
 
-            return GetDLLFileNamePart5(temp.ToString(), DLLType);
+            return GetExistingDLL(temp.ToString(), DLLType);
         }
 
-        string GetDLLFileNamePart4(string TestPath, MonS3APIDLLType DLLType)
+        string FindInProgramFolders(string TestPath, MonS3APIDLLType DLLType)
         {
             string ret = string.Empty;
             if (string.IsNullOrEmpty(TestPath))
                 return ret;
 
             if (string.IsNullOrEmpty(ret))
-                ret = GetDLLFileNamePart5(Path.Combine(TestPath, @"MonS3"), DLLType);
+                ret = GetExistingDLL(Path.Combine(TestPath, @"MonS3"), DLLType);
 
             if (string.IsNullOrEmpty(ret))
-                ret = GetDLLFileNamePart5(Path.Combine(TestPath, @"PLACEHOLDER_SUBFOLDER"), DLLType);
+                ret = GetExistingDLL(Path.Combine(TestPath, @"PLACEHOLDER_SUBFOLDER"), DLLType);
 
             return ret;
         }
@@ -145,7 +145,7 @@ namespace MonS3API
         /// Returns the full DLL path only when the file exists; the _64 or _32 name is chosen by
         /// the process bitness, not the OS.
         /// </summary>
-        string GetDLLFileNamePart5(string TestPath, MonS3APIDLLType DLLType)
+        string GetExistingDLL(string TestPath, MonS3APIDLLType DLLType)
         {
             if (!string.IsNullOrEmpty(TestPath))
             {
@@ -188,9 +188,9 @@ namespace MonS3API
 
             try
             {
-                IntPtr DAWinLib32Ptr = GetProcAddress(DLLHandle, @"DAWinLib32");
-                IntPtr DAWinLib641Ptr = GetProcAddress(DLLHandle, @"DAWinLib641");
-                if (DAWinLib32Ptr == IntPtr.Zero || DAWinLib641Ptr == IntPtr.Zero)
+                IntPtr callPtr = GetProcAddress(DLLHandle, @"DAWinLib32");
+                IntPtr freePtr = GetProcAddress(DLLHandle, @"DAWinLib641");
+                if (callPtr == IntPtr.Zero || freePtr == IntPtr.Zero)
                     throw new MonS3APIException(MonS3APIExceptionType.LoadDll, FullFileName);
 
                 try
@@ -200,13 +200,13 @@ namespace MonS3API
                         // In a 64-bit process both exports are bound to the 64-bit delegate types,
                         // in a 32-bit process to the 32-bit ones; _Call and _CallFree use the same
                         // bitness test.
-                        DAWinLib641 = (TDAWinLib641)Marshal.GetDelegateForFunctionPointer(DAWinLib32Ptr, typeof(TDAWinLib641));
-                        DAPFLib64 = (TDAPFLib64)Marshal.GetDelegateForFunctionPointer(DAWinLib641Ptr, typeof(TDAPFLib64));
+                        Call64 = (TCall64)Marshal.GetDelegateForFunctionPointer(callPtr, typeof(TCall64));
+                        Free64 = (TFree64)Marshal.GetDelegateForFunctionPointer(freePtr, typeof(TFree64));
                     }
                     else
                     {
-                        DAWinLib32 = (TDAWinLib32)Marshal.GetDelegateForFunctionPointer(DAWinLib32Ptr, typeof(TDAWinLib32));
-                        DAPFLib32 = (TDAPFLib32)Marshal.GetDelegateForFunctionPointer(DAWinLib641Ptr, typeof(TDAPFLib32));
+                        Call32 = (TCall32)Marshal.GetDelegateForFunctionPointer(callPtr, typeof(TCall32));
+                        Free32 = (TFree32)Marshal.GetDelegateForFunctionPointer(freePtr, typeof(TFree32));
                     }
                 }
                 catch (Exception)
@@ -252,10 +252,10 @@ namespace MonS3API
             FreeLibrary(DLLHandle);
             DLLHandle = IntPtr.Zero;
 
-            DAWinLib32 = null;
-            DAPFLib32 = null;
-            DAPFLib64 = null;
-            DAWinLib641 = null;
+            Call32 = null;
+            Free32 = null;
+            Free64 = null;
+            Call64 = null;
             MainObjectGUID = null;
         }
 
@@ -350,16 +350,16 @@ namespace MonS3API
         public IntPtr _Call(IntPtr inp)
         {
             if (Environment.Is64BitProcess)
-                return (IntPtr)(long)DAWinLib641((UInt64)inp.ToInt64());
-            return (IntPtr)(int)DAWinLib32((UInt32)inp.ToInt32());
+                return (IntPtr)(long)Call64((UInt64)inp.ToInt64());
+            return (IntPtr)(int)Call32((UInt32)inp.ToInt32());
         }
 
         public void _CallFree(IntPtr inp)
         {
             if (Environment.Is64BitProcess)
-                DAPFLib64((UInt64)inp.ToInt64());
+                Free64((UInt64)inp.ToInt64());
             else
-                DAPFLib32((UInt32)inp.ToInt32());
+                Free32((UInt32)inp.ToInt32());
         }
         #endregion
     }

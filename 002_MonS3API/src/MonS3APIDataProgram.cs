@@ -40,9 +40,9 @@ namespace MonS3API
             _MonS3APIParser parser = _CreateParser("ProgramTranslatePassword");
             parser.AddStr(Password);
             parser.Call();
-            string guid = parser.GetStr();
+            string translated = parser.GetStr();
 
-            return guid;
+            return translated;
         }
 
         /// <summary>
