@@ -263,7 +263,7 @@ internal sealed class ProfitOverviewForm : Form
 		buttonExport.Click += buttonExport_Click;
 
 		columnOptions = new ColumnOptions(CurrentApp.Context());
-		columnOptions.ux();
+		columnOptions.Load();
 
 		if (CurrentApp.Options().GetShowSummary())
 		{
@@ -426,7 +426,7 @@ internal sealed class ProfitOverviewForm : Form
 		gridChart.RowHeadersVisible = false;
 		gridChart.CellBorderStyle = DataGridViewCellBorderStyle.None;
 		gridChart.BackgroundColor = Color.White;
-		gridChart.kg(true);
+		gridChart.SetDoubleBuffered(true);
 		gridChart.ColumnHeadersVisible = false;
 		gridChart.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
 		gridChart.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.None;
@@ -592,12 +592,12 @@ internal sealed class ProfitOverviewForm : Form
 
 	private void CreateGridModels()
 	{
-		hgMain = CreateGridModel(columnOptions.cel(), PathKind.Document);
-		hgStatistiky = CreateGridModel(columnOptions.cen(), PathKind.Document);
-		hgRialtoCiselnik = CreateGridModel(columnOptions.ceo(), PathKind.Document);
-		hgStatistikyRCTridy = CreateGridModel(columnOptions.cep(), PathKind.Item);
-		hgZasobyRCTridy = CreateGridModel(columnOptions.ceq(), PathKind.Item);
-		hgZakazkyRCTridy = CreateGridModel(columnOptions.cer(), PathKind.Item);
+		hgMain = CreateGridModel(columnOptions.MainRule(), PathKind.Document);
+		hgStatistiky = CreateGridModel(columnOptions.StatistikyRule(), PathKind.Document);
+		hgRialtoCiselnik = CreateGridModel(columnOptions.RialtoCiselnikRule(), PathKind.Document);
+		hgStatistikyRCTridy = CreateGridModel(columnOptions.StatistikyRCTridyRule(), PathKind.Item);
+		hgZasobyRCTridy = CreateGridModel(columnOptions.ZasobyRCTridyRule(), PathKind.Item);
+		hgZakazkyRCTridy = CreateGridModel(columnOptions.ZakazkyRCTridyRule(), PathKind.Item);
 	}
 
 	/// <summary>
@@ -855,7 +855,7 @@ internal sealed class ProfitOverviewForm : Form
 		gridTopMenu.RowHeadersVisible = false;
 		gridTopMenu.CellBorderStyle = DataGridViewCellBorderStyle.None;
 		gridTopMenu.BackgroundColor = Color.White;
-		gridTopMenu.kg(true);
+		gridTopMenu.SetDoubleBuffered(true);
 		gridTopMenu.Columns.Add(Str(1604323410), Str(1604323410));
 		gridTopMenu.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 		gridTopMenu.ColumnHeadersVisible = false;
@@ -1271,16 +1271,16 @@ internal sealed class ProfitOverviewForm : Form
 
 		bool showProfit = false;
 		bool showPrice = false;
+		bool showPriceVat = false;
 		bool showCost = false;
-		bool showPurchase = false;
 		switch (TOPPrehledPocetPrikaz)
 		{
 			case ValueKind.None:
 			case ValueKind.PocetMJ:
 				showProfit = true;
 				showPrice = true;
-				showCost = columnOptions.uq();
-				showPurchase = columnOptions.ur();
+				showPriceVat = columnOptions.ShowPriceVatColumn();
+				showCost = columnOptions.ShowCostColumn();
 				break;
 			case ValueKind.Zisk:
 				showProfit = true;
@@ -1297,20 +1297,20 @@ internal sealed class ProfitOverviewForm : Form
 		{
 			AddAmountColumn(gridTop, Str(1604395737), string.Format(Str(1604335948), HomeCurrency, Environment.NewLine), true, 120);
 		}
-		if (showCost)
+		if (showPriceVat)
 		{
 			AddAmountColumn(gridTop, Str(1604395763), string.Format(Str(1604335974), HomeCurrency, Environment.NewLine), true, 120);
 		}
-		if (showPurchase)
+		if (showCost)
 		{
 			AddAmountColumn(gridTop, Str(1604395659), string.Format(Str(1604335934), HomeCurrency, Environment.NewLine), true, 120);
 		}
 		// Both columns depend on the same option, so they are always shown or hidden together.
-		if (columnOptions.us())
+		if (columnOptions.ShowRateColumns())
 		{
 			AddAmountColumn(gridTop, Str(1604395630), string.Format(Str(1604336365), CurrentApp.GetTitle(), Environment.NewLine), true, 100);
 		}
-		if (columnOptions.us())
+		if (columnOptions.ShowRateColumns())
 		{
 			AddAmountColumn(gridTop, Str(1604395578), string.Format(Str(1604336365), CurrentApp.GetSubtitle(), Environment.NewLine), true, 110);
 		}
@@ -1377,11 +1377,11 @@ internal sealed class ProfitOverviewForm : Form
 			{
 				AddTopPeriodColumn(string.Format(Str(1604448958), periodId), string.Format(Str(1604336497), HomeCurrency, Environment.NewLine, periodName));
 			}
-			if (showCost)
+			if (showPriceVat)
 			{
 				AddTopPeriodColumn(string.Format(Str(1604448933), periodId), string.Format(Str(1604336414), HomeCurrency, Environment.NewLine, periodName));
 			}
-			if (showPurchase)
+			if (showCost)
 			{
 				AddTopPeriodColumn(string.Format(Str(1604448840), periodId), string.Format(Str(1604336445), HomeCurrency, Environment.NewLine, periodName));
 			}
@@ -1549,7 +1549,7 @@ internal sealed class ProfitOverviewForm : Form
 	{
 		Cursor = Cursors.WaitCursor;
 		ExportSession session = new ExportSession(CurrentApp.Context());
-		if (!session.ccx())
+		if (!session.SelectPlugin())
 		{
 			Cursor = Cursors.Default;
 			return;
@@ -1584,7 +1584,7 @@ internal sealed class ProfitOverviewForm : Form
 				break;
 		}
 		config.Save();
-		PluginHost host = new PluginHost(CurrentApp.Context(), CurrentApp, session.ccu(), config.GetText());
+		PluginHost host = new PluginHost(CurrentApp.Context(), CurrentApp, session.SelectedPlugin(), config.GetText());
 		config.Close();
 		host.RunPlugin();
 		Cursor = Cursors.Default;
@@ -1638,7 +1638,7 @@ internal sealed class ProfitOverviewForm : Form
 	{
 		Cursor = Cursors.WaitCursor;
 		DocumentOpener opener = new DocumentOpener(CurrentApp.Context(), path);
-		opener.cki();
+		opener.Show();
 		Cursor = Cursors.Default;
 	}
 
@@ -1753,7 +1753,7 @@ internal sealed class ProfitOverviewForm : Form
 	private void EditColumns()
 	{
 		Cursor = Cursors.WaitCursor;
-		if (columnOptions.cem(GetCurrentView()))
+		if (columnOptions.EditColumns(GetCurrentView()))
 		{
 			switch (GetCurrentView())
 			{
@@ -1834,8 +1834,8 @@ internal sealed class ProfitOverviewForm : Form
 	{
 		bool result = false;
 		DataSetBuilder builder = new DataSetBuilder(CurrentApp.Context(), CurrentApp);
-		DataSet data = builder.clg();
-		DataTable documents = builder.asa(BS_Statistiky, Str(1604449274), false, CurrentApp.DataTables(), null);
+		DataSet data = builder.CreateHeaderDataSet();
+		DataTable documents = builder.CopyShownRows(BS_Statistiky, Str(1604449274), false, CurrentApp.DataTables(), null);
 		data.Tables.Add(documents);
 		DataTable header = data.Tables[Str(1604435750)];
 		header.Columns.Add(Str(1604395737), typeof(decimal));
@@ -1851,7 +1851,7 @@ internal sealed class ProfitOverviewForm : Form
 		headerRow[Str(1604395659)] = documents.Compute(Str(1604337637), string.Empty);
 		headerRow[Str(1604395596)] = documents.Compute(Str(1604337536), string.Empty);
 		headerRow.AcceptChanges();
-		DataTable items = builder.asa(documents, Str(1604394223), CurrentApp.DataTables(), Str(1604449256), Str(1604445058));
+		DataTable items = builder.CopyChildRows(documents, Str(1604394223), CurrentApp.DataTables(), Str(1604449256), Str(1604445058));
 		data.Tables.Add(items);
 		DataRelation relation = new DataRelation(Str(1604337590), data.Tables[Str(1604449274)].Columns[Str(1604394223)], data.Tables[Str(1604449256)].Columns[Str(1604445058)]);
 		data.Relations.Add(relation);
@@ -1897,10 +1897,10 @@ internal sealed class ProfitOverviewForm : Form
 			case ViewKind.Summary:
 				grid = gridSummary.dgwMain;
 				title = string.Format(Str(1604333692), CurrentApp.PeriodCode(), CurrentApp.Context().Money.AgendaName);
-				columns.afj(Str(1604395659));
-				columns.afj(Str(1604395737));
-				columns.afj(Str(1604395763));
-				columns.afj(Str(1604395596));
+				columns.AddAmountColumn(Str(1604395659));
+				columns.AddAmountColumn(Str(1604395737));
+				columns.AddAmountColumn(Str(1604395763));
+				columns.AddAmountColumn(Str(1604395596));
 				break;
 			case ViewKind.Details:
 				if (comboViewSelector.SelectedIndex == 0)
@@ -1916,24 +1916,24 @@ internal sealed class ProfitOverviewForm : Form
 					case ComboViewIndex.Documents:
 						grid = gridDocuments.dgwMain;
 						title = string.Format(Str(1604334025), CurrentApp.PeriodCode(), CurrentApp.Context().Money.AgendaName);
-						columns.cjz().Add(Str(1604395169), Str(1604393348));
-						columns.cjz().Add(Str(1604395130), Str(1604393348));
-						columns.cjz().Add(Str(1604395064), Str(1604393348));
-						columns.cjz().Add(Str(1604395460), Str(1604393348));
-						columns.cjz().Add(Str(1604395423), Str(1604393348));
-						columns.afj(Str(1604395659));
-						columns.afj(Str(1604395737));
-						columns.afj(Str(1604395763));
-						columns.afj(Str(1604395596));
+						columns.Formats().Add(Str(1604395169), Str(1604393348));
+						columns.Formats().Add(Str(1604395130), Str(1604393348));
+						columns.Formats().Add(Str(1604395064), Str(1604393348));
+						columns.Formats().Add(Str(1604395460), Str(1604393348));
+						columns.Formats().Add(Str(1604395423), Str(1604393348));
+						columns.AddAmountColumn(Str(1604395659));
+						columns.AddAmountColumn(Str(1604395737));
+						columns.AddAmountColumn(Str(1604395763));
+						columns.AddAmountColumn(Str(1604395596));
 						break;
 					case ComboViewIndex.Items:
 						grid = gridItems.dgwMain;
 						title = string.Format(Str(1604334008), CurrentApp.PeriodCode(), CurrentApp.Context().Money.AgendaName);
-						columns.cjz().Add(Str(1604395169), Str(1604393348));
-						columns.afj(Str(1604396834));
-						columns.afj(Str(1604397003));
-						columns.afj(Str(1604396962));
-						columns.afj(Str(1604409526));
+						columns.Formats().Add(Str(1604395169), Str(1604393348));
+						columns.AddAmountColumn(Str(1604396834));
+						columns.AddAmountColumn(Str(1604397003));
+						columns.AddAmountColumn(Str(1604396962));
+						columns.AddAmountColumn(Str(1604409526));
 						break;
 				}
 				break;
@@ -1941,18 +1941,18 @@ internal sealed class ProfitOverviewForm : Form
 				settingsKey += string.Format(Str(1604400177), (int)zobrazenePrehledy);
 				grid = gridTop.dgwMain;
 				title = string.Format(Str(1604333931), labelTopTitle.Text, CurrentApp.PeriodCode(), CurrentApp.Context().Money.AgendaName);
-				columns.afj(Str(1604395737));
-				columns.afj(Str(1604395763));
-				columns.afj(Str(1604395659));
-				columns.afj(Str(1604395596));
-				columns.afj(Str(1604396609));
+				columns.AddAmountColumn(Str(1604395737));
+				columns.AddAmountColumn(Str(1604395763));
+				columns.AddAmountColumn(Str(1604395659));
+				columns.AddAmountColumn(Str(1604395596));
+				columns.AddAmountColumn(Str(1604396609));
 				foreach (DataRow period in CurrentApp.DataTables().Tables[Str(1604448899)].Rows)
 				{
 					int periodId = (int)period[Str(1604388829)];
-					columns.afj(string.Format(Str(1604448958), periodId));
-					columns.afj(string.Format(Str(1604448933), periodId));
-					columns.afj(string.Format(Str(1604448840), periodId));
-					columns.afj(string.Format(Str(1604448884), periodId));
+					columns.AddAmountColumn(string.Format(Str(1604448958), periodId));
+					columns.AddAmountColumn(string.Format(Str(1604448933), periodId));
+					columns.AddAmountColumn(string.Format(Str(1604448840), periodId));
+					columns.AddAmountColumn(string.Format(Str(1604448884), periodId));
 				}
 				break;
 		}
@@ -1960,24 +1960,24 @@ internal sealed class ProfitOverviewForm : Form
 		CurrentApp.Context().IsLicensed = false;
 		Cursor = Cursors.WaitCursor;
 		ExportDialog dialog = new ExportDialog(CurrentApp.Context());
-		dialog.bra(CurrentApp.Context().ShortcutMenu.GetValue(string.Format(Str(1604333833), settingsKey), SettingScope.Text, string.Empty).ToString());
-		dialog.bra((bool)CurrentApp.Context().ShortcutMenu.GetValue(string.Format(Str(1604333873), settingsKey), SettingScope.Boolean, true));
+		dialog.OutputPath(CurrentApp.Context().ShortcutMenu.GetValue(string.Format(Str(1604333833), settingsKey), SettingScope.Text, string.Empty).ToString());
+		dialog.OpenAfterwards((bool)CurrentApp.Context().ShortcutMenu.GetValue(string.Format(Str(1604333873), settingsKey), SettingScope.Boolean, true));
 		if (canUseTemplate)
 		{
-			dialog.brb(true);
-			dialog.brc((bool)CurrentApp.Context().ShortcutMenu.GetValue(string.Format(Str(1604334301), settingsKey), SettingScope.Boolean, true));
+			dialog.OfferTemplate(true);
+			dialog.UseTemplate((bool)CurrentApp.Context().ShortcutMenu.GetValue(string.Format(Str(1604334301), settingsKey), SettingScope.Boolean, true));
 		}
-		if (!dialog.brd())
+		if (!dialog.ShowDialog())
 		{
 			Cursor = Cursors.Default;
 			return;
 		}
 		ShowProgress(Str(1604334278));
-		CurrentApp.Context().ShortcutMenu.SetValue(string.Format(Str(1604333833), settingsKey), SettingScope.Text, dialog.cri());
-		CurrentApp.Context().ShortcutMenu.SetValue(string.Format(Str(1604333873), settingsKey), SettingScope.Boolean, dialog.crj());
+		CurrentApp.Context().ShortcutMenu.SetValue(string.Format(Str(1604333833), settingsKey), SettingScope.Text, dialog.OutputPath());
+		CurrentApp.Context().ShortcutMenu.SetValue(string.Format(Str(1604333873), settingsKey), SettingScope.Boolean, dialog.OpenAfterwards());
 		if (canUseTemplate)
 		{
-			CurrentApp.Context().ShortcutMenu.SetValue(string.Format(Str(1604334301), settingsKey), SettingScope.Boolean, dialog.brc());
+			CurrentApp.Context().ShortcutMenu.SetValue(string.Format(Str(1604334301), settingsKey), SettingScope.Boolean, dialog.UseTemplate());
 		}
 
 		bool failed = false;
@@ -1985,7 +1985,7 @@ internal sealed class ProfitOverviewForm : Form
 		{
 			string templatePath = string.Empty;
 			string tempPath = string.Empty;
-			if (dialog.brc())
+			if (dialog.UseTemplate())
 			{
 				templatePath = string.Format(Str(1604334257), CurrentApp.Context().DataFilePath);
 				if (!File.Exists(templatePath))
@@ -2013,23 +2013,23 @@ internal sealed class ProfitOverviewForm : Form
 			}
 			if (!failed)
 			{
-				if (dialog.brc())
+				if (dialog.UseTemplate())
 				{
-					failed = !RunExcelTemplate(templatePath, dialog.cri());
+					failed = !RunExcelTemplate(templatePath, dialog.OutputPath());
 				}
 				else
 				{
-					columns.afi(title);
-					if (!columns.afh(grid, tempPath, 1, 1, 1, true, Str(1604334091), Str(1604334082)))
+					columns.Title(title);
+					if (!columns.WriteGrid(grid, tempPath, 1, 1, 1, true, Str(1604334091), Str(1604334082)))
 					{
-						CurrentApp.Context().ShowErrorMessage(columns.afh());
+						CurrentApp.Context().ShowErrorMessage(columns.LastError());
 						failed = true;
 					}
 					else
 					{
 						try
 						{
-							File.Copy(tempPath, dialog.cri(), true);
+							File.Copy(tempPath, dialog.OutputPath(), true);
 						}
 						catch (Exception ex)
 						{
@@ -2049,11 +2049,11 @@ internal sealed class ProfitOverviewForm : Form
 		HideProgress(view);
 		Cursor = Cursors.Default;
 		// Opening the file is skipped after a failure, and errors from the shell are ignored.
-		if (!CurrentApp.Context().IsLicensed && !failed && dialog.crj())
+		if (!CurrentApp.Context().IsLicensed && !failed && dialog.OpenAfterwards())
 		{
 			try
 			{
-				Process.Start(dialog.cri());
+				Process.Start(dialog.OutputPath());
 			}
 			catch
 			{
@@ -2169,27 +2169,27 @@ internal sealed class ProfitOverviewForm : Form
 		}
 
 		DataSetBuilder builder = new DataSetBuilder(CurrentApp.Context(), CurrentApp);
-		DataSet data = builder.clg();
+		DataSet data = builder.CreateHeaderDataSet();
 		switch (kind)
 		{
 			case ExportKind.Summary:
-				data.Tables.Add(builder.asa(BS_Data, Str(1604449254), false, CurrentApp.DataTables(), null));
+				data.Tables.Add(builder.CopyShownRows(BS_Data, Str(1604449254), false, CurrentApp.DataTables(), null));
 				break;
 			case ExportKind.DocumentsWithItems:
 			{
-				DataTable documents = builder.asa(BS_Statistiky, Str(1604449274), false, CurrentApp.DataTables(), null);
+				DataTable documents = builder.CopyShownRows(BS_Statistiky, Str(1604449274), false, CurrentApp.DataTables(), null);
 				data.Tables.Add(documents);
-				DataTable items = builder.asa(documents, Str(1604394223), CurrentApp.DataTables(), Str(1604449256), Str(1604445058));
+				DataTable items = builder.CopyChildRows(documents, Str(1604394223), CurrentApp.DataTables(), Str(1604449256), Str(1604445058));
 				data.Tables.Add(items);
 				DataRelation relation = new DataRelation(Str(1604337590), data.Tables[Str(1604449274)].Columns[Str(1604394223)], data.Tables[Str(1604449256)].Columns[Str(1604445058)]);
 				data.Relations.Add(relation);
 				break;
 			}
 			case ExportKind.Documents:
-				data.Tables.Add(builder.asa(BS_Statistiky, Str(1604449274), false, CurrentApp.DataTables(), null));
+				data.Tables.Add(builder.CopyShownRows(BS_Statistiky, Str(1604449274), false, CurrentApp.DataTables(), null));
 				break;
 			case ExportKind.Items:
-				data.Tables.Add(builder.asa(BS_Triedy, Str(1604449256), false, CurrentApp.DataTables(), null));
+				data.Tables.Add(builder.CopyShownRows(BS_Triedy, Str(1604449256), false, CurrentApp.DataTables(), null));
 				break;
 			case ExportKind.TopOrders:
 			case ExportKind.TopCustomers:
@@ -2200,7 +2200,7 @@ internal sealed class ProfitOverviewForm : Form
 			case ExportKind.TopStock:
 			case ExportKind.TopStockGroups:
 			case ExportKind.TopAddressKeys:
-				data.Tables.Add(builder.asa(BS_ASLRC, Str(1604448643), false, CurrentApp.DataTables(), null));
+				data.Tables.Add(builder.CopyShownRows(BS_ASLRC, Str(1604448643), false, CurrentApp.DataTables(), null));
 				break;
 		}
 		labelProgress.Text = Str(1604334591);
@@ -2663,7 +2663,7 @@ internal sealed class ProfitOverviewForm : Form
 		gridChart.AllowUserToDeleteRows = false;
 		gridChart.AllowUserToResizeRows = false;
 		gridChart.BorderStyle = BorderStyle.None;
-		gridChart.kg(false);
+		gridChart.SetDoubleBuffered(false);
 		gridChart.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 		gridChart.Cursor = Cursors.Default;
 		gridChart.Dock = DockStyle.Fill;
@@ -3059,7 +3059,7 @@ internal sealed class ProfitOverviewForm : Form
 		gridTopMenu.AllowUserToDeleteRows = false;
 		gridTopMenu.AllowUserToResizeRows = false;
 		gridTopMenu.BorderStyle = BorderStyle.None;
-		gridTopMenu.kg(false);
+		gridTopMenu.SetDoubleBuffered(false);
 		gridTopMenu.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 		gridTopMenu.Cursor = Cursors.Hand;
 		gridTopMenu.Dock = DockStyle.Fill;

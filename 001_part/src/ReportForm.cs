@@ -40,7 +40,7 @@ internal sealed class ReportForm : System.Windows.Forms.Form
 
 	private void LoadLogData()
 	{
-		TextLog.Text = Report.ckh();
+		TextLog.Text = Report.Text();
 	}
 
 	#endregion
@@ -72,8 +72,8 @@ internal sealed class ReportForm : System.Windows.Forms.Form
 	{
 		Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
-		DataSetBuilder builder = new DataSetBuilder(Report.agg(), null);
-		DataSet ds = builder.clg();
+		DataSetBuilder builder = new DataSetBuilder(Report.Session(), null);
+		DataSet ds = builder.CreateHeaderDataSet();
 		DataTable dt = new DataTable(StringTable.bct(1604428190));
 		dt.Columns.Add("LogniZaznamy.Text", typeof(string));
 		DataRow row = dt.NewRow();
@@ -81,14 +81,14 @@ internal sealed class ReportForm : System.Windows.Forms.Form
 		dt.Rows.Add(row);
 		ds.Tables.Add(dt);
 
-		ReportBuilder RepTemp = new ReportBuilder(0, ds, Report.agg().BaseDirectory, Report.agg().DataPathText, true);
-		RepTemp.yx(!Report.agg().IsDebugMode);
-		RepTemp.yy(!Report.agg().IsDebugMode);
-		RepTemp.yz(!Report.agg().IsDebugMode);
+		ReportBuilder RepTemp = new ReportBuilder(0, ds, Report.Session().BaseDirectory, Report.Session().DataPathText, true);
+		RepTemp.yx(!Report.Session().IsDebugMode);
+		RepTemp.yy(!Report.Session().IsDebugMode);
+		RepTemp.yz(!Report.Session().IsDebugMode);
 		RepTemp.zf(true);
 		RepTemp.zg(true);
 		RepTemp.zh(true);
-		RepTemp.SetDebugMode(Report.agg().IsDebugMode);
+		RepTemp.SetDebugMode(Report.Session().IsDebugMode);
 		RepTemp.zm();
 
 		Cursor = System.Windows.Forms.Cursors.Default;

@@ -2022,11 +2022,11 @@ internal sealed class SummaryReport
             unitPrice = ApplyDiscount(unitPrice, discount);
         }
 
-        salePrice = ValueMath.agb(unitPrice, (RoundMode)item.GetColByName(ColumnNames().bcj).AsInt, vatRate, RoundMode.WithoutVat, (bool)document[StringTable.bct(1604444954)]);
+        salePrice = ValueMath.ConvertPrice(unitPrice, (RoundMode)item.GetColByName(ColumnNames().bcj).AsInt, vatRate, RoundMode.WithoutVat, (bool)document[StringTable.bct(1604444954)]);
         row[StringTable.bct(1604396551)] = Math.Round(salePrice, 2, MidpointRounding.AwayFromZero);
         row[StringTable.bct(1604397003)] = Math.Round(salePrice * quantity, 2, MidpointRounding.AwayFromZero);
 
-        salePriceVat = ValueMath.agb(unitPrice, (RoundMode)item.GetColByName(ColumnNames().bcj).AsInt, vatRate, RoundMode.WithVat, (bool)document[StringTable.bct(1604444954)]);
+        salePriceVat = ValueMath.ConvertPrice(unitPrice, (RoundMode)item.GetColByName(ColumnNames().bcj).AsInt, vatRate, RoundMode.WithVat, (bool)document[StringTable.bct(1604444954)]);
         row[StringTable.bct(1604396944)] = Math.Round(salePriceVat, 2, MidpointRounding.AwayFromZero);
         row[StringTable.bct(1604396962)] = Math.Round(salePriceVat * quantity, 2, MidpointRounding.AwayFromZero);
 
@@ -3021,8 +3021,8 @@ internal sealed class SummaryReport
                 // kinds, are left out, so nested sets are not summed twice.
                 if (rows.GetColByName(StringTable.bct(1604327950)).AsInt != 0 && !(rows.GetColByName(StringTable.bct(1604444971)).AsString == StringTable.bct(1604445435)) && !(rows.GetColByName(StringTable.bct(1604444971)).AsString == StringTable.bct(1604445419)))
                 {
-                    salePrice = salePrice + ValueMath.agb(rows.GetColByName(StringTable.bct(1604445107)).AsDecimal, (RoundMode)rows.GetColByName(StringTable.bct(1604446287)).AsInt, rows.GetColByName(StringTable.bct(1604446933)).AsDecimal, RoundMode.WithoutVat, pricesIncludeVat) * rows.GetColByName(StringTable.bct(1604327985)).AsDecimal;
-                    salePriceVat = salePriceVat + ValueMath.agb(rows.GetColByName(StringTable.bct(1604445107)).AsDecimal, (RoundMode)rows.GetColByName(StringTable.bct(1604446287)).AsInt, rows.GetColByName(StringTable.bct(1604446933)).AsDecimal, RoundMode.WithVat, pricesIncludeVat) * rows.GetColByName(StringTable.bct(1604327985)).AsDecimal;
+                    salePrice = salePrice + ValueMath.ConvertPrice(rows.GetColByName(StringTable.bct(1604445107)).AsDecimal, (RoundMode)rows.GetColByName(StringTable.bct(1604446287)).AsInt, rows.GetColByName(StringTable.bct(1604446933)).AsDecimal, RoundMode.WithoutVat, pricesIncludeVat) * rows.GetColByName(StringTable.bct(1604327985)).AsDecimal;
+                    salePriceVat = salePriceVat + ValueMath.ConvertPrice(rows.GetColByName(StringTable.bct(1604445107)).AsDecimal, (RoundMode)rows.GetColByName(StringTable.bct(1604446287)).AsInt, rows.GetColByName(StringTable.bct(1604446933)).AsDecimal, RoundMode.WithVat, pricesIncludeVat) * rows.GetColByName(StringTable.bct(1604327985)).AsDecimal;
                 }
             } while (rows.Next());
         }
@@ -3045,8 +3045,8 @@ internal sealed class SummaryReport
             {
                 if (rows.GetColByName(StringTable.bct(1604327950)).AsInt != 0 && !(rows.GetColByName(StringTable.bct(1604444971)).AsString == StringTable.bct(1604445435)) && !(rows.GetColByName(StringTable.bct(1604444971)).AsString == StringTable.bct(1604445419)))
                 {
-                    salePrice = salePrice + ValueMath.agb(rows.GetColByName(StringTable.bct(1604445107)).AsDecimal, (RoundMode)rows.GetColByName(StringTable.bct(1604446859)).AsInt, rows.GetColByName(StringTable.bct(1604396644)).AsDecimal, RoundMode.WithoutVat, pricesIncludeVat) * rows.GetColByName(StringTable.bct(1604327985)).AsDecimal;
-                    salePriceVat = salePriceVat + ValueMath.agb(rows.GetColByName(StringTable.bct(1604445107)).AsDecimal, (RoundMode)rows.GetColByName(StringTable.bct(1604446859)).AsInt, rows.GetColByName(StringTable.bct(1604396644)).AsDecimal, RoundMode.WithVat, pricesIncludeVat) * rows.GetColByName(StringTable.bct(1604327985)).AsDecimal;
+                    salePrice = salePrice + ValueMath.ConvertPrice(rows.GetColByName(StringTable.bct(1604445107)).AsDecimal, (RoundMode)rows.GetColByName(StringTable.bct(1604446859)).AsInt, rows.GetColByName(StringTable.bct(1604396644)).AsDecimal, RoundMode.WithoutVat, pricesIncludeVat) * rows.GetColByName(StringTable.bct(1604327985)).AsDecimal;
+                    salePriceVat = salePriceVat + ValueMath.ConvertPrice(rows.GetColByName(StringTable.bct(1604445107)).AsDecimal, (RoundMode)rows.GetColByName(StringTable.bct(1604446859)).AsInt, rows.GetColByName(StringTable.bct(1604396644)).AsDecimal, RoundMode.WithVat, pricesIncludeVat) * rows.GetColByName(StringTable.bct(1604327985)).AsDecimal;
                 }
             } while (rows.Next());
         }
@@ -3502,10 +3502,10 @@ internal sealed class SummaryReport
                 calcKind = CalcKind.Invoice;
                 break;
         }
-        amountCalculator.xj(source, calcKind);
+        amountCalculator.Read(source, calcKind);
 
-        row[StringTable.bct(1604395737)] = amountCalculator.cfk();
-        row[StringTable.bct(1604395763)] = amountCalculator.xl();
+        row[StringTable.bct(1604395737)] = amountCalculator.TotalWithoutVat();
+        row[StringTable.bct(1604395763)] = amountCalculator.TotalWithVat();
 
         // Header totals of orders with the flag set are negated, in line with their item prices.
         if (section == SectionKind.Orders && (bool)row[StringTable.bct(1604396362)])

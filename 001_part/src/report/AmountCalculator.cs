@@ -12,7 +12,7 @@ internal sealed class AmountCalculator
     /// <summary>
     /// Reads the totals of the header the result is on.
     /// </summary>
-    public void xj(MonS3APIDataSelectResult header, CalcKind kind)
+    public void Read(MonS3APIDataSelectResult header, CalcKind kind)
     {
         throw new NotSupportedException(Unknown);
     }
@@ -20,7 +20,7 @@ internal sealed class AmountCalculator
     /// <summary>
     /// Total without VAT.
     /// </summary>
-    public decimal cfk()
+    public decimal TotalWithoutVat()
     {
         throw new NotSupportedException(Unknown);
     }
@@ -28,7 +28,7 @@ internal sealed class AmountCalculator
     /// <summary>
     /// Total with VAT.
     /// </summary>
-    public decimal xl()
+    public decimal TotalWithVat()
     {
         throw new NotSupportedException(Unknown);
     }

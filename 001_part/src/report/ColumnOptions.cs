@@ -33,7 +33,7 @@ internal sealed class ColumnOptions
 	/// <summary>
 	/// Reads the choices from the settings store.
 	/// </summary>
-	public void ux()
+	public void Load()
 	{
 		for (int i = 0; i < RuleKeys.Length; i++)
 		{
@@ -45,23 +45,23 @@ internal sealed class ColumnOptions
 		}
 	}
 
-	public string cel() { return rules[0]; }
+	public string MainRule() { return rules[0]; }
 
-	public string cen() { return rules[1]; }
+	public string StatistikyRule() { return rules[1]; }
 
-	public string ceo() { return rules[2]; }
+	public string RialtoCiselnikRule() { return rules[2]; }
 
-	public string cep() { return rules[3]; }
+	public string StatistikyRCTridyRule() { return rules[3]; }
 
-	public string ceq() { return rules[4]; }
+	public string ZasobyRCTridyRule() { return rules[4]; }
 
-	public string cer() { return rules[5]; }
+	public string ZakazkyRCTridyRule() { return rules[5]; }
 
-	public bool uq() { return flags[0]; }
+	public bool ShowPriceVatColumn() { return flags[0]; }
 
-	public bool ur() { return flags[1]; }
+	public bool ShowCostColumn() { return flags[1]; }
 
-	public bool us() { return flags[2]; }
+	public bool ShowRateColumns() { return flags[2]; }
 
 	public bool uu() { return flags[3]; }
 
@@ -86,7 +86,7 @@ internal sealed class ColumnOptions
 	/// six highlight rules (double-click edits a rule in FilterEditorForm, Delete removes it), for
 	/// Top the optional columns. Returns true when anything changed.
 	/// </summary>
-	public bool cem(ViewKind view)
+	public bool EditColumns(ViewKind view)
 	{
 		if (view == ViewKind.Summary)
 		{

@@ -18,7 +18,7 @@ internal sealed class DataSetBuilder
 	/// <summary>
 	/// A new data set holding the header table with exactly one row; callers add their columns to it.
 	/// </summary>
-	public DataSet clg()
+	public DataSet CreateHeaderDataSet()
 	{
 		DataSet result = new DataSet();
 		DataTable header = result.Tables.Add(StringTable.bct(1604435750));
@@ -31,7 +31,7 @@ internal sealed class DataSetBuilder
 	/// (its filter and sort). Every caller passes false and null for the last two arguments; the code
 	/// does not show what they select.
 	/// </summary>
-	public DataTable asa(BindingSource shown, string tableName, bool flag, DataSet source, object extra)
+	public DataTable CopyShownRows(BindingSource shown, string tableName, bool flag, DataSet source, object extra)
 	{
 		DataTable result = source.Tables[tableName].Clone();
 		foreach (DataRowView view in shown.List)
@@ -45,7 +45,7 @@ internal sealed class DataSetBuilder
 	/// Copy of the table childTable of source holding the rows whose childKey is one of parent's
 	/// parentKey values.
 	/// </summary>
-	public DataTable asa(DataTable parent, string parentKey, DataSet source, string childTable, string childKey)
+	public DataTable CopyChildRows(DataTable parent, string parentKey, DataSet source, string childTable, string childKey)
 	{
 		HashSet<object> keys = new HashSet<object>();
 		foreach (DataRow row in parent.Rows)

@@ -17,7 +17,7 @@ internal sealed class DocumentOpener
 	/// <summary>
 	/// Session the text belongs to.
 	/// </summary>
-	public AgendaSession agg()
+	public AgendaSession Session()
 	{
 		return session;
 	}
@@ -25,7 +25,7 @@ internal sealed class DocumentOpener
 	/// <summary>
 	/// The text to show.
 	/// </summary>
-	public string ckh()
+	public string Text()
 	{
 		return text;
 	}
@@ -33,7 +33,7 @@ internal sealed class DocumentOpener
 	/// <summary>
 	/// Shows the text modally in ReportForm.
 	/// </summary>
-	public void cki()
+	public void Show()
 	{
 		using (ReportForm form = new ReportForm())
 		{

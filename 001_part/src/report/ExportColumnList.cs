@@ -22,7 +22,7 @@ internal sealed class ExportColumnList
 	/// <summary>
 	/// Registers an amount column.
 	/// </summary>
-	public void afj(string column)
+	public void AddAmountColumn(string column)
 	{
 		amountColumns.Add(column);
 	}
@@ -30,20 +30,20 @@ internal sealed class ExportColumnList
 	/// <summary>
 	/// Formats of the columns written through IFormattable, by column name.
 	/// </summary>
-	public Dictionary<string, string> cjz()
+	public Dictionary<string, string> Formats()
 	{
 		return formats;
 	}
 
-	public void afi(string value)
+	public void Title(string value)
 	{
 		title = value;
 	}
 
 	/// <summary>
-	/// Last error of afh.
+	/// Last error of WriteGrid.
 	/// </summary>
-	public string afh()
+	public string LastError()
 	{
 		return error;
 	}
@@ -52,9 +52,9 @@ internal sealed class ExportColumnList
 	/// Writes the grid into file, the title at the 1-based line firstRow and column firstColumn,
 	/// the column captions under it when headers is set, and a line of totals headed
 	/// totalCaption (where the first column holds no total).
-	/// False on a write error, which afh() then tells.
+	/// False on a write error, which LastError() then tells.
 	/// </summary>
-	public bool afh(DataGridView grid, string file, int sheet, int firstRow, int firstColumn, bool headers, string sheetName, string totalCaption)
+	public bool WriteGrid(DataGridView grid, string file, int sheet, int firstRow, int firstColumn, bool headers, string sheetName, string totalCaption)
 	{
 		List<DataGridViewColumn> columns = UiHelpers.ControlHelper.DisplayedColumns(grid, true);
 		string indent = new string('\t', Math.Max(firstColumn - 1, 0));

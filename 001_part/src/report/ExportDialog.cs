@@ -21,7 +21,7 @@ internal sealed class ExportDialog
 	/// <summary>
 	/// Initial output path.
 	/// </summary>
-	public void bra(string value)
+	public void OutputPath(string value)
 	{
 		path = value;
 	}
@@ -29,7 +29,7 @@ internal sealed class ExportDialog
 	/// <summary>
 	/// Initial choice of opening the file afterwards.
 	/// </summary>
-	public void bra(bool value)
+	public void OpenAfterwards(bool value)
 	{
 		openAfterwards = value;
 	}
@@ -37,12 +37,12 @@ internal sealed class ExportDialog
 	/// <summary>
 	/// Offers the template choice.
 	/// </summary>
-	public void brb(bool value)
+	public void OfferTemplate(bool value)
 	{
 		templateOffered = value;
 	}
 
-	public void brc(bool value)
+	public void UseTemplate(bool value)
 	{
 		useTemplate = value;
 	}
@@ -50,7 +50,7 @@ internal sealed class ExportDialog
 	/// <summary>
 	/// The template is used; false while it is not offered.
 	/// </summary>
-	public bool brc()
+	public bool UseTemplate()
 	{
 		return templateOffered && useTemplate;
 	}
@@ -58,7 +58,7 @@ internal sealed class ExportDialog
 	/// <summary>
 	/// Shows the dialog; true on OK, which keeps the choices.
 	/// </summary>
-	public bool brd()
+	public bool ShowDialog()
 	{
 		using (Form form = new Form())
 		using (SaveFileDialog browser = new SaveFileDialog())
@@ -115,7 +115,7 @@ internal sealed class ExportDialog
 	/// <summary>
 	/// Chosen output path.
 	/// </summary>
-	public string cri()
+	public string OutputPath()
 	{
 		return path;
 	}
@@ -123,7 +123,7 @@ internal sealed class ExportDialog
 	/// <summary>
 	/// The file is opened afterwards.
 	/// </summary>
-	public bool crj()
+	public bool OpenAfterwards()
 	{
 		return openAfterwards;
 	}

@@ -18,7 +18,7 @@ internal sealed class ExportSession
 	/// <summary>
 	/// Shows the definitions by name; false when the user cancels or picks none.
 	/// </summary>
-	public bool ccx()
+	public bool SelectPlugin()
 	{
 		using (Form form = new Form())
 		{
@@ -52,9 +52,9 @@ internal sealed class ExportSession
 	}
 
 	/// <summary>
-	/// The definition picked by ccx.
+	/// The definition picked by SelectPlugin.
 	/// </summary>
-	public ImportOptions ccu()
+	public ImportOptions SelectedPlugin()
 	{
 		return selected;
 	}

@@ -8,7 +8,7 @@ internal sealed class SummaryGridView : DataGridView
 	/// <summary>
 	/// Switches double buffering on or off.
 	/// </summary>
-	public void kg(bool value)
+	public void SetDoubleBuffered(bool value)
 	{
 		DoubleBuffered = value;
 	}

@@ -7,7 +7,7 @@ internal static class ValueMath
     /// Converts a unit price into its form without or with VAT. The price counts as including VAT
     /// when its own kind says so or when the document's prices include VAT.
     /// </summary>
-    public static decimal agb(decimal price, RoundMode priceKind, decimal vatRate, RoundMode wanted, bool pricesIncludeVat)
+    public static decimal ConvertPrice(decimal price, RoundMode priceKind, decimal vatRate, RoundMode wanted, bool pricesIncludeVat)
     {
         bool gross = priceKind == RoundMode.WithVat || pricesIncludeVat;
         decimal factor = (100m + vatRate) / 100m;
