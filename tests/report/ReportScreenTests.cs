@@ -63,7 +63,7 @@ public class ReportScreenTests : HostData
         ProfitOverviewForm form = new ProfitOverviewForm();
         form.CurrentApp = report;
         ColumnOptions columns = new ColumnOptions(session);
-        columns.ux();
+        columns.Load();
         typeof(ProfitOverviewForm).GetField("columnOptions", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, columns);
         form.Show();
         // private: TryLoad stops at the hidden totals filter 1604448693 before it builds this view
