@@ -152,7 +152,7 @@ internal sealed class AgendaSyncer
             SyncDialog dialog = new SyncDialog();
             try
             {
-                dialog.bhg(this);
+                dialog.SetSyncer(this);
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     // The table is written back only when the dialog returns OK; on cancel the
@@ -200,7 +200,7 @@ internal sealed class AgendaSyncer
         if (System.IO.File.Exists(GetApp().AgendaPathText))
         {
             // خواندن فایل
-            if (!FileHelper.ra(GetApp().AgendaPathText, out content))
+            if (!FileHelper.TryReadText(GetApp().AgendaPathText, out content))
             {
                 SetError(string.Format(StringTable.bct(1604432236), GetApp().AgendaPathText));
                 return result;
@@ -288,7 +288,7 @@ internal sealed class AgendaSyncer
 
 
         // ذخیره فایل دستورات درون داده پرداز
-        if (!FileHelper.qy(GetApp().AgendaPathText, config.GetText()))
+        if (!FileHelper.TryWriteText(GetApp().AgendaPathText, config.GetText()))
         {
             SetError(string.Format(StringTable.bct(1604432504), GetApp().AgendaPathText));
         }
@@ -463,7 +463,7 @@ internal sealed class AgendaSyncer
                 AgendaRowMapper mapper = new AgendaRowMapper(GetApp(), GetTable().NewRow());
                 // A row whose mapper fails the check is skipped silently and does not stop the
                 // import.
-                if (mapper.csm(false))
+                if (mapper.Load(false))
                 {
                     mapper.SetNumber(ini.ReadInt(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433096), i), 0));
                     mapper.SetName(ini.ReadString(StringTable.bct(1604432836), string.Format(StringTable.bct(1604433092), i), string.Empty));

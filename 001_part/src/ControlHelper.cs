@@ -50,7 +50,7 @@ namespace UiHelpers
         /// <summary>
         /// The day name of a date in the current culture, abbreviated when asked.
         /// </summary>
-        public static string bdf(DateTime date, bool abbreviated)
+        public static string DayName(DateTime date, bool abbreviated)
         {
             DateTimeFormatInfo format = CultureInfo.CurrentCulture.DateTimeFormat;
             return abbreviated ? format.GetAbbreviatedDayName(date.DayOfWeek) : format.GetDayName(date.DayOfWeek);
@@ -97,10 +97,10 @@ namespace UiHelpers
         }
 
         /// <summary>
-        /// Applies a column layout saved by bdf(DataGridView): order, width and visibility of the
+        /// Applies a column layout saved by GetLayout: order, width and visibility of the
         /// columns it names; other columns and an empty layout leave the grid as it is.
         /// </summary>
-        public static void bdf(DataGridView grid, string layout)
+        public static void ApplyLayout(DataGridView grid, string layout)
         {
             foreach (string entry in layout.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
@@ -118,7 +118,7 @@ namespace UiHelpers
         /// <summary>
         /// The grid's column layout as "name,displayIndex,width,visible" entries in display order.
         /// </summary>
-        public static string bdf(DataGridView grid)
+        public static string GetLayout(DataGridView grid)
         {
             List<string> entries = new List<string>();
             foreach (DataGridViewColumn column in DisplayedColumns(grid, false))
@@ -132,7 +132,7 @@ namespace UiHelpers
         /// The rows of the binding source as the grid shows them (its filter and sort) with the
         /// grid's visible columns in display order; no rows for no source.
         /// </summary>
-        public static DataTable bdf(LCGrid grid, BindingSource source)
+        public static DataTable ShownRows(LCGrid grid, BindingSource source)
         {
             DataTable table = new DataTable(grid.Name);
             DataView view = source == null ? null : source.List as DataView;
@@ -155,7 +155,7 @@ namespace UiHelpers
         /// <summary>
         /// The table as XML text with its schema.
         /// </summary>
-        public static string bdf(DataTable table)
+        public static string ToXml(DataTable table)
         {
             using (StringWriter writer = new StringWriter(CultureInfo.InvariantCulture))
             {

@@ -49,7 +49,7 @@ internal sealed class ISettingsStore
     /// <summary>
     /// Closes the store; every change is already in the file.
     /// </summary>
-    public void ceu()
+    public void Close()
     {
         this.config.Close();
     }

@@ -330,7 +330,7 @@ internal sealed class ImportJob
         // dialog closed with OK.
         using (EditDialog dialog = new EditDialog())
         {
-            dialog.cbw(this);
+            dialog.SetJob(this);
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 result = true;

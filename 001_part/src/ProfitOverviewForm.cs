@@ -694,8 +694,8 @@ internal sealed class ProfitOverviewForm : Form
 		BindDetailGrids(comboView);
 		// Column layout and sort are restored after binding, because they need the grid's bound
 		// columns.
-		UiHelpers.ControlHelper.bdf((DataGridView)gridDocuments.dgwMain, CurrentApp.Context().ShortcutMenu.GetValue(Str(1604327363), SettingScope.Text, string.Empty).ToString());
-		UiHelpers.ControlHelper.bdf((DataGridView)gridItems.dgwMain, CurrentApp.Context().ShortcutMenu.GetValue(Str(1604327314), SettingScope.Text, string.Empty).ToString());
+		UiHelpers.ControlHelper.ApplyLayout(gridDocuments.dgwMain, CurrentApp.Context().ShortcutMenu.GetValue(Str(1604327363), SettingScope.Text, string.Empty).ToString());
+		UiHelpers.ControlHelper.ApplyLayout(gridItems.dgwMain, CurrentApp.Context().ShortcutMenu.GetValue(Str(1604327314), SettingScope.Text, string.Empty).ToString());
 		gridDocuments.SortColumn(CurrentApp.Context().ShortcutMenu.GetValue(Str(1604327333), SettingScope.Text, Str(1604395227)).ToString(), (ListSortDirection)CurrentApp.Context().ShortcutMenu.GetValue(Str(1604327275), SettingScope.Integer, 0));
 		gridItems.SortColumn(CurrentApp.Context().ShortcutMenu.GetValue(Str(1604327224), SettingScope.Text, Str(1604388719)).ToString(), (ListSortDirection)CurrentApp.Context().ShortcutMenu.GetValue(Str(1604323534), SettingScope.Integer, 0));
 		if (BS_Statistiky != null)
@@ -1562,25 +1562,25 @@ internal sealed class ProfitOverviewForm : Form
 		switch (GetCurrentView())
 		{
 			case ViewKind.Summary:
-				config.Write(Str(1604401889), Str(1604336652), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridSummary, BS_Data)), false);
+				config.Write(Str(1604401889), Str(1604336652), UiHelpers.ControlHelper.ToXml(UiHelpers.ControlHelper.ShownRows(gridSummary, BS_Data)), false);
 				break;
 			case ViewKind.Details:
 				switch ((ComboViewIndex)comboViewSelector.SelectedIndex)
 				{
 					case ComboViewIndex.Documents:
-						config.Write(Str(1604401889), Str(1604336680), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridDocuments, BS_Statistiky)), false);
+						config.Write(Str(1604401889), Str(1604336680), UiHelpers.ControlHelper.ToXml(UiHelpers.ControlHelper.ShownRows(gridDocuments, BS_Statistiky)), false);
 						break;
 					case ComboViewIndex.DocumentsAndItems:
-						config.Write(Str(1604401889), Str(1604336680), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridDocuments, BS_Statistiky)), false);
-						config.Write(Str(1604401889), Str(1604337110), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridItems, BS_Triedy)), false);
+						config.Write(Str(1604401889), Str(1604336680), UiHelpers.ControlHelper.ToXml(UiHelpers.ControlHelper.ShownRows(gridDocuments, BS_Statistiky)), false);
+						config.Write(Str(1604401889), Str(1604337110), UiHelpers.ControlHelper.ToXml(UiHelpers.ControlHelper.ShownRows(gridItems, BS_Triedy)), false);
 						break;
 					case ComboViewIndex.Items:
-						config.Write(Str(1604401889), Str(1604337110), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridItems, BS_Triedy)), false);
+						config.Write(Str(1604401889), Str(1604337110), UiHelpers.ControlHelper.ToXml(UiHelpers.ControlHelper.ShownRows(gridItems, BS_Triedy)), false);
 						break;
 				}
 				break;
 			case ViewKind.Top:
-				config.Write(Str(1604401889), Str(1604337140), UiHelpers.ControlHelper.bdf(UiHelpers.ControlHelper.bdf(gridTop, BS_ASLRC)), false);
+				config.Write(Str(1604401889), Str(1604337140), UiHelpers.ControlHelper.ToXml(UiHelpers.ControlHelper.ShownRows(gridTop, BS_ASLRC)), false);
 				break;
 		}
 		config.Save();
@@ -1610,8 +1610,8 @@ internal sealed class ProfitOverviewForm : Form
 		}
 		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604325883), SettingScope.Integer, (int)GetCurrentView());
 		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604326967), SettingScope.Integer, comboViewSelector.SelectedIndex);
-		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604327363), SettingScope.Text, UiHelpers.ControlHelper.bdf((DataGridView)gridDocuments.dgwMain));
-		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604327314), SettingScope.Text, UiHelpers.ControlHelper.bdf((DataGridView)gridItems.dgwMain));
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604327363), SettingScope.Text, UiHelpers.ControlHelper.GetLayout(gridDocuments.dgwMain));
+		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604327314), SettingScope.Text, UiHelpers.ControlHelper.GetLayout(gridItems.dgwMain));
 		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604327333), SettingScope.Text, gridDocuments.SortedColumnName);
 		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604327275), SettingScope.Integer, (int)gridDocuments.SortStyle);
 		CurrentApp.Context().ShortcutMenu.SetValue(Str(1604327224), SettingScope.Text, gridItems.SortedColumnName);

@@ -723,13 +723,13 @@ internal sealed class SummaryReport
         catch (Exception ex)
         {
             LastError(string.Format(StringTable.bct(1604449468), ex.Message));
-            if (store != null) { store.ceu(); }
+            if (store != null) { store.Close(); }
 
             return result;
         }
         if (store != null)
         {
-            store.ceu();
+            store.Close();
             store = null;
         }
 
@@ -794,13 +794,13 @@ internal sealed class SummaryReport
         catch (Exception ex)
         {
             LastError(string.Format(StringTable.bct(1604449332), ex.Message));
-            if (store != null) { store.ceu(); }
+            if (store != null) { store.Close(); }
 
             return result;
         }
         if (store != null)
         {
-            store.ceu();
+            store.Close();
             store = null;
         }
 
@@ -4161,7 +4161,7 @@ internal sealed class SummaryReport
                 label = string.Format(StringTable.bct(1604388686), label, date.Year.ToString());
                 break;
             case DisplayMode.Day:
-                label = string.Format(StringTable.bct(1604388686), UiHelpers.ControlHelper.bdf(date, true), date.ToShortDateString());
+                label = string.Format(StringTable.bct(1604388686), UiHelpers.ControlHelper.DayName(date, true), date.ToShortDateString());
                 break;
         }
         return label;

@@ -162,7 +162,7 @@ public class SettingsTests : HostData
     {
         AgendaSyncer syncer = new AgendaSyncer(session);
         AgendaRowMapper record = new AgendaRowMapper(session, syncer.GetTable().NewRow());
-        Assert.True(record.csm(false));
+        Assert.True(record.Load(false));
         Assert.True(record.CanEdit());
         record.SetNumber(12);
         record.SetName("Import");
@@ -183,7 +183,7 @@ public class SettingsTests : HostData
         Assert.Equal(12, row[StringTable.bct(1604432533)]);
         Assert.NotEqual(Guid.Empty, row[StringTable.bct(1604394223)]);
         AgendaRowMapper stored = new AgendaRowMapper(session, row);
-        Assert.True(stored.csm(false));
+        Assert.True(stored.Load(false));
         Assert.False(stored.CanEdit());
         Assert.Equal(12, stored.GetNumber());
         Assert.Equal("Import", stored.GetName());
@@ -207,7 +207,7 @@ public class SettingsTests : HostData
         AgendaSyncer syncer = new AgendaSyncer(session);
         DataRow row = syncer.GetTable().NewRow();
         AgendaRowMapper record = new AgendaRowMapper(session, row);
-        record.csm(true);
+        record.Load(true);
         record.SetDescription("old");
         record.SetActive1(true);
         record.SetPath1("/export");
@@ -249,7 +249,7 @@ public class SettingsTests : HostData
         Assert.True(record.GetUse1());
         Assert.Equal("/other", record.GetPath1());
         AgendaRowMapper again = new AgendaRowMapper(session, row);
-        again.csm(false);
+        again.Load(false);
         Assert.Equal("new", again.GetDescription());
         Assert.Equal("free text", again.GetPath7());
         Assert.Equal(7, again.GetNumber());

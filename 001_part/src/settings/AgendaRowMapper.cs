@@ -32,7 +32,7 @@ internal sealed class AgendaRowMapper
     /// Reads the stored record from its row; a new row (not yet in the table) starts empty. On failure
     /// the error is kept for GetLastError and shown when showError is set.
     /// </summary>
-    public bool csm(bool showError)
+    public bool Load(bool showError)
     {
         if (row.RowState == DataRowState.Detached)
         {

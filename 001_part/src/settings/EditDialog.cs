@@ -36,7 +36,7 @@ internal sealed class EditDialog : Form
         Size = new System.Drawing.Size(600, 400);
     }
 
-    public void cbw(ImportJob value)
+    public void SetJob(ImportJob value)
     {
         job = value;
         Text = job.GetLabel();

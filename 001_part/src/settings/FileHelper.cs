@@ -9,7 +9,7 @@ internal static class FileHelper
     /// <summary>
     /// Reads the whole file; false (and empty text) when it cannot be read.
     /// </summary>
-    public static bool ra(string path, out string text)
+    public static bool TryReadText(string path, out string text)
     {
         try
         {
@@ -26,7 +26,7 @@ internal static class FileHelper
     /// <summary>
     /// Writes the text as the whole file; false when it cannot be written.
     /// </summary>
-    public static bool qy(string path, string text)
+    public static bool TryWriteText(string path, string text)
     {
         try
         {

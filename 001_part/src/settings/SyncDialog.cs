@@ -38,7 +38,7 @@ internal sealed class SyncDialog : Form
         };
     }
 
-    public void bhg(AgendaSyncer value)
+    public void SetSyncer(AgendaSyncer value)
     {
         syncer = value;
         grid.DataSource = syncer.GetTable();
@@ -63,7 +63,7 @@ internal sealed class SyncDialog : Form
     private void OpenSettings(DataRow row)
     {
         AgendaRowMapper mapper = new AgendaRowMapper(syncer.GetApp(), row);
-        if (!mapper.csm(true))
+        if (!mapper.Load(true))
         {
             return;
         }
