@@ -44,7 +44,7 @@ internal static class AgendaQueries
     /// types; an empty value is DBNull. With addKey the table starts with a Guid key column, as the
     /// other lists an ImportJob shows have.
     /// </summary>
-    public static DataTable aak(MonS3APIDataBase database, string table, MonS3APIDataWhereList where, MonS3APIDataWhatList what, MonS3APIDataSortList sort, int from, int limit, bool addKey)
+    public static DataTable SelectTable(MonS3APIDataBase database, string table, MonS3APIDataWhereList where, MonS3APIDataWhatList what, MonS3APIDataSortList sort, int from, int limit, bool addKey)
     {
         DataTable result = new DataTable(table);
         if (addKey)
@@ -188,24 +188,21 @@ internal static class AgendaQueries
             }
             throw new FormatException(condition);
         }
-    }
 
-    public static class ax
-    {
         /// <summary>
-        /// Appends the conditions, joined as Conditions.Create joins them; the caller writes the
+        /// Appends the conditions, joined as Create joins them; the caller writes the
         /// operator before them and any brackets.
         /// </summary>
-        public static void aal(ref MonS3APIDataWhereList where, string[] conditions)
+        public static void Append(ref MonS3APIDataWhereList where, string[] conditions)
         {
-            where.AddRange(Conditions.Create(conditions));
+            where.AddRange(Create(conditions));
         }
 
         /// <summary>
         /// A date as a condition value: quoted text in ISO form, which the host turns into the date
         /// column's type.
         /// </summary>
-        public static string aam(DateTime date)
+        public static string DateValue(DateTime date)
         {
             return "'" + date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "'";
         }
@@ -214,7 +211,7 @@ internal static class AgendaQueries
         /// Appends the conditions joined with OR; the caller writes the operator before them and
         /// any brackets.
         /// </summary>
-        public static void aam(ref MonS3APIDataWhereList where, string[] conditions)
+        public static void AppendAny(ref MonS3APIDataWhereList where, string[] conditions)
         {
             for (int i = 0; i < conditions.Length; i++)
             {
@@ -222,7 +219,7 @@ internal static class AgendaQueries
                 {
                     where.AddOperatorOR();
                 }
-                where.AddRange(Conditions.Create(new string[] { conditions[i] }));
+                where.AddRange(Create(new string[] { conditions[i] }));
             }
         }
     }

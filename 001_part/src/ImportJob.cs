@@ -406,7 +406,7 @@ internal sealed class ImportJob
                     codes[4] = StringTable.bct(1604434254);
                     codes[5] = StringTable.bct(1604434302);
                     codes[6] = StringTable.bct(1604434286);
-                    AgendaQueries.ax.aam(ref where, codes);
+                    AgendaQueries.Conditions.AppendAny(ref where, codes);
                     where.AddBracketEnd();
                 }
                 break;
@@ -444,7 +444,7 @@ internal sealed class ImportJob
         }
         else
         {
-            this.SetResults(AgendaQueries.aak(this.GetContext().Money.APIDataAgenda, tableName, where, null, null, 0, -1, true));
+            this.SetResults(AgendaQueries.SelectTable(this.GetContext().Money.APIDataAgenda, tableName, where, null, null, 0, -1, true));
         }
 
         loaded = true;
@@ -590,7 +590,7 @@ internal sealed class ImportJob
                         where.AddOperatorAND();
                         string[] extraConditions = new string[1];
                         extraConditions[0] = string.Format(StringTable.bct(1604434444), filterValue);
-                        AgendaQueries.ax.aal(ref where, extraConditions);
+                        AgendaQueries.Conditions.Append(ref where, extraConditions);
                     }
                 }
 

@@ -1148,9 +1148,9 @@ internal sealed class SummaryReport
             where.AddOperatorAND();
             where.AddBracketStart();
             conditions = new string[2];
-            conditions[0] = string.Format(StringTable.bct(1604446845), ColumnNames().bbl, AgendaQueries.ax.aam(PeriodStart()));
-            conditions[1] = string.Format(StringTable.bct(1604446828), ColumnNames().bbl, AgendaQueries.ax.aam(PeriodEnd()));
-            AgendaQueries.ax.aal(ref where, conditions);
+            conditions[0] = string.Format(StringTable.bct(1604446845), ColumnNames().bbl, AgendaQueries.Conditions.DateValue(PeriodStart()));
+            conditions[1] = string.Format(StringTable.bct(1604446828), ColumnNames().bbl, AgendaQueries.Conditions.DateValue(PeriodEnd()));
+            AgendaQueries.Conditions.Append(ref where, conditions);
             where.AddBracketEnd();
         }
         // Invoices and orders get three further fixed conditions, and orders one more after that.
@@ -1161,14 +1161,14 @@ internal sealed class SummaryReport
             conditions[0] = StringTable.bct(1604446751);
             conditions[1] = StringTable.bct(1604446725);
             conditions[2] = StringTable.bct(1604446772);
-            AgendaQueries.ax.aal(ref where, conditions);
+            AgendaQueries.Conditions.Append(ref where, conditions);
         }
         if (section == SectionKind.Orders)
         {
             where.AddOperatorAND();
             conditions = new string[1];
             conditions[0] = StringTable.bct(1604446759);
-            AgendaQueries.ax.aal(ref where, conditions);
+            AgendaQueries.Conditions.Append(ref where, conditions);
         }
 
         if (section == SectionKind.DeliveryNotes || section == SectionKind.CashSales)
@@ -1176,7 +1176,7 @@ internal sealed class SummaryReport
             where.AddOperatorAND();
             conditions = new string[1];
             conditions[0] = string.Format(StringTable.bct(1604447181), ColumnNames().bbm);
-            AgendaQueries.ax.aal(ref where, conditions);
+            AgendaQueries.Conditions.Append(ref where, conditions);
         }
 
         if (section == SectionKind.IssueSlips || section == SectionKind.ReceiptSlips || section == SectionKind.TransferSlips)
@@ -1184,7 +1184,7 @@ internal sealed class SummaryReport
             where.AddOperatorAND();
             conditions = new string[1];
             conditions[0] = string.Format(StringTable.bct(1604447231), ColumnNames().bbm);
-            AgendaQueries.ax.aal(ref where, conditions);
+            AgendaQueries.Conditions.Append(ref where, conditions);
         }
 
         documents = null;
@@ -1272,9 +1272,9 @@ internal sealed class SummaryReport
                     where.AddOperatorAND();
                     where.AddBracketStart();
                     string[] range = new string[2];
-                    range[0] = string.Format(StringTable.bct(1604446845), ColumnNames().bbl, AgendaQueries.ax.aam(PeriodStart()));
-                    range[1] = string.Format(StringTable.bct(1604446828), ColumnNames().bbl, AgendaQueries.ax.aam(PeriodEnd()));
-                    AgendaQueries.ax.aal(ref where, range);
+                    range[0] = string.Format(StringTable.bct(1604446845), ColumnNames().bbl, AgendaQueries.Conditions.DateValue(PeriodStart()));
+                    range[1] = string.Format(StringTable.bct(1604446828), ColumnNames().bbl, AgendaQueries.Conditions.DateValue(PeriodEnd()));
+                    AgendaQueries.Conditions.Append(ref where, range);
                     where.AddBracketEnd();
                 }
 
