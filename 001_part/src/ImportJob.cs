@@ -285,28 +285,28 @@ internal sealed class ImportJob
         switch (this.GetMode())
         {
             case BrowseTarget.IssuedInvoices:
-                noAccess = this.GetContext().LoginChecker.avb() == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.GetIssuedInvoicesRight() == AgendaType.None;
                 break;
             case BrowseTarget.ReceivedInvoices:
-                noAccess = this.GetContext().LoginChecker.ava() == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.GetReceivedInvoicesRight() == AgendaType.None;
                 break;
             case BrowseTarget.Orders:
-                noAccess = this.GetContext().LoginChecker.auf() == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.GetOrdersRight() == AgendaType.None;
                 break;
             case BrowseTarget.Report:
-                noAccess = this.GetContext().LoginChecker.auu() == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.GetReportRight() == AgendaType.None;
                 break;
             case BrowseTarget.Combined:
                 noAccess = false;
                 break;
             case BrowseTarget.Catalog:
-                noAccess = this.GetContext().LoginChecker.clm(StringTable.bct(1604420390)) == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.GetRight(StringTable.bct(1604420390)) == AgendaType.None;
                 break;
             case BrowseTarget.Documents:
-                noAccess = this.GetContext().LoginChecker.clm(StringTable.bct(1604434137)) == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.GetRight(StringTable.bct(1604434137)) == AgendaType.None;
                 break;
             case BrowseTarget.Directory:
-                noAccess = this.GetContext().LoginChecker.aue() == AgendaType.None;
+                noAccess = this.GetContext().LoginChecker.GetDirectoryRight() == AgendaType.None;
                 break;
         }
 
@@ -568,7 +568,7 @@ internal sealed class ImportJob
 
             // Sources the user has no right to are left out silently. If every source is denied,
             // the result is an empty table rather than null, so LoadData still succeeds.
-            if (this.GetContext().LoginChecker.clm(rightsKey) != AgendaType.None)
+            if (this.GetContext().LoginChecker.GetRight(rightsKey) != AgendaType.None)
             {
                 MonS3APIDataWhereList where = null;
                 // filterOnly sources are not limited to the current year. The others always get

@@ -56,7 +56,7 @@ internal sealed class LoginChecker
     /// Granted when the logged-in user holds the right of that name (compared as the host compares
     /// texts, ignoring case).
     /// </summary>
-    public AgendaType clm(string right)
+    public AgendaType GetRight(string right)
     {
         foreach (MonS3APIUserRight held in this.userRights)
         {
@@ -70,14 +70,14 @@ internal sealed class LoginChecker
 
     // The rights to issued invoices, received invoices, orders, the report source and the address
     // directory. The names these rights are held under are not in the code, so none of them is
-    // found: as clm answers for a name the user lacks.
-    public AgendaType avb() { return AgendaType.None; }
-    public AgendaType ava() { return AgendaType.None; }
-    public AgendaType auf() { return AgendaType.None; }
-    public AgendaType auu() { return AgendaType.None; }
-    public AgendaType aue() { return AgendaType.None; }
+    // found: as GetRight answers for a name the user lacks.
+    public AgendaType GetIssuedInvoicesRight() { return AgendaType.None; }
+    public AgendaType GetReceivedInvoicesRight() { return AgendaType.None; }
+    public AgendaType GetOrdersRight() { return AgendaType.None; }
+    public AgendaType GetReportRight() { return AgendaType.None; }
+    public AgendaType GetDirectoryRight() { return AgendaType.None; }
 
     // May the user see costs and margins (without it the report zeroes them). The name of that right
     // is not in the code either, so, as above, it is not found.
-    public bool cll() { return false; }
+    public bool CanSeeCosts() { return false; }
 }

@@ -291,9 +291,9 @@ internal sealed class ProfitOverviewForm : Form
 		summaryPanel.CurrencySymbol(HomeCurrency);
 		summaryPanel.Unit(string.Format(Str(1604325832), CurrentApp.GetTitle()));
 		// Both rates depend on the same context flag, and both are 0 when it is off.
-		summaryPanel.Rate(CurrentApp.Context().LoginChecker.cll() ? CurrentApp.ComputeVariancePercent((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m);
+		summaryPanel.Rate(CurrentApp.Context().LoginChecker.CanSeeCosts() ? CurrentApp.ComputeVariancePercent((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m);
 		summaryPanel.Caption(string.Format(Str(1604325832), CurrentApp.GetSubtitle()));
-		summaryPanel.Adjustment(CurrentApp.Context().LoginChecker.cll() ? CurrentApp.ComputeVariancePercentInverse((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m);
+		summaryPanel.Adjustment(CurrentApp.Context().LoginChecker.CanSeeCosts() ? CurrentApp.ComputeVariancePercentInverse((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m);
 		summaryPanel.Count(CurrentApp.RowCount());
 		summaryPanel.Quantity(CurrentApp.ItemCount());
 		summaryPanel.RefreshDisplay();
@@ -2616,13 +2616,13 @@ internal sealed class ProfitOverviewForm : Form
 		// headerSummary
 		// 
 		headerSummary.BackColor = SystemColors.Control;
-		headerSummary.ccf = HeaderStyle.Default;
-		headerSummary.ccg = HeaderShading.None;
+		headerSummary.Style = HeaderStyle.Default;
+		headerSummary.Shading = HeaderShading.None;
 		headerSummary.Dock = DockStyle.Top;
-		headerSummary.cch = Color.FromArgb(160, 160, 160);
+		headerSummary.TopLeftColor = Color.FromArgb(160, 160, 160);
 		headerSummary.Location = new Point(0, 0);
 		headerSummary.Name = Str(1604332052);
-		headerSummary.cci = Color.FromArgb(160, 160, 160);
+		headerSummary.BottomRightColor = Color.FromArgb(160, 160, 160);
 		headerSummary.Size = new Size(1107, 28);
 		headerSummary.TabIndex = 5;
 		headerSummary.Text = Str(1604397074);
@@ -2736,13 +2736,13 @@ internal sealed class ProfitOverviewForm : Form
 		// headerChart
 		// 
 		headerChart.BackColor = SystemColors.Control;
-		headerChart.ccf = HeaderStyle.Default;
-		headerChart.ccg = HeaderShading.None;
+		headerChart.Style = HeaderStyle.Default;
+		headerChart.Shading = HeaderShading.None;
 		headerChart.Dock = DockStyle.Top;
-		headerChart.cch = Color.FromArgb(160, 160, 160);
+		headerChart.TopLeftColor = Color.FromArgb(160, 160, 160);
 		headerChart.Location = new Point(0, 0);
 		headerChart.Name = Str(1604332782);
-		headerChart.cci = Color.FromArgb(160, 160, 160);
+		headerChart.BottomRightColor = Color.FromArgb(160, 160, 160);
 		headerChart.Size = new Size(1107, 28);
 		headerChart.TabIndex = 5;
 		headerChart.Text = Str(1604397074);
@@ -3024,13 +3024,13 @@ internal sealed class ProfitOverviewForm : Form
 		// headerTopOverview
 		// 
 		headerTopOverview.BackColor = SystemColors.Control;
-		headerTopOverview.ccf = HeaderStyle.Default;
-		headerTopOverview.ccg = HeaderShading.None;
+		headerTopOverview.Style = HeaderStyle.Default;
+		headerTopOverview.Shading = HeaderShading.None;
 		headerTopOverview.Dock = DockStyle.Top;
-		headerTopOverview.cch = Color.FromArgb(160, 160, 160);
+		headerTopOverview.TopLeftColor = Color.FromArgb(160, 160, 160);
 		headerTopOverview.Location = new Point(0, 0);
 		headerTopOverview.Name = Str(1604333486);
-		headerTopOverview.cci = Color.FromArgb(160, 160, 160);
+		headerTopOverview.BottomRightColor = Color.FromArgb(160, 160, 160);
 		headerTopOverview.Size = new Size(909, 28);
 		headerTopOverview.TabIndex = 3;
 		headerTopOverview.Text = Str(1604397074);
@@ -3135,13 +3135,13 @@ internal sealed class ProfitOverviewForm : Form
 		// 
 		// headerTop
 		// 
-		headerTop.ccf = HeaderStyle.Default;
-		headerTop.ccg = HeaderShading.None;
+		headerTop.Style = HeaderStyle.Default;
+		headerTop.Shading = HeaderShading.None;
 		headerTop.Dock = DockStyle.Fill;
-		headerTop.cch = Color.FromArgb(160, 160, 160);
+		headerTop.TopLeftColor = Color.FromArgb(160, 160, 160);
 		headerTop.Location = new Point(0, 0);
 		headerTop.Name = Str(1604329673);
-		headerTop.cci = Color.FromArgb(160, 160, 160);
+		headerTop.BottomRightColor = Color.FromArgb(160, 160, 160);
 		headerTop.Size = new Size(1121, 74);
 		headerTop.TabIndex = 2;
 		headerTop.Text = Str(1604397074);

@@ -468,32 +468,32 @@ public sealed class SummaryPanel : System.Windows.Forms.UserControl
         quantityValueLabel.Text = StringTable.bct(1604397102);
         quantityValueLabel.TextAlign = System.Drawing.ContentAlignment.TopRight;
 
-        rightSeparator.ccf = default(HeaderStyle);
-        rightSeparator.ccg = default(HeaderShading);
-        rightSeparator.cch = System.Drawing.Color.FromArgb(160, 160, 160);
+        rightSeparator.Style = default(HeaderStyle);
+        rightSeparator.Shading = default(HeaderShading);
+        rightSeparator.TopLeftColor = System.Drawing.Color.FromArgb(160, 160, 160);
         rightSeparator.Location = new System.Drawing.Point(458, 3);
         rightSeparator.Name = StringTable.bct(1604443696);
-        rightSeparator.cci = System.Drawing.Color.FromArgb(160, 160, 160);
+        rightSeparator.BottomRightColor = System.Drawing.Color.FromArgb(160, 160, 160);
         rightSeparator.Size = new System.Drawing.Size(1, 68);
         rightSeparator.TabIndex = 36;
         rightSeparator.Text = StringTable.bct(1604397074);
 
-        middleSeparator.ccf = default(HeaderStyle);
-        middleSeparator.ccg = default(HeaderShading);
-        middleSeparator.cch = System.Drawing.Color.FromArgb(160, 160, 160);
+        middleSeparator.Style = default(HeaderStyle);
+        middleSeparator.Shading = default(HeaderShading);
+        middleSeparator.TopLeftColor = System.Drawing.Color.FromArgb(160, 160, 160);
         middleSeparator.Location = new System.Drawing.Point(294, 3);
         middleSeparator.Name = StringTable.bct(1604444125);
-        middleSeparator.cci = System.Drawing.Color.FromArgb(160, 160, 160);
+        middleSeparator.BottomRightColor = System.Drawing.Color.FromArgb(160, 160, 160);
         middleSeparator.Size = new System.Drawing.Size(1, 68);
         middleSeparator.TabIndex = 21;
         middleSeparator.Text = StringTable.bct(1604397074);
 
-        leftSeparator.ccf = default(HeaderStyle);
-        leftSeparator.ccg = default(HeaderShading);
-        leftSeparator.cch = System.Drawing.Color.FromArgb(160, 160, 160);
+        leftSeparator.Style = default(HeaderStyle);
+        leftSeparator.Shading = default(HeaderShading);
+        leftSeparator.TopLeftColor = System.Drawing.Color.FromArgb(160, 160, 160);
         leftSeparator.Location = new System.Drawing.Point(0, 3);
         leftSeparator.Name = StringTable.bct(1604444153);
-        leftSeparator.cci = System.Drawing.Color.FromArgb(160, 160, 160);
+        leftSeparator.BottomRightColor = System.Drawing.Color.FromArgb(160, 160, 160);
         leftSeparator.Size = new System.Drawing.Size(1, 68);
         leftSeparator.TabIndex = 20;
         leftSeparator.Text = StringTable.bct(1604397074);

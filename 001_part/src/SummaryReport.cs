@@ -500,8 +500,8 @@ internal sealed class SummaryReport
             target[StringTable.bct(1604395659)] = (decimal)target[StringTable.bct(1604395659)] + (decimal)source[StringTable.bct(1604395659)];
             target[StringTable.bct(1604395596)] = (decimal)target[StringTable.bct(1604395596)] + (decimal)source[StringTable.bct(1604395596)];
             // Percentages are recomputed from the accumulated sums rather than summed, since
-            // percentages do not add. Without the cll permission they stay 0, as in the rows merged.
-            if (!Context().LoginChecker.cll())
+            // percentages do not add. Without the CanSeeCosts permission they stay 0, as in the rows merged.
+            if (!Context().LoginChecker.CanSeeCosts())
             {
                 target[StringTable.bct(1604395630)] = 0;
                 target[StringTable.bct(1604395578)] = 0;
@@ -896,7 +896,7 @@ internal sealed class SummaryReport
         // This line is inserted at the top of the log, ahead of lines written during loading.
         if (HasChanges())
         {
-            if (Context().LoginChecker.cll())
+            if (Context().LoginChecker.CanSeeCosts())
             {
                 AddLogLine(StringTable.bct(1604449723), true);
             }
@@ -1870,7 +1870,7 @@ internal sealed class SummaryReport
             document[StringTable.bct(1604395596)] = Math.Round(PercentOf((decimal)document[StringTable.bct(1604395596)], (decimal)document[StringTable.bct(1604445168)]), 2, MidpointRounding.AwayFromZero);
         }
 
-        if (!Context().LoginChecker.cll())
+        if (!Context().LoginChecker.CanSeeCosts())
         {
             document[StringTable.bct(1604395659)] = 0;
             document[StringTable.bct(1604395596)] = 0;
@@ -2250,9 +2250,9 @@ internal sealed class SummaryReport
         row[StringTable.bct(1604395227)] = document[StringTable.bct(1604395227)];
         row[StringTable.bct(1604395169)] = document[StringTable.bct(1604395169)];
 
-        // Without the permission checked by cll, the cost, margin and percentage columns are
+        // Without the permission checked by CanSeeCosts, the cost, margin and percentage columns are
         // zeroed before the row reaches any summary.
-        if (!Context().LoginChecker.cll())
+        if (!Context().LoginChecker.CanSeeCosts())
         {
             row[StringTable.bct(1604396905)] = 0;
             row[StringTable.bct(1604396834)] = 0;
@@ -2413,9 +2413,9 @@ internal sealed class SummaryReport
                 groupRow[StringTable.bct(1604395763)] = source[StringTable.bct(1604395763)];
                 groupRow[StringTable.bct(1604395659)] = source[StringTable.bct(1604395659)];
                 groupRow[StringTable.bct(1604395596)] = source[StringTable.bct(1604395596)];
-                // Without the cll permission, the percentages are zeroed, but the cost and margin
+                // Without the CanSeeCosts permission, the percentages are zeroed, but the cost and margin
                 // copied above are kept as the builder summed them.
-                if (!Context().LoginChecker.cll())
+                if (!Context().LoginChecker.CanSeeCosts())
                 {
                     groupRow[StringTable.bct(1604395630)] = 0;
                     groupRow[StringTable.bct(1604395578)] = 0;
@@ -2810,7 +2810,7 @@ internal sealed class SummaryReport
                 }
             }
 
-            if (!Context().LoginChecker.cll())
+            if (!Context().LoginChecker.CanSeeCosts())
             {
                 target[StringTable.bct(1604395659)] = 0;
                 target[StringTable.bct(1604395596)] = 0;
@@ -2830,7 +2830,7 @@ internal sealed class SummaryReport
 
                 // Period cost and margin are zeroed without the permission, matching the overall
                 // columns above.
-                if (!Context().LoginChecker.cll())
+                if (!Context().LoginChecker.CanSeeCosts())
                 {
                     target[string.Format(StringTable.bct(1604448840), periodId)] = 0;
                     target[string.Format(StringTable.bct(1604448884), periodId)] = 0;

@@ -2,8 +2,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// Framed header strip or separator line: top and left edges drawn in cch, bottom and right edges in
-/// cci, its text written inside.
+/// Framed header strip or separator line: top and left edges drawn in TopLeftColor, bottom and right
+/// edges in BottomRightColor, its text written inside.
 /// </summary>
 internal sealed class SectionHeader : Control
 {
@@ -12,25 +12,25 @@ internal sealed class SectionHeader : Control
 		SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
 	}
 
-	public HeaderStyle ccf { get; set; }
+	public HeaderStyle Style { get; set; }
 
-	public HeaderShading ccg { get; set; }
+	public HeaderShading Shading { get; set; }
 
 	/// <summary>
 	/// Colour of the top and left edges.
 	/// </summary>
-	public Color cch { get; set; }
+	public Color TopLeftColor { get; set; }
 
 	/// <summary>
 	/// Colour of the bottom and right edges.
 	/// </summary>
-	public Color cci { get; set; }
+	public Color BottomRightColor { get; set; }
 
 	protected override void OnPaint(PaintEventArgs e)
 	{
 		Rectangle area = ClientRectangle;
 		e.Graphics.Clear(BackColor);
-		using (Pen first = new Pen(cch), second = new Pen(cci))
+		using (Pen first = new Pen(TopLeftColor), second = new Pen(BottomRightColor))
 		{
 			e.Graphics.DrawLine(first, 0, 0, area.Width - 1, 0);
 			e.Graphics.DrawLine(first, 0, 0, 0, area.Height - 1);
