@@ -924,49 +924,49 @@ internal sealed class SummaryReport
                 tableName = StringTable.bct(1604450191);
                 label = StringTable.bct(1604423227);
 
-                ColumnNames().bbi = StringTable.bct(1604395227);
-                ColumnNames().bbj = StringTable.bct(1604388829);
-                ColumnNames().bbk = StringTable.bct(1604396362);
-                ColumnNames().bbn = StringTable.bct(1604401629);
+                ColumnNames().DocumentNumber = StringTable.bct(1604395227);
+                ColumnNames().DocumentId = StringTable.bct(1604388829);
+                ColumnNames().Flag = StringTable.bct(1604396362);
+                ColumnNames().Owner = StringTable.bct(1604401629);
 
-                ColumnNames().bbo = Options().GetLayout() == 0 ? StringTable.bct(1604450220) : StringTable.bct(1604450236);
-                ColumnNames().bbp = Options().GetLayout() == 0 ? StringTable.bct(1604450122) : StringTable.bct(1604450140);
+                ColumnNames().CustomerId = Options().GetLayout() == 0 ? StringTable.bct(1604450220) : StringTable.bct(1604450236);
+                ColumnNames().CustomerName = Options().GetLayout() == 0 ? StringTable.bct(1604450122) : StringTable.bct(1604450140);
 
                 ColumnNames().bby = Options().GetLayout() == 0 ? StringTable.bct(1604450152) : StringTable.bct(1604450170);
                 ColumnNames().bbz = Options().GetLayout() == 0 ? StringTable.bct(1604450068) : StringTable.bct(1604450072);
                 ColumnNames().bca = Options().GetLayout() == 0 ? StringTable.bct(1604450096) : StringTable.bct(1604450050);
                 ColumnNames().bcb = Options().GetLayout() == 0 ? StringTable.bct(1604446431) : StringTable.bct(1604450080);
 
-                ColumnNames().bbq = Options().GetLayout() == 0 ? StringTable.bct(1604446412) : string.Empty;
-                ColumnNames().bbr = StringTable.bct(1604402192);
+                ColumnNames().Note = Options().GetLayout() == 0 ? StringTable.bct(1604446412) : string.Empty;
+                ColumnNames().Description = StringTable.bct(1604402192);
 
-                ColumnNames().bbs = StringTable.bct(1604446456);
-                ColumnNames().bbt = StringTable.bct(1604446455);
-                ColumnNames().bbu = StringTable.bct(1604446439);
-                ColumnNames().bbv = StringTable.bct(1604446357);
-                ColumnNames().bbw = StringTable.bct(1604446341);
-                ColumnNames().bbx = StringTable.bct(1604446386);
+                ColumnNames().OptionalText = StringTable.bct(1604446456);
+                ColumnNames().IssueDate = StringTable.bct(1604446455);
+                ColumnNames().AccountingDate = StringTable.bct(1604446439);
+                ColumnNames().TaxDate = StringTable.bct(1604446357);
+                ColumnNames().PaidDate = StringTable.bct(1604446341);
+                ColumnNames().DueDate = StringTable.bct(1604446386);
 
-                ColumnNames().bcc = StringTable.bct(1604402192);
+                ColumnNames().ItemText = StringTable.bct(1604402192);
                 ColumnNames().bcd = StringTable.bct(1604446368);
                 ColumnNames().bce = StringTable.bct(1604388772);
                 ColumnNames().bcf = StringTable.bct(1604396730);
                 ColumnNames().bcg = StringTable.bct(1604446289);
                 ColumnNames().bch = StringTable.bct(1604396692);
-                ColumnNames().bci = StringTable.bct(1604396644);
+                ColumnNames().VatRate = StringTable.bct(1604396644);
 
-                ColumnNames().bcj = StringTable.bct(1604446287);
+                ColumnNames().PriceType = StringTable.bct(1604446287);
 
                 switch (Options().GetViewMode())
                 {
                     case DateBasis.IssueDate:
-                        ColumnNames().bbl = StringTable.bct(1604446455);
+                        ColumnNames().PeriodDate = StringTable.bct(1604446455);
                         break;
                     case DateBasis.TaxDate:
-                        ColumnNames().bbl = StringTable.bct(1604446357);
+                        ColumnNames().PeriodDate = StringTable.bct(1604446357);
                         break;
                     case DateBasis.AccountingDate:
-                        ColumnNames().bbl = StringTable.bct(1604446439);
+                        ColumnNames().PeriodDate = StringTable.bct(1604446439);
                         break;
                 }
                 break;
@@ -974,49 +974,49 @@ internal sealed class SummaryReport
                 tableName = StringTable.bct(1604446333);
                 label = StringTable.bct(1604446314);
 
-                ColumnNames().bbi = StringTable.bct(1604395227);
-                ColumnNames().bbj = StringTable.bct(1604388829);
-                ColumnNames().bbk = StringTable.bct(1604396362);
-                ColumnNames().bbn = StringTable.bct(1604401629);
+                ColumnNames().DocumentNumber = StringTable.bct(1604395227);
+                ColumnNames().DocumentId = StringTable.bct(1604388829);
+                ColumnNames().Flag = StringTable.bct(1604396362);
+                ColumnNames().Owner = StringTable.bct(1604401629);
 
-                ColumnNames().bbo = StringTable.bct(1604446263);
-                ColumnNames().bbp = StringTable.bct(1604446247);
+                ColumnNames().CustomerId = StringTable.bct(1604446263);
+                ColumnNames().CustomerName = StringTable.bct(1604446247);
 
                 ColumnNames().bby = StringTable.bct(1604446679);
                 ColumnNames().bbz = StringTable.bct(1604446663);
                 ColumnNames().bca = StringTable.bct(1604446709);
                 ColumnNames().bcb = StringTable.bct(1604446693);
 
-                ColumnNames().bbq = StringTable.bct(1604446610);
-                ColumnNames().bbr = StringTable.bct(1604402192);
+                ColumnNames().Note = StringTable.bct(1604446610);
+                ColumnNames().Description = StringTable.bct(1604402192);
 
-                ColumnNames().bbs = StringTable.bct(1604446456);
-                ColumnNames().bbt = StringTable.bct(1604446455);
-                ColumnNames().bbu = StringTable.bct(1604446439);
-                ColumnNames().bbv = StringTable.bct(1604446357);
-                ColumnNames().bbw = StringTable.bct(1604446341);
-                ColumnNames().bbx = StringTable.bct(1604446386);
+                ColumnNames().OptionalText = StringTable.bct(1604446456);
+                ColumnNames().IssueDate = StringTable.bct(1604446455);
+                ColumnNames().AccountingDate = StringTable.bct(1604446439);
+                ColumnNames().TaxDate = StringTable.bct(1604446357);
+                ColumnNames().PaidDate = StringTable.bct(1604446341);
+                ColumnNames().DueDate = StringTable.bct(1604446386);
 
-                ColumnNames().bcc = StringTable.bct(1604402192);
+                ColumnNames().ItemText = StringTable.bct(1604402192);
                 ColumnNames().bcd = StringTable.bct(1604446368);
                 ColumnNames().bce = StringTable.bct(1604388772);
                 ColumnNames().bcf = StringTable.bct(1604396730);
                 ColumnNames().bcg = StringTable.bct(1604446289);
                 ColumnNames().bch = StringTable.bct(1604396692);
-                ColumnNames().bci = StringTable.bct(1604396644);
+                ColumnNames().VatRate = StringTable.bct(1604396644);
 
-                ColumnNames().bcj = StringTable.bct(1604446287);
+                ColumnNames().PriceType = StringTable.bct(1604446287);
 
                 switch (Options().GetViewMode())
                 {
                     case DateBasis.IssueDate:
-                        ColumnNames().bbl = StringTable.bct(1604446455);
+                        ColumnNames().PeriodDate = StringTable.bct(1604446455);
                         break;
                     case DateBasis.TaxDate:
-                        ColumnNames().bbl = StringTable.bct(1604446357);
+                        ColumnNames().PeriodDate = StringTable.bct(1604446357);
                         break;
                     case DateBasis.AccountingDate:
-                        ColumnNames().bbl = StringTable.bct(1604446439);
+                        ColumnNames().PeriodDate = StringTable.bct(1604446439);
                         break;
                 }
                 break;
@@ -1025,47 +1025,47 @@ internal sealed class SummaryReport
                 tableName = StringTable.bct(1604446606);
                 label = section == SectionKind.CashSales ? StringTable.bct(1604446528) : StringTable.bct(1604446655);
 
-                ColumnNames().bbi = StringTable.bct(1604446577);
-                ColumnNames().bbj = StringTable.bct(1604446560);
-                ColumnNames().bbk = string.Empty;
-                ColumnNames().bbl = StringTable.bct(1604446481);
-                ColumnNames().bbn = StringTable.bct(1604446477);
+                ColumnNames().DocumentNumber = StringTable.bct(1604446577);
+                ColumnNames().DocumentId = StringTable.bct(1604446560);
+                ColumnNames().Flag = string.Empty;
+                ColumnNames().PeriodDate = StringTable.bct(1604446481);
+                ColumnNames().Owner = StringTable.bct(1604446477);
 
-                ColumnNames().bbo = Options().GetLayout() == 0 ? StringTable.bct(1604446524) : StringTable.bct(1604450236);
-                ColumnNames().bbp = Options().GetLayout() == 0 ? StringTable.bct(1604450122) : StringTable.bct(1604450140);
+                ColumnNames().CustomerId = Options().GetLayout() == 0 ? StringTable.bct(1604446524) : StringTable.bct(1604450236);
+                ColumnNames().CustomerName = Options().GetLayout() == 0 ? StringTable.bct(1604450122) : StringTable.bct(1604450140);
 
                 ColumnNames().bby = Options().GetLayout() == 0 ? StringTable.bct(1604450152) : StringTable.bct(1604450170);
                 ColumnNames().bbz = Options().GetLayout() == 0 ? StringTable.bct(1604450068) : StringTable.bct(1604450072);
                 ColumnNames().bca = Options().GetLayout() == 0 ? StringTable.bct(1604450096) : StringTable.bct(1604450050);
                 ColumnNames().bcb = Options().GetLayout() == 0 ? StringTable.bct(1604446431) : StringTable.bct(1604450080);
 
-                ColumnNames().bbq = Options().GetLayout() == 0 ? StringTable.bct(1604446506) : string.Empty;
-                ColumnNames().bbr = StringTable.bct(1604446502);
+                ColumnNames().Note = Options().GetLayout() == 0 ? StringTable.bct(1604446506) : string.Empty;
+                ColumnNames().Description = StringTable.bct(1604446502);
 
-                ColumnNames().bbs = string.Empty;
-                ColumnNames().bbt = StringTable.bct(1604446481);
-                ColumnNames().bbu = StringTable.bct(1604446481);
-                ColumnNames().bbv = StringTable.bct(1604446481);
-                ColumnNames().bbw = string.Empty;
+                ColumnNames().OptionalText = string.Empty;
+                ColumnNames().IssueDate = StringTable.bct(1604446481);
+                ColumnNames().AccountingDate = StringTable.bct(1604446481);
+                ColumnNames().TaxDate = StringTable.bct(1604446481);
+                ColumnNames().PaidDate = string.Empty;
 
-                ColumnNames().bbx = string.Empty;
+                ColumnNames().DueDate = string.Empty;
 
-                ColumnNames().bcc = StringTable.bct(1604388852);
+                ColumnNames().ItemText = StringTable.bct(1604388852);
                 ColumnNames().bcd = StringTable.bct(1604396774);
                 ColumnNames().bce = StringTable.bct(1604388772);
                 ColumnNames().bcf = StringTable.bct(1604396730);
                 ColumnNames().bcg = StringTable.bct(1604446289);
                 ColumnNames().bch = StringTable.bct(1604396675);
-                ColumnNames().bci = StringTable.bct(1604446933);
+                ColumnNames().VatRate = StringTable.bct(1604446933);
 
-                ColumnNames().bcj = StringTable.bct(1604446287);
+                ColumnNames().PriceType = StringTable.bct(1604446287);
                 switch (section)
                 {
                     case SectionKind.CashSales:
-                        ColumnNames().bbm = StringTable.bct(1604434599);
+                        ColumnNames().DocumentKind = StringTable.bct(1604434599);
                         break;
                     case SectionKind.DeliveryNotes:
-                        ColumnNames().bbm = StringTable.bct(1604434607);
+                        ColumnNames().DocumentKind = StringTable.bct(1604434607);
                         break;
                 }
                 break;
@@ -1086,50 +1086,50 @@ internal sealed class SummaryReport
                         label = StringTable.bct(1604423607);
                         break;
                 }
-                ColumnNames().bbi = StringTable.bct(1604395227);
-                ColumnNames().bbj = StringTable.bct(1604388829);
-                ColumnNames().bbk = string.Empty;
-                ColumnNames().bbl = StringTable.bct(1604446455);
-                ColumnNames().bbn = StringTable.bct(1604446972);
+                ColumnNames().DocumentNumber = StringTable.bct(1604395227);
+                ColumnNames().DocumentId = StringTable.bct(1604388829);
+                ColumnNames().Flag = string.Empty;
+                ColumnNames().PeriodDate = StringTable.bct(1604446455);
+                ColumnNames().Owner = StringTable.bct(1604446972);
 
-                ColumnNames().bbo = Options().GetLayout() == 0 ? StringTable.bct(1604446959) : StringTable.bct(1604450236);
-                ColumnNames().bbp = Options().GetLayout() == 0 ? StringTable.bct(1604450122) : StringTable.bct(1604450140);
+                ColumnNames().CustomerId = Options().GetLayout() == 0 ? StringTable.bct(1604446959) : StringTable.bct(1604450236);
+                ColumnNames().CustomerName = Options().GetLayout() == 0 ? StringTable.bct(1604450122) : StringTable.bct(1604450140);
 
                 ColumnNames().bby = Options().GetLayout() == 0 ? StringTable.bct(1604450152) : StringTable.bct(1604450170);
                 ColumnNames().bbz = Options().GetLayout() == 0 ? StringTable.bct(1604450068) : StringTable.bct(1604450072);
                 ColumnNames().bca = Options().GetLayout() == 0 ? StringTable.bct(1604450096) : StringTable.bct(1604450050);
                 ColumnNames().bcb = Options().GetLayout() == 0 ? StringTable.bct(1604446431) : StringTable.bct(1604450080);
 
-                ColumnNames().bbq = Options().GetLayout() == 0 ? StringTable.bct(1604446506) : string.Empty;
-                ColumnNames().bbr = StringTable.bct(1604402192);
+                ColumnNames().Note = Options().GetLayout() == 0 ? StringTable.bct(1604446506) : string.Empty;
+                ColumnNames().Description = StringTable.bct(1604402192);
 
-                ColumnNames().bbs = StringTable.bct(1604446874);
-                ColumnNames().bbt = StringTable.bct(1604446455);
-                ColumnNames().bbu = StringTable.bct(1604446455);
-                ColumnNames().bbv = StringTable.bct(1604446455);
-                ColumnNames().bbw = string.Empty;
+                ColumnNames().OptionalText = StringTable.bct(1604446874);
+                ColumnNames().IssueDate = StringTable.bct(1604446455);
+                ColumnNames().AccountingDate = StringTable.bct(1604446455);
+                ColumnNames().TaxDate = StringTable.bct(1604446455);
+                ColumnNames().PaidDate = string.Empty;
 
-                ColumnNames().bbx = string.Empty;
+                ColumnNames().DueDate = string.Empty;
 
-                ColumnNames().bcc = StringTable.bct(1604402192);
+                ColumnNames().ItemText = StringTable.bct(1604402192);
                 ColumnNames().bcd = StringTable.bct(1604396774);
                 ColumnNames().bce = StringTable.bct(1604388772);
                 ColumnNames().bcf = StringTable.bct(1604396730);
                 ColumnNames().bcg = StringTable.bct(1604446289);
                 ColumnNames().bch = StringTable.bct(1604396675);
-                ColumnNames().bci = StringTable.bct(1604396644);
+                ColumnNames().VatRate = StringTable.bct(1604396644);
 
-                ColumnNames().bcj = StringTable.bct(1604446859);
+                ColumnNames().PriceType = StringTable.bct(1604446859);
                 switch (section)
                 {
                     case SectionKind.IssueSlips:
-                        ColumnNames().bbm = StringTable.bct(1604400279);
+                        ColumnNames().DocumentKind = StringTable.bct(1604400279);
                         break;
                     case SectionKind.ReceiptSlips:
-                        ColumnNames().bbm = StringTable.bct(1604434452);
+                        ColumnNames().DocumentKind = StringTable.bct(1604434452);
                         break;
                     case SectionKind.TransferSlips:
-                        ColumnNames().bbm = StringTable.bct(1604434540);
+                        ColumnNames().DocumentKind = StringTable.bct(1604434540);
                         break;
                 }
                 break;
@@ -1139,7 +1139,7 @@ internal sealed class SummaryReport
 
         conditions = new string[2];
         conditions[0] = string.Format(StringTable.bct(1604433923), year.Year);
-        conditions[1] = string.Format(StringTable.bct(1604446797), ColumnNames().bbi);
+        conditions[1] = string.Format(StringTable.bct(1604446797), ColumnNames().DocumentNumber);
         where = AgendaQueries.Conditions.Create(conditions);
         // The date range is added only when summary mode is on. Otherwise the year condition alone
         // limits the documents.
@@ -1148,8 +1148,8 @@ internal sealed class SummaryReport
             where.AddOperatorAND();
             where.AddBracketStart();
             conditions = new string[2];
-            conditions[0] = string.Format(StringTable.bct(1604446845), ColumnNames().bbl, AgendaQueries.Conditions.DateValue(PeriodStart()));
-            conditions[1] = string.Format(StringTable.bct(1604446828), ColumnNames().bbl, AgendaQueries.Conditions.DateValue(PeriodEnd()));
+            conditions[0] = string.Format(StringTable.bct(1604446845), ColumnNames().PeriodDate, AgendaQueries.Conditions.DateValue(PeriodStart()));
+            conditions[1] = string.Format(StringTable.bct(1604446828), ColumnNames().PeriodDate, AgendaQueries.Conditions.DateValue(PeriodEnd()));
             AgendaQueries.Conditions.Append(ref where, conditions);
             where.AddBracketEnd();
         }
@@ -1175,7 +1175,7 @@ internal sealed class SummaryReport
         {
             where.AddOperatorAND();
             conditions = new string[1];
-            conditions[0] = string.Format(StringTable.bct(1604447181), ColumnNames().bbm);
+            conditions[0] = string.Format(StringTable.bct(1604447181), ColumnNames().DocumentKind);
             AgendaQueries.Conditions.Append(ref where, conditions);
         }
 
@@ -1183,7 +1183,7 @@ internal sealed class SummaryReport
         {
             where.AddOperatorAND();
             conditions = new string[1];
-            conditions[0] = string.Format(StringTable.bct(1604447231), ColumnNames().bbm);
+            conditions[0] = string.Format(StringTable.bct(1604447231), ColumnNames().DocumentKind);
             AgendaQueries.Conditions.Append(ref where, conditions);
         }
 
@@ -1260,8 +1260,8 @@ internal sealed class SummaryReport
 
                 conditions = new string[7];
                 conditions[0] = string.Format(StringTable.bct(1604433923), year.Year);
-                conditions[1] = string.Format(StringTable.bct(1604401240), ColumnNames().bbj, linkedId.Key);
-                conditions[2] = string.Format(StringTable.bct(1604446797), ColumnNames().bbi);
+                conditions[1] = string.Format(StringTable.bct(1604401240), ColumnNames().DocumentId, linkedId.Key);
+                conditions[2] = string.Format(StringTable.bct(1604446797), ColumnNames().DocumentNumber);
                 conditions[3] = StringTable.bct(1604446751);
                 conditions[4] = StringTable.bct(1604446725);
                 conditions[5] = StringTable.bct(1604446772);
@@ -1272,8 +1272,8 @@ internal sealed class SummaryReport
                     where.AddOperatorAND();
                     where.AddBracketStart();
                     string[] range = new string[2];
-                    range[0] = string.Format(StringTable.bct(1604446845), ColumnNames().bbl, AgendaQueries.Conditions.DateValue(PeriodStart()));
-                    range[1] = string.Format(StringTable.bct(1604446828), ColumnNames().bbl, AgendaQueries.Conditions.DateValue(PeriodEnd()));
+                    range[0] = string.Format(StringTable.bct(1604446845), ColumnNames().PeriodDate, AgendaQueries.Conditions.DateValue(PeriodStart()));
+                    range[1] = string.Format(StringTable.bct(1604446828), ColumnNames().PeriodDate, AgendaQueries.Conditions.DateValue(PeriodEnd()));
                     AgendaQueries.Conditions.Append(ref where, range);
                     where.AddBracketEnd();
                 }
@@ -1317,22 +1317,22 @@ internal sealed class SummaryReport
 
         // The id set is per section and year. A document that reappears on a later page or in the
         // linked pass is logged and skipped, yet still counts as success so the load continues.
-        if (processedIds.ContainsKey(source.GetColByName(ColumnNames().bbj).AsInt))
+        if (processedIds.ContainsKey(source.GetColByName(ColumnNames().DocumentId).AsInt))
         {
-            AddLogLine(string.Format(StringTable.bct(1604447453), GetSectionLabel(section), source.GetColByName(ColumnNames().bbi).AsString, year.Year, source.GetColByName(ColumnNames().bbj).AsInt));
+            AddLogLine(string.Format(StringTable.bct(1604447453), GetSectionLabel(section), source.GetColByName(ColumnNames().DocumentNumber).AsString, year.Year, source.GetColByName(ColumnNames().DocumentId).AsInt));
             result = true;
             return result;
         }
         else
         {
-            processedIds.Add(source.GetColByName(ColumnNames().bbj).AsInt, 0);
+            processedIds.Add(source.GetColByName(ColumnNames().DocumentId).AsInt, 0);
         }
         if (!MatchesDocumentFilter(source, section))
         {
             result = true;
             return result;
         }
-        DateTime documentDate = source.GetColByName(ColumnNames().bbl).AsDate;
+        DateTime documentDate = source.GetColByName(ColumnNames().PeriodDate).AsDate;
         DataRow document = CreateDocumentRow(source, section, year);
         switch (section)
         {
@@ -1961,7 +1961,7 @@ internal sealed class SummaryReport
         row = DataTables().Tables[StringTable.bct(1604449256)].NewRow();
         row[StringTable.bct(1604394223)] = Guid.NewGuid();
         row[StringTable.bct(1604445058)] = document[StringTable.bct(1604394223)];
-        row[StringTable.bct(1604402192)] = item.GetColByName(ColumnNames().bcc).AsString;
+        row[StringTable.bct(1604402192)] = item.GetColByName(ColumnNames().ItemText).AsString;
         row[StringTable.bct(1604396774)] = item.GetColByName(ColumnNames().bcd).AsString;
         row[StringTable.bct(1604388772)] = item.GetColByName(ColumnNames().bce).AsString;
         row[StringTable.bct(1604396730)] = item.GetColByName(ColumnNames().bcf).AsString;
@@ -1990,7 +1990,7 @@ internal sealed class SummaryReport
 
         row[StringTable.bct(1604396609)] = quantity;
 
-        vatRate = item.GetColByName(ColumnNames().bci).AsDecimal;
+        vatRate = item.GetColByName(ColumnNames().VatRate).AsDecimal;
         row[StringTable.bct(1604396644)] = vatRate;
 
         unitPrice = item.GetColByName(StringTable.bct(1604445107)).AsDecimal;
@@ -2022,11 +2022,11 @@ internal sealed class SummaryReport
             unitPrice = ApplyDiscount(unitPrice, discount);
         }
 
-        salePrice = ValueMath.ConvertPrice(unitPrice, (RoundMode)item.GetColByName(ColumnNames().bcj).AsInt, vatRate, RoundMode.WithoutVat, (bool)document[StringTable.bct(1604444954)]);
+        salePrice = ValueMath.ConvertPrice(unitPrice, (RoundMode)item.GetColByName(ColumnNames().PriceType).AsInt, vatRate, RoundMode.WithoutVat, (bool)document[StringTable.bct(1604444954)]);
         row[StringTable.bct(1604396551)] = Math.Round(salePrice, 2, MidpointRounding.AwayFromZero);
         row[StringTable.bct(1604397003)] = Math.Round(salePrice * quantity, 2, MidpointRounding.AwayFromZero);
 
-        salePriceVat = ValueMath.ConvertPrice(unitPrice, (RoundMode)item.GetColByName(ColumnNames().bcj).AsInt, vatRate, RoundMode.WithVat, (bool)document[StringTable.bct(1604444954)]);
+        salePriceVat = ValueMath.ConvertPrice(unitPrice, (RoundMode)item.GetColByName(ColumnNames().PriceType).AsInt, vatRate, RoundMode.WithVat, (bool)document[StringTable.bct(1604444954)]);
         row[StringTable.bct(1604396944)] = Math.Round(salePriceVat, 2, MidpointRounding.AwayFromZero);
         row[StringTable.bct(1604396962)] = Math.Round(salePriceVat * quantity, 2, MidpointRounding.AwayFromZero);
 
@@ -3346,17 +3346,17 @@ internal sealed class SummaryReport
 
         row[StringTable.bct(1604394223)] = Guid.NewGuid();
 
-        row[StringTable.bct(1604398955)] = source.GetColByName(ColumnNames().bbj).AsInt;
+        row[StringTable.bct(1604398955)] = source.GetColByName(ColumnNames().DocumentId).AsInt;
         row[StringTable.bct(1604388651)] = year.Year;
 
-        row[StringTable.bct(1604395227)] = source.GetColByName(ColumnNames().bbi).AsString;
+        row[StringTable.bct(1604395227)] = source.GetColByName(ColumnNames().DocumentNumber).AsString;
         // Sections without this column map it to an empty name, and the flag is then always false.
-        row[StringTable.bct(1604396362)] = (!string.IsNullOrEmpty(ColumnNames().bbk) && source.GetColByName(ColumnNames().bbk).AsBool);
-        row[StringTable.bct(1604402192)] = source.GetColByName(ColumnNames().bbr).AsString;
-        row[StringTable.bct(1604395165)] = (string.IsNullOrEmpty(ColumnNames().bbs) ? string.Empty : source.GetColByName(ColumnNames().bbs).AsString);
-        row[StringTable.bct(1604395169)] = source.GetColByName(ColumnNames().bbt).AsDate;
-        row[StringTable.bct(1604395130)] = source.GetColByName(ColumnNames().bbu).AsDate;
-        row[StringTable.bct(1604395064)] = source.GetColByName(ColumnNames().bbv).AsDate;
+        row[StringTable.bct(1604396362)] = (!string.IsNullOrEmpty(ColumnNames().Flag) && source.GetColByName(ColumnNames().Flag).AsBool);
+        row[StringTable.bct(1604402192)] = source.GetColByName(ColumnNames().Description).AsString;
+        row[StringTable.bct(1604395165)] = (string.IsNullOrEmpty(ColumnNames().OptionalText) ? string.Empty : source.GetColByName(ColumnNames().OptionalText).AsString);
+        row[StringTable.bct(1604395169)] = source.GetColByName(ColumnNames().IssueDate).AsDate;
+        row[StringTable.bct(1604395130)] = source.GetColByName(ColumnNames().AccountingDate).AsDate;
+        row[StringTable.bct(1604395064)] = source.GetColByName(ColumnNames().TaxDate).AsDate;
 
         MonS3APIDataSelectResult customer;
         CalcKind calcKind;
@@ -3371,18 +3371,18 @@ internal sealed class SummaryReport
             case SectionKind.Orders:
                 // DateTime(1,1,1) is treated as an empty date. That date column is only copied,
                 // and the flag only set, when it holds a real value.
-                if (source.GetColByName(ColumnNames().bbw).AsDate != new DateTime(1, 1, 1))
+                if (source.GetColByName(ColumnNames().PaidDate).AsDate != new DateTime(1, 1, 1))
                 {
-                    row[StringTable.bct(1604395460)] = source.GetColByName(ColumnNames().bbw).AsDate;
+                    row[StringTable.bct(1604395460)] = source.GetColByName(ColumnNames().PaidDate).AsDate;
                 }
-                row[StringTable.bct(1604396426)] = (source.GetColByName(ColumnNames().bbw).AsDate != new DateTime(1, 1, 1));
+                row[StringTable.bct(1604396426)] = (source.GetColByName(ColumnNames().PaidDate).AsDate != new DateTime(1, 1, 1));
 
-                row[StringTable.bct(1604395423)] = source.GetColByName(ColumnNames().bbx).AsDate;
+                row[StringTable.bct(1604395423)] = source.GetColByName(ColumnNames().DueDate).AsDate;
                 overdueDays = 0;
                 if (!(bool)row[StringTable.bct(1604396426)])
                 {
                     DateTime today = DateTime.Today.Date;
-                    DateTime dueDate = source.GetColByName(ColumnNames().bbx).AsDate.Date;
+                    DateTime dueDate = source.GetColByName(ColumnNames().DueDate).AsDate.Date;
 
                     // Whole days between today and the due date, measured through OLE automation
                     // dates. A due date in the future is clamped to 0, and documents with a filled
@@ -3400,9 +3400,9 @@ internal sealed class SummaryReport
                 row[StringTable.bct(1604395434)] = 0;
                 break;
             case SectionKind.CashSales:
-                row[StringTable.bct(1604395460)] = source.GetColByName(ColumnNames().bbt).AsDate;
+                row[StringTable.bct(1604395460)] = source.GetColByName(ColumnNames().IssueDate).AsDate;
                 row[StringTable.bct(1604396426)] = true;
-                row[StringTable.bct(1604395423)] = source.GetColByName(ColumnNames().bbt).AsDate;
+                row[StringTable.bct(1604395423)] = source.GetColByName(ColumnNames().IssueDate).AsDate;
                 row[StringTable.bct(1604395434)] = 0;
                 break;
             case SectionKind.IssueSlips:
@@ -3414,10 +3414,10 @@ internal sealed class SummaryReport
         }
 
         customer = null;
-        if (source.GetColByName(ColumnNames().bbo).AsInt != 0)
+        if (source.GetColByName(ColumnNames().CustomerId).AsInt != 0)
         {
             filter = new string[1];
-            filter[0] = string.Format(StringTable.bct(1604421383), source.GetColByName(ColumnNames().bbo).AsInt);
+            filter[0] = string.Format(StringTable.bct(1604421383), source.GetColByName(ColumnNames().CustomerId).AsInt);
             customer = AgendaQueries.Select(Context().Money.APIDataAgenda, StringTable.bct(1604421398), AgendaQueries.Conditions.Create(filter), null, null, 0, -1);
         }
 
@@ -3425,16 +3425,16 @@ internal sealed class SummaryReport
         row[StringTable.bct(1604395961)] = source.GetColByName(StringTable.bct(1604395961)).AsString;
         row[StringTable.bct(1604395941)] = source.GetColByName(StringTable.bct(1604395941)).AsString;
 
-        row[StringTable.bct(1604395846)] = source.GetColByName(ColumnNames().bbo).AsInt;
-        row[StringTable.bct(1604395799)] = source.GetColByName(ColumnNames().bbp).AsString;
+        row[StringTable.bct(1604395846)] = source.GetColByName(ColumnNames().CustomerId).AsInt;
+        row[StringTable.bct(1604395799)] = source.GetColByName(ColumnNames().CustomerName).AsString;
         row[StringTable.bct(1604395816)] = source.GetColByName(ColumnNames().bby).AsString;
         row[StringTable.bct(1604395812)] = source.GetColByName(ColumnNames().bbz).AsString;
         row[StringTable.bct(1604396237)] = source.GetColByName(ColumnNames().bca).AsString;
         row[StringTable.bct(1604396277)] = source.GetColByName(ColumnNames().bcb).AsString;
 
-        if (!string.IsNullOrEmpty(ColumnNames().bbq))
+        if (!string.IsNullOrEmpty(ColumnNames().Note))
         {
-            row[StringTable.bct(1604396187)] = source.GetColByName(ColumnNames().bbq).AsString;
+            row[StringTable.bct(1604396187)] = source.GetColByName(ColumnNames().Note).AsString;
         }
         else
         {
@@ -3661,7 +3661,7 @@ internal sealed class SummaryReport
 
         if (Options().GetShowFavorites())
         {
-            if (!Options().MatchesOwner(source.GetColByName(ColumnNames().bbn).AsString))
+            if (!Options().MatchesOwner(source.GetColByName(ColumnNames().Owner).AsString))
             {
                 return result;
             }
@@ -3669,7 +3669,7 @@ internal sealed class SummaryReport
 
         if (Options().GetShowOwnerless())
         {
-            if (!Options().MatchesRange(source.GetColByName(ColumnNames().bbi).AsString))
+            if (!Options().MatchesRange(source.GetColByName(ColumnNames().DocumentNumber).AsString))
             {
                 return result;
             }
@@ -3679,7 +3679,7 @@ internal sealed class SummaryReport
         {
             if (Options().GetMaxRows() != 0)
             {
-                matches = Options().GetMaxRows() == source.GetColByName(ColumnNames().bbo).AsInt;
+                matches = Options().GetMaxRows() == source.GetColByName(ColumnNames().CustomerId).AsInt;
                 if (Options().GetAutoRefresh())
                 {
                     matches = !matches;
@@ -3691,7 +3691,7 @@ internal sealed class SummaryReport
             }
             else
             {
-                if (!Options().MatchesText(source.GetColByName(ColumnNames().bbp).AsString, Options().GetCodeList(), Options().GetShowTotals(), Options().GetAutoRefresh()))
+                if (!Options().MatchesText(source.GetColByName(ColumnNames().CustomerName).AsString, Options().GetCodeList(), Options().GetShowTotals(), Options().GetAutoRefresh()))
                 {
                     return result;
                 }
@@ -3700,9 +3700,9 @@ internal sealed class SummaryReport
 
         if (Options().GetCompactView())
         {
-            if (!string.IsNullOrEmpty(ColumnNames().bbq))
+            if (!string.IsNullOrEmpty(ColumnNames().Note))
             {
-                if (!Options().MatchesText(source.GetColByName(ColumnNames().bbq).AsString, Options().GetFilterText(), false, Options().GetIncludeChildren()))
+                if (!Options().MatchesText(source.GetColByName(ColumnNames().Note).AsString, Options().GetFilterText(), false, Options().GetIncludeChildren()))
                 {
                     return result;
                 }
@@ -3711,7 +3711,7 @@ internal sealed class SummaryReport
             {
                 // When the section has no note column, the customer's note is looked up instead.
                 // Documents without a customer match against an empty note.
-                int customerId = source.GetColByName(ColumnNames().bbo).AsInt;
+                int customerId = source.GetColByName(ColumnNames().CustomerId).AsInt;
                 string customerNote = string.Empty;
                 if (customerId != 0)
                 {
@@ -3733,7 +3733,7 @@ internal sealed class SummaryReport
 
         if (Options().GetIncludeParents())
         {
-            int customerId = source.GetColByName(ColumnNames().bbo).AsInt;
+            int customerId = source.GetColByName(ColumnNames().CustomerId).AsInt;
             string customerKeys = string.Empty;
 
             if (customerId != 0)
@@ -3761,7 +3761,7 @@ internal sealed class SummaryReport
                 case SectionKind.CashSales:
                 case SectionKind.Orders:
                     DateTime documentDate;
-                    documentDate = section == SectionKind.CashSales ? source.GetColByName(ColumnNames().bbt).AsDate : source.GetColByName(ColumnNames().bbw).AsDate;
+                    documentDate = section == SectionKind.CashSales ? source.GetColByName(ColumnNames().IssueDate).AsDate : source.GetColByName(ColumnNames().PaidDate).AsDate;
                     if (!(documentDate >= Options().GetCustomFrom().Date && documentDate <= Options().GetCustomTo().Date))
                     {
                         return result;
@@ -3820,7 +3820,7 @@ internal sealed class SummaryReport
 
         if (Options().GetShowDetails())
         {
-            if (!Options().MatchesText(item.GetColByName(ColumnNames().bcc).AsString, Options().GetKeyList(), Options().GetShowHistory(), Options().GetShowArchived()))
+            if (!Options().MatchesText(item.GetColByName(ColumnNames().ItemText).AsString, Options().GetKeyList(), Options().GetShowHistory(), Options().GetShowArchived()))
             {
                 return result;
             }

@@ -121,7 +121,7 @@ public class ReportScreenTests : HostData
     {
         Write("fir/doklady.tsv", S(1604396160) + ":str\tdatum:date", "Oprava motoru\t2024-03-10", "Servis\t2024-05-01");
         MonS3APIDataSelectResult rows = AgendaQueries.Select(session.Money.APIDataAgenda, "doklady", null, null, null, 0, -1);
-        report.ColumnNames().bbw = "datum";
+        report.ColumnNames().PaidDate = "datum";
         options.SetShowClosed(true);
         options.SetSearchText("MOTOR");
         options.SetShowPrivate(true);

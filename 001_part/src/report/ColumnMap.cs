@@ -4,51 +4,52 @@
 internal sealed class ColumnMap
 {
     /// <summary>Document number.</summary>
-    public string bbi;
+    public string DocumentNumber;
     /// <summary>Document id.</summary>
-    public string bbj;
+    public string DocumentId;
     /// <summary>Flag column of the documents table (empty where the section has none).</summary>
-    public string bbk;
+    public string Flag;
     /// <summary>Date that places the document in a period.</summary>
-    public string bbl;
+    public string PeriodDate;
     /// <summary>Document kind value of stock and internal documents.</summary>
-    public string bbm;
+    public string DocumentKind;
     /// <summary>Owner value.</summary>
-    public string bbn;
+    public string Owner;
     /// <summary>Customer id.</summary>
-    public string bbo;
+    public string CustomerId;
     /// <summary>Customer name.</summary>
-    public string bbp;
+    public string CustomerName;
     /// <summary>Note (empty: the customer's note is used).</summary>
-    public string bbq;
+    public string Note;
     /// <summary>Description.</summary>
-    public string bbr;
+    public string Description;
     /// <summary>Optional text.</summary>
-    public string bbs;
+    public string OptionalText;
     /// <summary>Issue date.</summary>
-    public string bbt;
+    public string IssueDate;
     /// <summary>Accounting date.</summary>
-    public string bbu;
+    public string AccountingDate;
     /// <summary>Tax date.</summary>
-    public string bbv;
+    public string TaxDate;
     /// <summary>Paid date.</summary>
-    public string bbw;
+    public string PaidDate;
     /// <summary>Due date.</summary>
-    public string bbx;
+    public string DueDate;
     /// <summary>Address fields.</summary>
     public string bby;
     public string bbz;
     public string bca;
     public string bcb;
-    /// <summary>Item text columns.</summary>
-    public string bcc;
+    /// <summary>Item text.</summary>
+    public string ItemText;
+    /// <summary>Further item text columns.</summary>
     public string bcd;
     public string bce;
     public string bcf;
     public string bcg;
     public string bch;
     /// <summary>Item VAT rate.</summary>
-    public string bci;
+    public string VatRate;
     /// <summary>Item price type (RoundMode).</summary>
-    public string bcj;
+    public string PriceType;
 }
