@@ -7,48 +7,48 @@ using System.Windows.Forms;
 internal sealed class AgendaFilterState
 {
 	private AgendaSession context;
-	private bool showSummary;
+	private bool usePeriod;
 	private DatePreset datePreset;
 	private DateTime startDate;
 	private DateTime endDate;
-	private DateBasis viewMode;
-	private bool showInactive;
-	private DisplayMode sortMode;
-	private bool sortDescending;
-	private string groupList;
-	private bool groupFilterNegated;
-	private bool showHeaders;
-	private string sectionList;
-	private bool sectionFilterNegated;
-	private bool showEmptyRows;
-	private string topicList;
-	private bool topicFilterNegated;
-	private bool showClosed;
-	private string searchText;
-	private bool hideArchived;
-	private bool showPrivate;
-	private bool showFavorites;
+	private DateBasis dateBasis;
+	private bool splitIntoPeriods;
+	private DisplayMode periodLength;
+	private bool filterByActivity;
+	private string activityList;
+	private bool activityFilterNegated;
+	private bool filterByCentre;
+	private string centreList;
+	private bool centreFilterNegated;
+	private bool filterByJob;
+	private string jobList;
+	private bool jobFilterNegated;
+	private bool filterBySalesman;
+	private string salesmanPattern;
+	private bool salesmanFilterNegated;
+	private bool salesmanPartialMatch;
+	private bool filterByOwner;
 	private string ownerList;
 	private bool ownerFilterNegated;
-	private bool showOwnerless;
+	private bool filterByNumberRange;
 	private string rangeFrom;
 	private string rangeTo;
 	private bool rangeNegated;
-	private bool rangeInclusive;
-	private string codeList;
-	private int maxRows;
-	private bool autoRefresh;
-	private bool showTotals;
-	private bool compactView;
-	private string filterText;
-	private bool includeChildren;
-	private bool includeParents;
-	private string tagFilterList;
-	private bool tagFilterNegated;
-	private bool showDetails;
-	private string keyList;
-	private bool showArchived;
-	private bool showHistory;
+	private bool filterByCustomer;
+	private string customerNamePattern;
+	private int customerId;
+	private bool customerFilterNegated;
+	private bool customerNamePartialMatch;
+	private bool filterByNote;
+	private string notePattern;
+	private bool noteFilterNegated;
+	private bool filterByAddressKey;
+	private string addressKeyList;
+	private bool addressKeyFilterNegated;
+	private bool filterByItemText;
+	private string itemTextPattern;
+	private bool itemTextFilterNegated;
+	private bool itemTextPartialMatch;
 	private bool showDrafts;
 	private string draftList;
 	private bool showScheduled;
@@ -65,38 +65,38 @@ internal sealed class AgendaFilterState
 	private string replyList;
 	private bool showAttachments;
 	private bool showLinks;
-	private bool showImages;
-	private string imageList;
-	private bool showCompleted;
-	private bool showPending;
-	private bool showBlocked;
-	private string blockedList;
-	private ModeKind reportStatus;
-	private bool showActive;
-	private bool showExpired;
-	private bool requireSigned;
-	private bool showOwnerOnly;
-	private bool allowEdit;
-	private OutputFormat pagingMode;
-	private FilterKind outputFormat;
-	private ExportChannel exportTarget;
-	private ChannelKind layout;
-	private bool showLegend;
-	private bool showGrid;
-	private CategoryScope categoryKind;
-	private bool showCategories;
-	private DatePreset secondaryDatePreset;
-	private DateTime customFrom;
-	private DateTime customTo;
-	private bool useCustomRange;
-	private int pageIndex;
-	private AccessLevel displayMode;
-	private Dictionary<string, int> selectedGroups;
-	private Dictionary<string, int> selectedSections;
-	private Dictionary<string, int> selectedTopics;
+	private bool filterByStockGroup;
+	private string stockGroupList;
+	private bool stockGroupFilterNegated;
+	private bool includeSubgroups;
+	private bool filterByStockRule;
+	private string stockRuleText;
+	private ModeKind documentSource;
+	private bool includeInvoices;
+	private bool includeDeliveryNotes;
+	private bool includeCashSales;
+	private bool includeOrders;
+	private bool linkedItemsOnly;
+	private OutputFormat stockCostMethod;
+	private FilterKind fallbackCostKind;
+	private ExportChannel internalItemCostSource;
+	private ChannelKind customerColumnSet;
+	private bool useRemainingQuantity;
+	private bool keepItemsWithoutOrderLink;
+	private CategoryScope percentBasis;
+	private bool filterByPaidDate;
+	private DatePreset paidDatePreset;
+	private DateTime paidDateFrom;
+	private DateTime paidDateTo;
+	private bool filterByCostCategory;
+	private int costCategoryFilter;
+	private AccessLevel detailLevel;
+	private Dictionary<string, int> selectedActivities;
+	private Dictionary<string, int> selectedCentres;
+	private Dictionary<string, int> selectedJobs;
 	private Dictionary<string, int> selectedOwners;
-	private Dictionary<string, int> selectedTags;
-	private Dictionary<string, int> selectedKeys;
+	private Dictionary<string, int> selectedAddressKeys;
+	private Dictionary<string, int> selectedStockGroups;
 
 	public AgendaFilterState(AgendaSession session)
 	{
@@ -113,14 +113,14 @@ internal sealed class AgendaFilterState
 		this.context = value;
 	}
 
-	public bool GetShowSummary()
+	public bool GetUsePeriod()
 	{
-		return this.showSummary;
+		return this.usePeriod;
 	}
 
-	public void SetShowSummary(bool value)
+	public void SetUsePeriod(bool value)
 	{
-		this.showSummary = value;
+		this.usePeriod = value;
 	}
 
 	public DatePreset GetDatePreset()
@@ -153,174 +153,174 @@ internal sealed class AgendaFilterState
 		this.endDate = value;
 	}
 
-	public DateBasis GetViewMode()
+	public DateBasis GetDateBasis()
 	{
-		return this.viewMode;
+		return this.dateBasis;
 	}
 
-	public void SetViewMode(DateBasis value)
+	public void SetDateBasis(DateBasis value)
 	{
-		this.viewMode = value;
+		this.dateBasis = value;
 	}
 
-	public bool GetShowInactive()
+	public bool GetSplitIntoPeriods()
 	{
-		return this.showInactive;
+		return this.splitIntoPeriods;
 	}
 
-	public void SetShowInactive(bool value)
+	public void SetSplitIntoPeriods(bool value)
 	{
-		this.showInactive = value;
+		this.splitIntoPeriods = value;
 	}
 
-	public DisplayMode GetSortMode()
+	public DisplayMode GetPeriodLength()
 	{
-		return this.sortMode;
+		return this.periodLength;
 	}
 
-	public void SetSortMode(DisplayMode value)
+	public void SetPeriodLength(DisplayMode value)
 	{
-		this.sortMode = value;
+		this.periodLength = value;
 	}
 
-	public bool GetSortDescending()
+	public bool GetFilterByActivity()
 	{
-		return this.sortDescending;
+		return this.filterByActivity;
 	}
 
-	public void SetSortDescending(bool value)
+	public void SetFilterByActivity(bool value)
 	{
-		this.sortDescending = value;
+		this.filterByActivity = value;
 	}
 
-	public string GetGroupList()
+	public string GetActivityList()
 	{
-		return this.groupList;
+		return this.activityList;
 	}
 
-	public void SetGroupList(string value)
+	public void SetActivityList(string value)
 	{
-		this.groupList = value;
+		this.activityList = value;
 	}
 
-	public bool GetGroupFilterNegated()
+	public bool GetActivityFilterNegated()
 	{
-		return this.groupFilterNegated;
+		return this.activityFilterNegated;
 	}
 
-	public void SetGroupFilterNegated(bool value)
+	public void SetActivityFilterNegated(bool value)
 	{
-		this.groupFilterNegated = value;
+		this.activityFilterNegated = value;
 	}
 
-	public bool GetShowHeaders()
+	public bool GetFilterByCentre()
 	{
-		return this.showHeaders;
+		return this.filterByCentre;
 	}
 
-	public void SetShowHeaders(bool value)
+	public void SetFilterByCentre(bool value)
 	{
-		this.showHeaders = value;
+		this.filterByCentre = value;
 	}
 
-	public string GetSectionList()
+	public string GetCentreList()
 	{
-		return this.sectionList;
+		return this.centreList;
 	}
 
-	public void SetSectionList(string value)
+	public void SetCentreList(string value)
 	{
-		this.sectionList = value;
+		this.centreList = value;
 	}
 
-	public bool GetSectionFilterNegated()
+	public bool GetCentreFilterNegated()
 	{
-		return this.sectionFilterNegated;
+		return this.centreFilterNegated;
 	}
 
-	public void SetSectionFilterNegated(bool value)
+	public void SetCentreFilterNegated(bool value)
 	{
-		this.sectionFilterNegated = value;
+		this.centreFilterNegated = value;
 	}
 
-	public bool GetShowEmptyRows()
+	public bool GetFilterByJob()
 	{
-		return this.showEmptyRows;
+		return this.filterByJob;
 	}
 
-	public void SetShowEmptyRows(bool value)
+	public void SetFilterByJob(bool value)
 	{
-		this.showEmptyRows = value;
+		this.filterByJob = value;
 	}
 
-	public string GetTopicList()
+	public string GetJobList()
 	{
-		return this.topicList;
+		return this.jobList;
 	}
 
-	public void SetTopicList(string value)
+	public void SetJobList(string value)
 	{
-		this.topicList = value;
+		this.jobList = value;
 	}
 
-	public bool GetTopicFilterNegated()
+	public bool GetJobFilterNegated()
 	{
-		return this.topicFilterNegated;
+		return this.jobFilterNegated;
 	}
 
-	public void SetTopicFilterNegated(bool value)
+	public void SetJobFilterNegated(bool value)
 	{
-		this.topicFilterNegated = value;
+		this.jobFilterNegated = value;
 	}
 
-	public bool GetShowClosed()
+	public bool GetFilterBySalesman()
 	{
-		return this.showClosed;
+		return this.filterBySalesman;
 	}
 
-	public void SetShowClosed(bool value)
+	public void SetFilterBySalesman(bool value)
 	{
-		this.showClosed = value;
+		this.filterBySalesman = value;
 	}
 
-	public string GetSearchText()
+	public string GetSalesmanPattern()
 	{
-		return this.searchText;
+		return this.salesmanPattern;
 	}
 
-	public void SetSearchText(string value)
+	public void SetSalesmanPattern(string value)
 	{
-		this.searchText = value;
+		this.salesmanPattern = value;
 	}
 
-	public bool GetHideArchived()
+	public bool GetSalesmanFilterNegated()
 	{
-		return this.hideArchived;
+		return this.salesmanFilterNegated;
 	}
 
-	public void SetHideArchived(bool value)
+	public void SetSalesmanFilterNegated(bool value)
 	{
-		this.hideArchived = value;
+		this.salesmanFilterNegated = value;
 	}
 
-	public bool GetShowPrivate()
+	public bool GetSalesmanPartialMatch()
 	{
-		return this.showPrivate;
+		return this.salesmanPartialMatch;
 	}
 
-	public void SetShowPrivate(bool value)
+	public void SetSalesmanPartialMatch(bool value)
 	{
-		this.showPrivate = value;
+		this.salesmanPartialMatch = value;
 	}
 
-	public bool GetShowFavorites()
+	public bool GetFilterByOwner()
 	{
-		return this.showFavorites;
+		return this.filterByOwner;
 	}
 
-	public void SetShowFavorites(bool value)
+	public void SetFilterByOwner(bool value)
 	{
-		this.showFavorites = value;
+		this.filterByOwner = value;
 	}
 
 	public string GetOwnerList()
@@ -343,14 +343,14 @@ internal sealed class AgendaFilterState
 		this.ownerFilterNegated = value;
 	}
 
-	public bool GetShowOwnerless()
+	public bool GetFilterByNumberRange()
 	{
-		return this.showOwnerless;
+		return this.filterByNumberRange;
 	}
 
-	public void SetShowOwnerless(bool value)
+	public void SetFilterByNumberRange(bool value)
 	{
-		this.showOwnerless = value;
+		this.filterByNumberRange = value;
 	}
 
 	public string GetRangeFrom()
@@ -383,154 +383,154 @@ internal sealed class AgendaFilterState
 		this.rangeNegated = value;
 	}
 
-	public bool GetRangeInclusive()
+	public bool GetFilterByCustomer()
 	{
-		return this.rangeInclusive;
+		return this.filterByCustomer;
 	}
 
-	public void SetRangeInclusive(bool value)
+	public void SetFilterByCustomer(bool value)
 	{
-		this.rangeInclusive = value;
+		this.filterByCustomer = value;
 	}
 
-	public string GetCodeList()
+	public string GetCustomerNamePattern()
 	{
-		return this.codeList;
+		return this.customerNamePattern;
 	}
 
-	public void SetCodeList(string value)
+	public void SetCustomerNamePattern(string value)
 	{
-		this.codeList = value;
+		this.customerNamePattern = value;
 	}
 
-	public int GetMaxRows()
+	public int GetCustomerId()
 	{
-		return this.maxRows;
+		return this.customerId;
 	}
 
-	public void SetMaxRows(int value)
+	public void SetCustomerId(int value)
 	{
-		this.maxRows = value;
+		this.customerId = value;
 	}
 
-	public bool GetAutoRefresh()
+	public bool GetCustomerFilterNegated()
 	{
-		return this.autoRefresh;
+		return this.customerFilterNegated;
 	}
 
-	public void SetAutoRefresh(bool value)
+	public void SetCustomerFilterNegated(bool value)
 	{
-		this.autoRefresh = value;
+		this.customerFilterNegated = value;
 	}
 
-	public bool GetShowTotals()
+	public bool GetCustomerNamePartialMatch()
 	{
-		return this.showTotals;
+		return this.customerNamePartialMatch;
 	}
 
-	public void SetShowTotals(bool value)
+	public void SetCustomerNamePartialMatch(bool value)
 	{
-		this.showTotals = value;
+		this.customerNamePartialMatch = value;
 	}
 
-	public bool GetCompactView()
+	public bool GetFilterByNote()
 	{
-		return this.compactView;
+		return this.filterByNote;
 	}
 
-	public void SetCompactView(bool value)
+	public void SetFilterByNote(bool value)
 	{
-		this.compactView = value;
+		this.filterByNote = value;
 	}
 
-	public string GetFilterText()
+	public string GetNotePattern()
 	{
-		return this.filterText;
+		return this.notePattern;
 	}
 
-	public void SetFilterText(string value)
+	public void SetNotePattern(string value)
 	{
-		this.filterText = value;
+		this.notePattern = value;
 	}
 
-	public bool GetIncludeChildren()
+	public bool GetNoteFilterNegated()
 	{
-		return this.includeChildren;
+		return this.noteFilterNegated;
 	}
 
-	public void SetIncludeChildren(bool value)
+	public void SetNoteFilterNegated(bool value)
 	{
-		this.includeChildren = value;
+		this.noteFilterNegated = value;
 	}
 
-	public bool GetIncludeParents()
+	public bool GetFilterByAddressKey()
 	{
-		return this.includeParents;
+		return this.filterByAddressKey;
 	}
 
-	public void SetIncludeParents(bool value)
+	public void SetFilterByAddressKey(bool value)
 	{
-		this.includeParents = value;
+		this.filterByAddressKey = value;
 	}
 
-	public string GetTagFilterList()
+	public string GetAddressKeyList()
 	{
-		return this.tagFilterList;
+		return this.addressKeyList;
 	}
 
-	public void SetTagFilterList(string value)
+	public void SetAddressKeyList(string value)
 	{
-		this.tagFilterList = value;
+		this.addressKeyList = value;
 	}
 
-	public bool GetTagFilterNegated()
+	public bool GetAddressKeyFilterNegated()
 	{
-		return this.tagFilterNegated;
+		return this.addressKeyFilterNegated;
 	}
 
-	public void SetTagFilterNegated(bool value)
+	public void SetAddressKeyFilterNegated(bool value)
 	{
-		this.tagFilterNegated = value;
+		this.addressKeyFilterNegated = value;
 	}
 
-	public bool GetShowDetails()
+	public bool GetFilterByItemText()
 	{
-		return this.showDetails;
+		return this.filterByItemText;
 	}
 
-	public void SetShowDetails(bool value)
+	public void SetFilterByItemText(bool value)
 	{
-		this.showDetails = value;
+		this.filterByItemText = value;
 	}
 
-	public string GetKeyList()
+	public string GetItemTextPattern()
 	{
-		return this.keyList;
+		return this.itemTextPattern;
 	}
 
-	public void SetKeyList(string value)
+	public void SetItemTextPattern(string value)
 	{
-		this.keyList = value;
+		this.itemTextPattern = value;
 	}
 
-	public bool GetShowArchived()
+	public bool GetItemTextFilterNegated()
 	{
-		return this.showArchived;
+		return this.itemTextFilterNegated;
 	}
 
-	public void SetShowArchived(bool value)
+	public void SetItemTextFilterNegated(bool value)
 	{
-		this.showArchived = value;
+		this.itemTextFilterNegated = value;
 	}
 
-	public bool GetShowHistory()
+	public bool GetItemTextPartialMatch()
 	{
-		return this.showHistory;
+		return this.itemTextPartialMatch;
 	}
 
-	public void SetShowHistory(bool value)
+	public void SetItemTextPartialMatch(bool value)
 	{
-		this.showHistory = value;
+		this.itemTextPartialMatch = value;
 	}
 
 	public bool GetShowDrafts()
@@ -693,294 +693,294 @@ internal sealed class AgendaFilterState
 		this.showLinks = value;
 	}
 
-	public bool GetShowImages()
+	public bool GetFilterByStockGroup()
 	{
-		return this.showImages;
+		return this.filterByStockGroup;
 	}
 
-	public void SetShowImages(bool value)
+	public void SetFilterByStockGroup(bool value)
 	{
-		this.showImages = value;
+		this.filterByStockGroup = value;
 	}
 
-	public string GetImageList()
+	public string GetStockGroupList()
 	{
-		return this.imageList;
+		return this.stockGroupList;
 	}
 
-	public void SetImageList(string value)
+	public void SetStockGroupList(string value)
 	{
-		this.imageList = value;
+		this.stockGroupList = value;
 	}
 
-	public bool GetShowCompleted()
+	public bool GetStockGroupFilterNegated()
 	{
-		return this.showCompleted;
+		return this.stockGroupFilterNegated;
 	}
 
-	public void SetShowCompleted(bool value)
+	public void SetStockGroupFilterNegated(bool value)
 	{
-		this.showCompleted = value;
+		this.stockGroupFilterNegated = value;
 	}
 
-	public bool GetShowPending()
+	public bool GetIncludeSubgroups()
 	{
-		return this.showPending;
+		return this.includeSubgroups;
 	}
 
-	public void SetShowPending(bool value)
+	public void SetIncludeSubgroups(bool value)
 	{
-		this.showPending = value;
+		this.includeSubgroups = value;
 	}
 
-	public bool GetShowBlocked()
+	public bool GetFilterByStockRule()
 	{
-		return this.showBlocked;
+		return this.filterByStockRule;
 	}
 
-	public void SetShowBlocked(bool value)
+	public void SetFilterByStockRule(bool value)
 	{
-		this.showBlocked = value;
+		this.filterByStockRule = value;
 	}
 
-	public string GetBlockedList()
+	public string GetStockRuleText()
 	{
-		return this.blockedList;
+		return this.stockRuleText;
 	}
 
-	public void SetBlockedList(string value)
+	public void SetStockRuleText(string value)
 	{
-		this.blockedList = value;
+		this.stockRuleText = value;
 	}
 
-	public ModeKind GetReportStatus()
+	public ModeKind GetDocumentSource()
 	{
-		return this.reportStatus;
+		return this.documentSource;
 	}
 
-	public void SetReportStatus(ModeKind value)
+	public void SetDocumentSource(ModeKind value)
 	{
-		this.reportStatus = value;
+		this.documentSource = value;
 	}
 
-	public bool GetShowActive()
+	public bool GetIncludeInvoices()
 	{
-		return this.showActive;
+		return this.includeInvoices;
 	}
 
-	public void SetShowActive(bool value)
+	public void SetIncludeInvoices(bool value)
 	{
-		this.showActive = value;
+		this.includeInvoices = value;
 	}
 
-	public bool GetShowExpired()
+	public bool GetIncludeDeliveryNotes()
 	{
-		return this.showExpired;
+		return this.includeDeliveryNotes;
 	}
 
-	public void SetShowExpired(bool value)
+	public void SetIncludeDeliveryNotes(bool value)
 	{
-		this.showExpired = value;
+		this.includeDeliveryNotes = value;
 	}
 
-	public bool GetRequireSigned()
+	public bool GetIncludeCashSales()
 	{
-		return this.requireSigned;
+		return this.includeCashSales;
 	}
 
-	public void SetRequireSigned(bool value)
+	public void SetIncludeCashSales(bool value)
 	{
-		this.requireSigned = value;
+		this.includeCashSales = value;
 	}
 
-	public bool GetShowOwnerOnly()
+	public bool GetIncludeOrders()
 	{
-		return this.showOwnerOnly;
+		return this.includeOrders;
 	}
 
-	public void SetShowOwnerOnly(bool value)
+	public void SetIncludeOrders(bool value)
 	{
-		this.showOwnerOnly = value;
+		this.includeOrders = value;
 	}
 
-	public bool GetAllowEdit()
+	public bool GetLinkedItemsOnly()
 	{
-		return this.allowEdit;
+		return this.linkedItemsOnly;
 	}
 
-	public void SetAllowEdit(bool value)
+	public void SetLinkedItemsOnly(bool value)
 	{
-		this.allowEdit = value;
+		this.linkedItemsOnly = value;
 	}
 
-	public OutputFormat GetPagingMode()
+	public OutputFormat GetStockCostMethod()
 	{
-		return this.pagingMode;
+		return this.stockCostMethod;
 	}
 
-	public void SetPagingMode(OutputFormat value)
+	public void SetStockCostMethod(OutputFormat value)
 	{
-		this.pagingMode = value;
+		this.stockCostMethod = value;
 	}
 
-	public FilterKind GetOutputFormat()
+	public FilterKind GetFallbackCostKind()
 	{
-		return this.outputFormat;
+		return this.fallbackCostKind;
 	}
 
-	public void SetOutputFormat(FilterKind value)
+	public void SetFallbackCostKind(FilterKind value)
 	{
-		this.outputFormat = value;
+		this.fallbackCostKind = value;
 	}
 
-	public ExportChannel GetExportTarget()
+	public ExportChannel GetInternalItemCostSource()
 	{
-		return this.exportTarget;
+		return this.internalItemCostSource;
 	}
 
-	public void SetExportTarget(ExportChannel value)
+	public void SetInternalItemCostSource(ExportChannel value)
 	{
-		this.exportTarget = value;
+		this.internalItemCostSource = value;
 	}
 
-	public ChannelKind GetLayout()
+	public ChannelKind GetCustomerColumnSet()
 	{
-		return this.layout;
+		return this.customerColumnSet;
 	}
 
-	public void SetLayout(ChannelKind value)
+	public void SetCustomerColumnSet(ChannelKind value)
 	{
-		this.layout = value;
+		this.customerColumnSet = value;
 	}
 
-	public bool GetShowLegend()
+	public bool GetUseRemainingQuantity()
 	{
-		return this.showLegend;
+		return this.useRemainingQuantity;
 	}
 
-	public void SetShowLegend(bool value)
+	public void SetUseRemainingQuantity(bool value)
 	{
-		this.showLegend = value;
+		this.useRemainingQuantity = value;
 	}
 
-	public bool GetShowGrid()
+	public bool GetKeepItemsWithoutOrderLink()
 	{
-		return this.showGrid;
+		return this.keepItemsWithoutOrderLink;
 	}
 
-	public void SetShowGrid(bool value)
+	public void SetKeepItemsWithoutOrderLink(bool value)
 	{
-		this.showGrid = value;
+		this.keepItemsWithoutOrderLink = value;
 	}
 
-	public CategoryScope GetCategoryKind()
+	public CategoryScope GetPercentBasis()
 	{
-		return this.categoryKind;
+		return this.percentBasis;
 	}
 
-	public void SetCategoryKind(CategoryScope value)
+	public void SetPercentBasis(CategoryScope value)
 	{
-		this.categoryKind = value;
+		this.percentBasis = value;
 	}
 
-	public bool GetShowCategories()
+	public bool GetFilterByPaidDate()
 	{
-		return this.showCategories;
+		return this.filterByPaidDate;
 	}
 
-	public void SetShowCategories(bool value)
+	public void SetFilterByPaidDate(bool value)
 	{
-		this.showCategories = value;
+		this.filterByPaidDate = value;
 	}
 
-	public DatePreset GetSecondaryDatePreset()
+	public DatePreset GetPaidDatePreset()
 	{
-		return this.secondaryDatePreset;
+		return this.paidDatePreset;
 	}
 
-	public void SetSecondaryDatePreset(DatePreset value)
+	public void SetPaidDatePreset(DatePreset value)
 	{
-		this.secondaryDatePreset = value;
+		this.paidDatePreset = value;
 	}
 
-	public DateTime GetCustomFrom()
+	public DateTime GetPaidDateFrom()
 	{
-		return this.customFrom;
+		return this.paidDateFrom;
 	}
 
-	public void SetCustomFrom(DateTime value)
+	public void SetPaidDateFrom(DateTime value)
 	{
-		this.customFrom = value;
+		this.paidDateFrom = value;
 	}
 
-	public DateTime GetCustomTo()
+	public DateTime GetPaidDateTo()
 	{
-		return this.customTo;
+		return this.paidDateTo;
 	}
 
-	public void SetCustomTo(DateTime value)
+	public void SetPaidDateTo(DateTime value)
 	{
-		this.customTo = value;
+		this.paidDateTo = value;
 	}
 
-	public bool GetUseCustomRange()
+	public bool GetFilterByCostCategory()
 	{
-		return this.useCustomRange;
+		return this.filterByCostCategory;
 	}
 
-	public void SetUseCustomRange(bool value)
+	public void SetFilterByCostCategory(bool value)
 	{
-		this.useCustomRange = value;
+		this.filterByCostCategory = value;
 	}
 
-	public int GetPageIndex()
+	public int GetCostCategoryFilter()
 	{
-		return this.pageIndex;
+		return this.costCategoryFilter;
 	}
 
-	public void SetPageIndex(int value)
+	public void SetCostCategoryFilter(int value)
 	{
-		this.pageIndex = value;
+		this.costCategoryFilter = value;
 	}
 
-	public AccessLevel GetDisplayMode()
+	public AccessLevel GetDetailLevel()
 	{
-		return this.displayMode;
+		return this.detailLevel;
 	}
 
-	public void SetDisplayMode(AccessLevel value)
+	public void SetDetailLevel(AccessLevel value)
 	{
-		this.displayMode = value;
+		this.detailLevel = value;
 	}
 
-	public Dictionary<string, int> GetSelectedGroups()
+	public Dictionary<string, int> GetSelectedActivities()
 	{
-		return this.selectedGroups;
+		return this.selectedActivities;
 	}
 
-	public void SetSelectedGroups(Dictionary<string, int> value)
+	public void SetSelectedActivities(Dictionary<string, int> value)
 	{
-		this.selectedGroups = value;
+		this.selectedActivities = value;
 	}
 
-	public Dictionary<string, int> GetSelectedSections()
+	public Dictionary<string, int> GetSelectedCentres()
 	{
-		return this.selectedSections;
+		return this.selectedCentres;
 	}
 
-	public void SetSelectedSections(Dictionary<string, int> value)
+	public void SetSelectedCentres(Dictionary<string, int> value)
 	{
-		this.selectedSections = value;
+		this.selectedCentres = value;
 	}
 
-	public Dictionary<string, int> GetSelectedTopics()
+	public Dictionary<string, int> GetSelectedJobs()
 	{
-		return this.selectedTopics;
+		return this.selectedJobs;
 	}
 
-	public void SetSelectedTopics(Dictionary<string, int> value)
+	public void SetSelectedJobs(Dictionary<string, int> value)
 	{
-		this.selectedTopics = value;
+		this.selectedJobs = value;
 	}
 
 	public Dictionary<string, int> GetSelectedOwners()
@@ -993,24 +993,24 @@ internal sealed class AgendaFilterState
 		this.selectedOwners = value;
 	}
 
-	public Dictionary<string, int> GetSelectedTags()
+	public Dictionary<string, int> GetSelectedAddressKeys()
 	{
-		return this.selectedTags;
+		return this.selectedAddressKeys;
 	}
 
-	public void SetSelectedTags(Dictionary<string, int> value)
+	public void SetSelectedAddressKeys(Dictionary<string, int> value)
 	{
-		this.selectedTags = value;
+		this.selectedAddressKeys = value;
 	}
 
-	public Dictionary<string, int> GetSelectedKeys()
+	public Dictionary<string, int> GetSelectedStockGroups()
 	{
-		return this.selectedKeys;
+		return this.selectedStockGroups;
 	}
 
-	public void SetSelectedKeys(Dictionary<string, int> value)
+	public void SetSelectedStockGroups(Dictionary<string, int> value)
 	{
-		this.selectedKeys = value;
+		this.selectedStockGroups = value;
 	}
 
 	public bool LoadSettings()
@@ -1030,7 +1030,7 @@ internal sealed class AgendaFilterState
 	public bool ReadSettings(ISettingsStore store)
 	{
 		CultureInfo invariantCulture = CultureInfo.InvariantCulture;
-		this.SetShowSummary((bool)store.GetValue(StringTable.Get(1604437075), SettingScope.Boolean, false));
+		this.SetUsePeriod((bool)store.GetValue(StringTable.Get(1604437075), SettingScope.Boolean, false));
 		// The default preset is the enum value 7, and line 1106 uses the same default for the
 		// secondary preset.
 		this.SetDatePreset((DatePreset)(int)store.GetValue(StringTable.Get(1604437107), SettingScope.Integer, 7));
@@ -1039,44 +1039,44 @@ internal sealed class AgendaFilterState
 		// Convert.ToDateTime throw FormatException.
 		this.SetStartDate(Convert.ToDateTime(store.GetValue(StringTable.Get(1604437010), SettingScope.Text, Convert.ToString(DateTime.Now.Date, invariantCulture)), invariantCulture));
 		this.SetEndDate(Convert.ToDateTime(store.GetValue(StringTable.Get(1604437043), SettingScope.Text, Convert.ToString(DateTime.Now.Date, invariantCulture)), invariantCulture));
-		this.SetViewMode((DateBasis)(int)store.GetValue(StringTable.Get(1604437456), SettingScope.Integer, 0));
-		this.SetShowInactive((bool)store.GetValue(StringTable.Get(1604437488), SettingScope.Boolean, true));
-		this.SetSortMode((DisplayMode)(int)store.GetValue(StringTable.Get(1604437387), SettingScope.Integer, 0));
-		this.SetSortDescending((bool)store.GetValue(StringTable.Get(1604437413), SettingScope.Boolean, false));
-		this.SetGroupList((string)store.GetValue(StringTable.Get(1604437319), SettingScope.Text, string.Empty));
-		this.SetGroupFilterNegated((bool)store.GetValue(StringTable.Get(1604437348), SettingScope.Boolean, false));
-		this.SetShowHeaders((bool)store.GetValue(StringTable.Get(1604437307), SettingScope.Boolean, false));
-		this.SetSectionList((string)store.GetValue(StringTable.Get(1604437724), SettingScope.Text, string.Empty));
-		this.SetSectionFilterNegated((bool)store.GetValue(StringTable.Get(1604437756), SettingScope.Boolean, false));
-		this.SetShowEmptyRows((bool)store.GetValue(StringTable.Get(1604437650), SettingScope.Boolean, false));
-		this.SetTopicList((string)store.GetValue(StringTable.Get(1604437685), SettingScope.Text, string.Empty));
-		this.SetTopicFilterNegated((bool)store.GetValue(StringTable.Get(1604437587), SettingScope.Boolean, false));
-		this.SetShowClosed((bool)store.GetValue(StringTable.Get(1604437623), SettingScope.Boolean, false));
-		this.SetSearchText((string)store.GetValue(StringTable.Get(1604437513), SettingScope.Text, string.Empty));
-		this.SetHideArchived((bool)store.GetValue(StringTable.Get(1604437558), SettingScope.Boolean, false));
-		this.SetShowPrivate((bool)store.GetValue(StringTable.Get(1604437965), SettingScope.Boolean, false));
-		this.SetShowFavorites((bool)store.GetValue(StringTable.Get(1604437998), SettingScope.Boolean, false));
+		this.SetDateBasis((DateBasis)(int)store.GetValue(StringTable.Get(1604437456), SettingScope.Integer, 0));
+		this.SetSplitIntoPeriods((bool)store.GetValue(StringTable.Get(1604437488), SettingScope.Boolean, true));
+		this.SetPeriodLength((DisplayMode)(int)store.GetValue(StringTable.Get(1604437387), SettingScope.Integer, 0));
+		this.SetFilterByActivity((bool)store.GetValue(StringTable.Get(1604437413), SettingScope.Boolean, false));
+		this.SetActivityList((string)store.GetValue(StringTable.Get(1604437319), SettingScope.Text, string.Empty));
+		this.SetActivityFilterNegated((bool)store.GetValue(StringTable.Get(1604437348), SettingScope.Boolean, false));
+		this.SetFilterByCentre((bool)store.GetValue(StringTable.Get(1604437307), SettingScope.Boolean, false));
+		this.SetCentreList((string)store.GetValue(StringTable.Get(1604437724), SettingScope.Text, string.Empty));
+		this.SetCentreFilterNegated((bool)store.GetValue(StringTable.Get(1604437756), SettingScope.Boolean, false));
+		this.SetFilterByJob((bool)store.GetValue(StringTable.Get(1604437650), SettingScope.Boolean, false));
+		this.SetJobList((string)store.GetValue(StringTable.Get(1604437685), SettingScope.Text, string.Empty));
+		this.SetJobFilterNegated((bool)store.GetValue(StringTable.Get(1604437587), SettingScope.Boolean, false));
+		this.SetFilterBySalesman((bool)store.GetValue(StringTable.Get(1604437623), SettingScope.Boolean, false));
+		this.SetSalesmanPattern((string)store.GetValue(StringTable.Get(1604437513), SettingScope.Text, string.Empty));
+		this.SetSalesmanFilterNegated((bool)store.GetValue(StringTable.Get(1604437558), SettingScope.Boolean, false));
+		this.SetSalesmanPartialMatch((bool)store.GetValue(StringTable.Get(1604437965), SettingScope.Boolean, false));
+		this.SetFilterByOwner((bool)store.GetValue(StringTable.Get(1604437998), SettingScope.Boolean, false));
 		this.SetOwnerList((string)store.GetValue(StringTable.Get(1604437893), SettingScope.Text, string.Empty));
 		this.SetOwnerFilterNegated((bool)store.GetValue(StringTable.Get(1604437927), SettingScope.Boolean, false));
-		this.SetShowOwnerless((bool)store.GetValue(StringTable.Get(1604437887), SettingScope.Boolean, false));
+		this.SetFilterByNumberRange((bool)store.GetValue(StringTable.Get(1604437887), SettingScope.Boolean, false));
 		this.SetRangeFrom((string)store.GetValue(StringTable.Get(1604437778), SettingScope.Text, string.Empty));
 		this.SetRangeTo((string)store.GetValue(StringTable.Get(1604437814), SettingScope.Text, string.Empty));
 		this.SetRangeNegated((bool)store.GetValue(StringTable.Get(1604450506), SettingScope.Boolean, false));
-		this.SetRangeInclusive((bool)store.GetValue(StringTable.Get(1604450530), SettingScope.Boolean, false));
-		this.SetCodeList((string)store.GetValue(StringTable.Get(1604450438), SettingScope.Text, string.Empty));
-		this.SetMaxRows((int)store.GetValue(StringTable.Get(1604450393), SettingScope.Integer, 0));
-		this.SetAutoRefresh((bool)store.GetValue(StringTable.Get(1604450431), SettingScope.Boolean, false));
-		this.SetShowTotals((bool)store.GetValue(StringTable.Get(1604450324), SettingScope.Boolean, false));
-		this.SetCompactView((bool)store.GetValue(StringTable.Get(1604450347), SettingScope.Boolean, false));
-		this.SetFilterText((string)store.GetValue(StringTable.Get(1604450765), SettingScope.Text, string.Empty));
-		this.SetIncludeChildren((bool)store.GetValue(StringTable.Get(1604450794), SettingScope.Boolean, false));
-		this.SetIncludeParents((bool)store.GetValue(StringTable.Get(1604450689), SettingScope.Boolean, false));
-		this.SetTagFilterList((string)store.GetValue(StringTable.Get(1604450723), SettingScope.Text, string.Empty));
-		this.SetTagFilterNegated((bool)store.GetValue(StringTable.Get(1604450624), SettingScope.Boolean, false));
-		this.SetShowDetails((bool)store.GetValue(StringTable.Get(1604450663), SettingScope.Boolean, false));
-		this.SetKeyList((string)store.GetValue(StringTable.Get(1604450621), SettingScope.Text, string.Empty));
-		this.SetShowArchived((bool)store.GetValue(StringTable.Get(1604451038), SettingScope.Boolean, false));
-		this.SetShowHistory((bool)store.GetValue(StringTable.Get(1604451049), SettingScope.Boolean, false));
+		this.SetFilterByCustomer((bool)store.GetValue(StringTable.Get(1604450530), SettingScope.Boolean, false));
+		this.SetCustomerNamePattern((string)store.GetValue(StringTable.Get(1604450438), SettingScope.Text, string.Empty));
+		this.SetCustomerId((int)store.GetValue(StringTable.Get(1604450393), SettingScope.Integer, 0));
+		this.SetCustomerFilterNegated((bool)store.GetValue(StringTable.Get(1604450431), SettingScope.Boolean, false));
+		this.SetCustomerNamePartialMatch((bool)store.GetValue(StringTable.Get(1604450324), SettingScope.Boolean, false));
+		this.SetFilterByNote((bool)store.GetValue(StringTable.Get(1604450347), SettingScope.Boolean, false));
+		this.SetNotePattern((string)store.GetValue(StringTable.Get(1604450765), SettingScope.Text, string.Empty));
+		this.SetNoteFilterNegated((bool)store.GetValue(StringTable.Get(1604450794), SettingScope.Boolean, false));
+		this.SetFilterByAddressKey((bool)store.GetValue(StringTable.Get(1604450689), SettingScope.Boolean, false));
+		this.SetAddressKeyList((string)store.GetValue(StringTable.Get(1604450723), SettingScope.Text, string.Empty));
+		this.SetAddressKeyFilterNegated((bool)store.GetValue(StringTable.Get(1604450624), SettingScope.Boolean, false));
+		this.SetFilterByItemText((bool)store.GetValue(StringTable.Get(1604450663), SettingScope.Boolean, false));
+		this.SetItemTextPattern((string)store.GetValue(StringTable.Get(1604450621), SettingScope.Text, string.Empty));
+		this.SetItemTextFilterNegated((bool)store.GetValue(StringTable.Get(1604451038), SettingScope.Boolean, false));
+		this.SetItemTextPartialMatch((bool)store.GetValue(StringTable.Get(1604451049), SettingScope.Boolean, false));
 		this.SetShowDrafts((bool)store.GetValue(StringTable.Get(1604450958), SettingScope.Boolean, false));
 		this.SetDraftList((string)store.GetValue(StringTable.Get(1604450977), SettingScope.Text, string.Empty));
 		this.SetShowScheduled((bool)store.GetValue(StringTable.Get(1604450895), SettingScope.Boolean, false));
@@ -1093,34 +1093,34 @@ internal sealed class AgendaFilterState
 		this.SetReplyList((string)store.GetValue(StringTable.Get(1604451538), SettingScope.Text, string.Empty));
 		this.SetShowAttachments((bool)store.GetValue(StringTable.Get(1604451580), SettingScope.Boolean, false));
 		this.SetShowLinks((bool)store.GetValue(StringTable.Get(1604451484), SettingScope.Boolean, false));
-		this.SetShowImages((bool)store.GetValue(StringTable.Get(1604451514), SettingScope.Boolean, false));
-		this.SetImageList((string)store.GetValue(StringTable.Get(1604451413), SettingScope.Text, string.Empty));
-		this.SetShowCompleted((bool)store.GetValue(StringTable.Get(1604451435), SettingScope.Boolean, false));
-		this.SetShowPending((bool)store.GetValue(StringTable.Get(1604451335), SettingScope.Boolean, false));
-		this.SetShowBlocked((bool)store.GetValue(StringTable.Get(1604451784), SettingScope.Boolean, false));
-		this.SetBlockedList((string)store.GetValue(StringTable.Get(1604451808), SettingScope.Text, string.Empty));
-		this.SetReportStatus((ModeKind)(int)store.GetValue(StringTable.Get(1604451719), SettingScope.Integer, 0));
-		this.SetShowActive((bool)store.GetValue(StringTable.Get(1604451665), SettingScope.Boolean, true));
-		this.SetShowExpired((bool)store.GetValue(StringTable.Get(1604451691), SettingScope.Boolean, true));
-		this.SetRequireSigned((bool)store.GetValue(StringTable.Get(1604451588), SettingScope.Boolean, true));
-		this.SetShowOwnerOnly((bool)store.GetValue(StringTable.Get(1604451622), SettingScope.Boolean, true));
-		this.SetAllowEdit((bool)store.GetValue(StringTable.Get(1604452079), SettingScope.Boolean, true));
-		this.SetPagingMode((OutputFormat)(int)store.GetValue(StringTable.Get(1604451973), SettingScope.Integer, 3));
-		this.SetOutputFormat((FilterKind)(int)store.GetValue(StringTable.Get(1604451922), SettingScope.Integer, 0));
-		this.SetExportTarget((ExportChannel)(int)store.GetValue(StringTable.Get(1604451943), SettingScope.Integer, 0));
-		this.SetLayout((ChannelKind)(int)store.GetValue(StringTable.Get(1604451880), SettingScope.Integer, 0));
-		this.SetShowLegend((bool)store.GetValue(StringTable.Get(1604452302), SettingScope.Boolean, true));
-		this.SetShowGrid((bool)store.GetValue(StringTable.Get(1604452240), SettingScope.Boolean, false));
-		this.SetCategoryKind((CategoryScope)(int)store.GetValue(StringTable.Get(1604452187), SettingScope.Integer, 0));
-		// This flag also controls whether RebuildFilters recomputes CustomFrom and CustomTo from
-		// the secondary preset.
-		this.SetShowCategories((bool)store.GetValue(StringTable.Get(1604452212), SettingScope.Boolean, false));
-		this.SetSecondaryDatePreset((DatePreset)(int)store.GetValue(StringTable.Get(1604452107), SettingScope.Integer, 7));
-		this.SetCustomFrom(Convert.ToDateTime(store.GetValue(StringTable.Get(1604452129), SettingScope.Text, Convert.ToString(DateTime.Now.Date, invariantCulture)), invariantCulture));
-		this.SetCustomTo(Convert.ToDateTime(store.GetValue(StringTable.Get(1604448453), SettingScope.Text, Convert.ToString(DateTime.Now.Date, invariantCulture)), invariantCulture));
-		this.SetUseCustomRange((bool)store.GetValue(StringTable.Get(1604448409), SettingScope.Boolean, false));
-		this.SetPageIndex((int)store.GetValue(StringTable.Get(1604448434), SettingScope.Integer, 0));
-		this.SetDisplayMode((AccessLevel)(int)store.GetValue(StringTable.Get(1604448321), SettingScope.Integer, 0));
+		this.SetFilterByStockGroup((bool)store.GetValue(StringTable.Get(1604451514), SettingScope.Boolean, false));
+		this.SetStockGroupList((string)store.GetValue(StringTable.Get(1604451413), SettingScope.Text, string.Empty));
+		this.SetStockGroupFilterNegated((bool)store.GetValue(StringTable.Get(1604451435), SettingScope.Boolean, false));
+		this.SetIncludeSubgroups((bool)store.GetValue(StringTable.Get(1604451335), SettingScope.Boolean, false));
+		this.SetFilterByStockRule((bool)store.GetValue(StringTable.Get(1604451784), SettingScope.Boolean, false));
+		this.SetStockRuleText((string)store.GetValue(StringTable.Get(1604451808), SettingScope.Text, string.Empty));
+		this.SetDocumentSource((ModeKind)(int)store.GetValue(StringTable.Get(1604451719), SettingScope.Integer, 0));
+		this.SetIncludeInvoices((bool)store.GetValue(StringTable.Get(1604451665), SettingScope.Boolean, true));
+		this.SetIncludeDeliveryNotes((bool)store.GetValue(StringTable.Get(1604451691), SettingScope.Boolean, true));
+		this.SetIncludeCashSales((bool)store.GetValue(StringTable.Get(1604451588), SettingScope.Boolean, true));
+		this.SetIncludeOrders((bool)store.GetValue(StringTable.Get(1604451622), SettingScope.Boolean, true));
+		this.SetLinkedItemsOnly((bool)store.GetValue(StringTable.Get(1604452079), SettingScope.Boolean, true));
+		this.SetStockCostMethod((OutputFormat)(int)store.GetValue(StringTable.Get(1604451973), SettingScope.Integer, 3));
+		this.SetFallbackCostKind((FilterKind)(int)store.GetValue(StringTable.Get(1604451922), SettingScope.Integer, 0));
+		this.SetInternalItemCostSource((ExportChannel)(int)store.GetValue(StringTable.Get(1604451943), SettingScope.Integer, 0));
+		this.SetCustomerColumnSet((ChannelKind)(int)store.GetValue(StringTable.Get(1604451880), SettingScope.Integer, 0));
+		this.SetUseRemainingQuantity((bool)store.GetValue(StringTable.Get(1604452302), SettingScope.Boolean, true));
+		this.SetKeepItemsWithoutOrderLink((bool)store.GetValue(StringTable.Get(1604452240), SettingScope.Boolean, false));
+		this.SetPercentBasis((CategoryScope)(int)store.GetValue(StringTable.Get(1604452187), SettingScope.Integer, 0));
+		// This flag also controls whether RebuildFilters recomputes PaidDateFrom and PaidDateTo from
+		// the paid-date preset.
+		this.SetFilterByPaidDate((bool)store.GetValue(StringTable.Get(1604452212), SettingScope.Boolean, false));
+		this.SetPaidDatePreset((DatePreset)(int)store.GetValue(StringTable.Get(1604452107), SettingScope.Integer, 7));
+		this.SetPaidDateFrom(Convert.ToDateTime(store.GetValue(StringTable.Get(1604452129), SettingScope.Text, Convert.ToString(DateTime.Now.Date, invariantCulture)), invariantCulture));
+		this.SetPaidDateTo(Convert.ToDateTime(store.GetValue(StringTable.Get(1604448453), SettingScope.Text, Convert.ToString(DateTime.Now.Date, invariantCulture)), invariantCulture));
+		this.SetFilterByCostCategory((bool)store.GetValue(StringTable.Get(1604448409), SettingScope.Boolean, false));
+		this.SetCostCategoryFilter((int)store.GetValue(StringTable.Get(1604448434), SettingScope.Integer, 0));
+		this.SetDetailLevel((AccessLevel)(int)store.GetValue(StringTable.Get(1604448321), SettingScope.Integer, 0));
 		return true;
 	}
 
@@ -1137,48 +1137,48 @@ internal sealed class AgendaFilterState
 	/// </summary>
 	public bool WriteSettings(ISettingsStore store)
 	{
-		store.SetValue(StringTable.Get(1604437075), SettingScope.Boolean, this.GetShowSummary());
+		store.SetValue(StringTable.Get(1604437075), SettingScope.Boolean, this.GetUsePeriod());
 		store.SetValue(StringTable.Get(1604437107), SettingScope.Integer, (int)this.GetDatePreset());
 		store.SetValue(StringTable.Get(1604437010), SettingScope.Text, Convert.ToString(this.GetStartDate(), CultureInfo.InvariantCulture));
 		store.SetValue(StringTable.Get(1604437043), SettingScope.Text, Convert.ToString(this.GetEndDate(), CultureInfo.InvariantCulture));
-		store.SetValue(StringTable.Get(1604437456), SettingScope.Integer, (int)this.GetViewMode());
-		store.SetValue(StringTable.Get(1604437488), SettingScope.Boolean, this.GetShowInactive());
-		store.SetValue(StringTable.Get(1604437387), SettingScope.Integer, (int)this.GetSortMode());
-		store.SetValue(StringTable.Get(1604437413), SettingScope.Boolean, this.GetSortDescending());
-		store.SetValue(StringTable.Get(1604437319), SettingScope.Text, this.GetGroupList());
-		store.SetValue(StringTable.Get(1604437348), SettingScope.Boolean, this.GetGroupFilterNegated());
-		store.SetValue(StringTable.Get(1604437307), SettingScope.Boolean, this.GetShowHeaders());
-		store.SetValue(StringTable.Get(1604437724), SettingScope.Text, this.GetSectionList());
-		store.SetValue(StringTable.Get(1604437756), SettingScope.Boolean, this.GetSectionFilterNegated());
-		store.SetValue(StringTable.Get(1604437650), SettingScope.Boolean, this.GetShowEmptyRows());
-		store.SetValue(StringTable.Get(1604437685), SettingScope.Text, this.GetTopicList());
-		store.SetValue(StringTable.Get(1604437587), SettingScope.Boolean, this.GetTopicFilterNegated());
-		store.SetValue(StringTable.Get(1604437623), SettingScope.Boolean, this.GetShowClosed());
-		store.SetValue(StringTable.Get(1604437513), SettingScope.Text, this.GetSearchText());
-		store.SetValue(StringTable.Get(1604437558), SettingScope.Boolean, this.GetHideArchived());
-		store.SetValue(StringTable.Get(1604437965), SettingScope.Boolean, this.GetShowPrivate());
-		store.SetValue(StringTable.Get(1604437998), SettingScope.Boolean, this.GetShowFavorites());
+		store.SetValue(StringTable.Get(1604437456), SettingScope.Integer, (int)this.GetDateBasis());
+		store.SetValue(StringTable.Get(1604437488), SettingScope.Boolean, this.GetSplitIntoPeriods());
+		store.SetValue(StringTable.Get(1604437387), SettingScope.Integer, (int)this.GetPeriodLength());
+		store.SetValue(StringTable.Get(1604437413), SettingScope.Boolean, this.GetFilterByActivity());
+		store.SetValue(StringTable.Get(1604437319), SettingScope.Text, this.GetActivityList());
+		store.SetValue(StringTable.Get(1604437348), SettingScope.Boolean, this.GetActivityFilterNegated());
+		store.SetValue(StringTable.Get(1604437307), SettingScope.Boolean, this.GetFilterByCentre());
+		store.SetValue(StringTable.Get(1604437724), SettingScope.Text, this.GetCentreList());
+		store.SetValue(StringTable.Get(1604437756), SettingScope.Boolean, this.GetCentreFilterNegated());
+		store.SetValue(StringTable.Get(1604437650), SettingScope.Boolean, this.GetFilterByJob());
+		store.SetValue(StringTable.Get(1604437685), SettingScope.Text, this.GetJobList());
+		store.SetValue(StringTable.Get(1604437587), SettingScope.Boolean, this.GetJobFilterNegated());
+		store.SetValue(StringTable.Get(1604437623), SettingScope.Boolean, this.GetFilterBySalesman());
+		store.SetValue(StringTable.Get(1604437513), SettingScope.Text, this.GetSalesmanPattern());
+		store.SetValue(StringTable.Get(1604437558), SettingScope.Boolean, this.GetSalesmanFilterNegated());
+		store.SetValue(StringTable.Get(1604437965), SettingScope.Boolean, this.GetSalesmanPartialMatch());
+		store.SetValue(StringTable.Get(1604437998), SettingScope.Boolean, this.GetFilterByOwner());
 		store.SetValue(StringTable.Get(1604437893), SettingScope.Text, this.GetOwnerList());
 		store.SetValue(StringTable.Get(1604437927), SettingScope.Boolean, this.GetOwnerFilterNegated());
-		store.SetValue(StringTable.Get(1604437887), SettingScope.Boolean, this.GetShowOwnerless());
+		store.SetValue(StringTable.Get(1604437887), SettingScope.Boolean, this.GetFilterByNumberRange());
 		store.SetValue(StringTable.Get(1604437778), SettingScope.Text, this.GetRangeFrom());
 		store.SetValue(StringTable.Get(1604437814), SettingScope.Text, this.GetRangeTo());
 		store.SetValue(StringTable.Get(1604450506), SettingScope.Boolean, this.GetRangeNegated());
-		store.SetValue(StringTable.Get(1604450530), SettingScope.Boolean, this.GetRangeInclusive());
-		store.SetValue(StringTable.Get(1604450438), SettingScope.Text, this.GetCodeList());
-		store.SetValue(StringTable.Get(1604450393), SettingScope.Integer, this.GetMaxRows());
-		store.SetValue(StringTable.Get(1604450431), SettingScope.Boolean, this.GetAutoRefresh());
-		store.SetValue(StringTable.Get(1604450324), SettingScope.Boolean, this.GetShowTotals());
-		store.SetValue(StringTable.Get(1604450347), SettingScope.Boolean, this.GetCompactView());
-		store.SetValue(StringTable.Get(1604450765), SettingScope.Text, this.GetFilterText());
-		store.SetValue(StringTable.Get(1604450794), SettingScope.Boolean, this.GetIncludeChildren());
-		store.SetValue(StringTable.Get(1604450689), SettingScope.Boolean, this.GetIncludeParents());
-		store.SetValue(StringTable.Get(1604450723), SettingScope.Text, this.GetTagFilterList());
-		store.SetValue(StringTable.Get(1604450624), SettingScope.Boolean, this.GetTagFilterNegated());
-		store.SetValue(StringTable.Get(1604450663), SettingScope.Boolean, this.GetShowDetails());
-		store.SetValue(StringTable.Get(1604450621), SettingScope.Text, this.GetKeyList());
-		store.SetValue(StringTable.Get(1604451038), SettingScope.Boolean, this.GetShowArchived());
-		store.SetValue(StringTable.Get(1604451049), SettingScope.Boolean, this.GetShowHistory());
+		store.SetValue(StringTable.Get(1604450530), SettingScope.Boolean, this.GetFilterByCustomer());
+		store.SetValue(StringTable.Get(1604450438), SettingScope.Text, this.GetCustomerNamePattern());
+		store.SetValue(StringTable.Get(1604450393), SettingScope.Integer, this.GetCustomerId());
+		store.SetValue(StringTable.Get(1604450431), SettingScope.Boolean, this.GetCustomerFilterNegated());
+		store.SetValue(StringTable.Get(1604450324), SettingScope.Boolean, this.GetCustomerNamePartialMatch());
+		store.SetValue(StringTable.Get(1604450347), SettingScope.Boolean, this.GetFilterByNote());
+		store.SetValue(StringTable.Get(1604450765), SettingScope.Text, this.GetNotePattern());
+		store.SetValue(StringTable.Get(1604450794), SettingScope.Boolean, this.GetNoteFilterNegated());
+		store.SetValue(StringTable.Get(1604450689), SettingScope.Boolean, this.GetFilterByAddressKey());
+		store.SetValue(StringTable.Get(1604450723), SettingScope.Text, this.GetAddressKeyList());
+		store.SetValue(StringTable.Get(1604450624), SettingScope.Boolean, this.GetAddressKeyFilterNegated());
+		store.SetValue(StringTable.Get(1604450663), SettingScope.Boolean, this.GetFilterByItemText());
+		store.SetValue(StringTable.Get(1604450621), SettingScope.Text, this.GetItemTextPattern());
+		store.SetValue(StringTable.Get(1604451038), SettingScope.Boolean, this.GetItemTextFilterNegated());
+		store.SetValue(StringTable.Get(1604451049), SettingScope.Boolean, this.GetItemTextPartialMatch());
 		store.SetValue(StringTable.Get(1604450958), SettingScope.Boolean, this.GetShowDrafts());
 		store.SetValue(StringTable.Get(1604450977), SettingScope.Text, this.GetDraftList());
 		store.SetValue(StringTable.Get(1604450895), SettingScope.Boolean, this.GetShowScheduled());
@@ -1195,32 +1195,32 @@ internal sealed class AgendaFilterState
 		store.SetValue(StringTable.Get(1604451538), SettingScope.Text, this.GetReplyList());
 		store.SetValue(StringTable.Get(1604451580), SettingScope.Boolean, this.GetShowAttachments());
 		store.SetValue(StringTable.Get(1604451484), SettingScope.Boolean, this.GetShowLinks());
-		store.SetValue(StringTable.Get(1604451514), SettingScope.Boolean, this.GetShowImages());
-		store.SetValue(StringTable.Get(1604451413), SettingScope.Text, this.GetImageList());
-		store.SetValue(StringTable.Get(1604451435), SettingScope.Boolean, this.GetShowCompleted());
-		store.SetValue(StringTable.Get(1604451335), SettingScope.Boolean, this.GetShowPending());
-		store.SetValue(StringTable.Get(1604451784), SettingScope.Boolean, this.GetShowBlocked());
-		store.SetValue(StringTable.Get(1604451808), SettingScope.Text, this.GetBlockedList());
-		store.SetValue(StringTable.Get(1604451719), SettingScope.Integer, (int)this.GetReportStatus());
-		store.SetValue(StringTable.Get(1604451665), SettingScope.Boolean, this.GetShowActive());
-		store.SetValue(StringTable.Get(1604451691), SettingScope.Boolean, this.GetShowExpired());
-		store.SetValue(StringTable.Get(1604451588), SettingScope.Boolean, this.GetRequireSigned());
-		store.SetValue(StringTable.Get(1604451622), SettingScope.Boolean, this.GetShowOwnerOnly());
-		store.SetValue(StringTable.Get(1604452079), SettingScope.Boolean, this.GetAllowEdit());
-		store.SetValue(StringTable.Get(1604451973), SettingScope.Integer, (int)this.GetPagingMode());
-		store.SetValue(StringTable.Get(1604451922), SettingScope.Integer, (int)this.GetOutputFormat());
-		store.SetValue(StringTable.Get(1604451943), SettingScope.Integer, (int)this.GetExportTarget());
-		store.SetValue(StringTable.Get(1604451880), SettingScope.Integer, (int)this.GetLayout());
-		store.SetValue(StringTable.Get(1604452302), SettingScope.Boolean, this.GetShowLegend());
-		store.SetValue(StringTable.Get(1604452240), SettingScope.Boolean, this.GetShowGrid());
-		store.SetValue(StringTable.Get(1604452187), SettingScope.Integer, (int)this.GetCategoryKind());
-		store.SetValue(StringTable.Get(1604452212), SettingScope.Boolean, this.GetShowCategories());
-		store.SetValue(StringTable.Get(1604452107), SettingScope.Integer, (int)this.GetSecondaryDatePreset());
-		store.SetValue(StringTable.Get(1604452129), SettingScope.Text, Convert.ToString(this.GetCustomFrom(), CultureInfo.InvariantCulture));
-		store.SetValue(StringTable.Get(1604448453), SettingScope.Text, Convert.ToString(this.GetCustomTo(), CultureInfo.InvariantCulture));
-		store.SetValue(StringTable.Get(1604448409), SettingScope.Boolean, this.GetUseCustomRange());
-		store.SetValue(StringTable.Get(1604448434), SettingScope.Integer, this.GetPageIndex());
-		store.SetValue(StringTable.Get(1604448321), SettingScope.Integer, (int)this.GetDisplayMode());
+		store.SetValue(StringTable.Get(1604451514), SettingScope.Boolean, this.GetFilterByStockGroup());
+		store.SetValue(StringTable.Get(1604451413), SettingScope.Text, this.GetStockGroupList());
+		store.SetValue(StringTable.Get(1604451435), SettingScope.Boolean, this.GetStockGroupFilterNegated());
+		store.SetValue(StringTable.Get(1604451335), SettingScope.Boolean, this.GetIncludeSubgroups());
+		store.SetValue(StringTable.Get(1604451784), SettingScope.Boolean, this.GetFilterByStockRule());
+		store.SetValue(StringTable.Get(1604451808), SettingScope.Text, this.GetStockRuleText());
+		store.SetValue(StringTable.Get(1604451719), SettingScope.Integer, (int)this.GetDocumentSource());
+		store.SetValue(StringTable.Get(1604451665), SettingScope.Boolean, this.GetIncludeInvoices());
+		store.SetValue(StringTable.Get(1604451691), SettingScope.Boolean, this.GetIncludeDeliveryNotes());
+		store.SetValue(StringTable.Get(1604451588), SettingScope.Boolean, this.GetIncludeCashSales());
+		store.SetValue(StringTable.Get(1604451622), SettingScope.Boolean, this.GetIncludeOrders());
+		store.SetValue(StringTable.Get(1604452079), SettingScope.Boolean, this.GetLinkedItemsOnly());
+		store.SetValue(StringTable.Get(1604451973), SettingScope.Integer, (int)this.GetStockCostMethod());
+		store.SetValue(StringTable.Get(1604451922), SettingScope.Integer, (int)this.GetFallbackCostKind());
+		store.SetValue(StringTable.Get(1604451943), SettingScope.Integer, (int)this.GetInternalItemCostSource());
+		store.SetValue(StringTable.Get(1604451880), SettingScope.Integer, (int)this.GetCustomerColumnSet());
+		store.SetValue(StringTable.Get(1604452302), SettingScope.Boolean, this.GetUseRemainingQuantity());
+		store.SetValue(StringTable.Get(1604452240), SettingScope.Boolean, this.GetKeepItemsWithoutOrderLink());
+		store.SetValue(StringTable.Get(1604452187), SettingScope.Integer, (int)this.GetPercentBasis());
+		store.SetValue(StringTable.Get(1604452212), SettingScope.Boolean, this.GetFilterByPaidDate());
+		store.SetValue(StringTable.Get(1604452107), SettingScope.Integer, (int)this.GetPaidDatePreset());
+		store.SetValue(StringTable.Get(1604452129), SettingScope.Text, Convert.ToString(this.GetPaidDateFrom(), CultureInfo.InvariantCulture));
+		store.SetValue(StringTable.Get(1604448453), SettingScope.Text, Convert.ToString(this.GetPaidDateTo(), CultureInfo.InvariantCulture));
+		store.SetValue(StringTable.Get(1604448409), SettingScope.Boolean, this.GetFilterByCostCategory());
+		store.SetValue(StringTable.Get(1604448434), SettingScope.Integer, this.GetCostCategoryFilter());
+		store.SetValue(StringTable.Get(1604448321), SettingScope.Integer, (int)this.GetDetailLevel());
 		return true;
 	}
 
@@ -1234,34 +1234,34 @@ internal sealed class AgendaFilterState
 	/// </summary>
 	public void RebuildFilters()
 	{
-		this.SetSelectedGroups(new Dictionary<string, int>());
+		this.SetSelectedActivities(new Dictionary<string, int>());
 		// The lists are ';'-separated. Names are kept exactly as written, with no trimming, and
 		// the dictionary compares them case-sensitively. For example, "A;a; A" gives the three
 		// keys "A", "a" and " A".
-		string[] groups = this.GetGroupList().Split(new char[] { ';' });
+		string[] groups = this.GetActivityList().Split(new char[] { ';' });
 		foreach (string key in groups)
 		{
-			if (!this.GetSelectedGroups().ContainsKey(key))
+			if (!this.GetSelectedActivities().ContainsKey(key))
 			{
-				this.GetSelectedGroups().Add(key, 0);
+				this.GetSelectedActivities().Add(key, 0);
 			}
 		}
-		this.SetSelectedSections(new Dictionary<string, int>());
-		string[] sections = this.GetSectionList().Split(new char[] { ';' });
+		this.SetSelectedCentres(new Dictionary<string, int>());
+		string[] sections = this.GetCentreList().Split(new char[] { ';' });
 		foreach (string key2 in sections)
 		{
-			if (!this.GetSelectedSections().ContainsKey(key2))
+			if (!this.GetSelectedCentres().ContainsKey(key2))
 			{
-				this.GetSelectedSections().Add(key2, 0);
+				this.GetSelectedCentres().Add(key2, 0);
 			}
 		}
-		this.SetSelectedTopics(new Dictionary<string, int>());
-		string[] topics = this.GetTopicList().Split(new char[] { ';' });
+		this.SetSelectedJobs(new Dictionary<string, int>());
+		string[] topics = this.GetJobList().Split(new char[] { ';' });
 		foreach (string key3 in topics)
 		{
-			if (!this.GetSelectedTopics().ContainsKey(key3))
+			if (!this.GetSelectedJobs().ContainsKey(key3))
 			{
-				this.GetSelectedTopics().Add(key3, 0);
+				this.GetSelectedJobs().Add(key3, 0);
 			}
 		}
 		this.SetSelectedOwners(new Dictionary<string, int>());
@@ -1273,40 +1273,40 @@ internal sealed class AgendaFilterState
 				this.GetSelectedOwners().Add(key4, 0);
 			}
 		}
-		this.SetSelectedTags(new Dictionary<string, int>());
-		string[] tags = this.GetTagFilterList().Split(new char[] { ';' });
+		this.SetSelectedAddressKeys(new Dictionary<string, int>());
+		string[] tags = this.GetAddressKeyList().Split(new char[] { ';' });
 		foreach (string key5 in tags)
 		{
-			if (!this.GetSelectedTags().ContainsKey(key5))
+			if (!this.GetSelectedAddressKeys().ContainsKey(key5))
 			{
-				this.GetSelectedTags().Add(key5, 0);
+				this.GetSelectedAddressKeys().Add(key5, 0);
 			}
 		}
-		this.BuildKeySelection();
-		// Only the secondary preset is turned into dates here, and only when categories are shown.
-		// Otherwise CustomFrom and CustomTo keep their loaded values. The primary DatePreset,
+		this.BuildStockGroupSelection();
+		// Only the paid-date preset is turned into dates here, and only when that window is on.
+		// Otherwise PaidDateFrom and PaidDateTo keep their loaded values. The primary DatePreset,
 		// StartDate and EndDate are never recomputed in this method.
-		if (!this.GetShowCategories())
+		if (!this.GetFilterByPaidDate())
 		{
 			return;
 		}
 		// A preset that has no case here leaves CustomFrom and CustomTo unchanged.
-		DatePreset preset = this.GetSecondaryDatePreset();
+		DatePreset preset = this.GetPaidDatePreset();
 		switch (preset)
 		{
 		// This branch writes back the values that are already stored, so a custom range keeps
 		// whatever dates were loaded or set earlier.
 		case DatePreset.Custom:
-			this.SetCustomFrom(this.GetCustomFrom());
-			this.SetCustomTo(this.GetCustomTo());
+			this.SetPaidDateFrom(this.GetPaidDateFrom());
+			this.SetPaidDateTo(this.GetPaidDateTo());
 			break;
 		case DatePreset.Today:
-			this.SetCustomFrom(DateTime.Now.Date);
-			this.SetCustomTo(DateTime.Now.Date);
+			this.SetPaidDateFrom(DateTime.Now.Date);
+			this.SetPaidDateTo(DateTime.Now.Date);
 			break;
 		case DatePreset.Yesterday:
-			this.SetCustomFrom(DateTime.Now.Date.AddDays(-1.0));
-			this.SetCustomTo(DateTime.Now.Date.AddDays(-1.0));
+			this.SetPaidDateFrom(DateTime.Now.Date.AddDays(-1.0));
+			this.SetPaidDateTo(DateTime.Now.Date.AddDays(-1.0));
 			break;
 		case DatePreset.ThisWeek:
 		{
@@ -1314,8 +1314,8 @@ internal sealed class AgendaFilterState
 			DateTime weekStart;
 			DateTime weekEnd;
 			UiHelpers.ControlHelper.GetWeekBounds(date, out weekStart, out weekEnd);
-			this.SetCustomFrom(weekStart);
-			this.SetCustomTo(weekEnd);
+			this.SetPaidDateFrom(weekStart);
+			this.SetPaidDateTo(weekEnd);
 			break;
 		}
 		// This takes the bounds of the current week and shifts both ends back seven days. The
@@ -1326,32 +1326,32 @@ internal sealed class AgendaFilterState
 			DateTime weekStart;
 			DateTime weekEnd;
 			UiHelpers.ControlHelper.GetWeekBounds(now.Date, out weekStart, out weekEnd);
-			this.SetCustomFrom(weekStart.AddDays(-7.0));
-			this.SetCustomTo(weekEnd.AddDays(-7.0));
+			this.SetPaidDateFrom(weekStart.AddDays(-7.0));
+			this.SetPaidDateTo(weekEnd.AddDays(-7.0));
 			break;
 		}
 		// CustomTo is derived from the CustomFrom set on the line before, so these two lines must
 		// stay in this order. For example, with today being 2024-02-10, the range is 2024-02-01 to
 		// 2024-02-29.
 		case DatePreset.ThisMonth:
-			this.SetCustomFrom(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1));
-			this.SetCustomTo(this.GetCustomFrom().AddMonths(1).AddDays(-1.0));
+			this.SetPaidDateFrom(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1));
+			this.SetPaidDateTo(this.GetPaidDateFrom().AddMonths(1).AddDays(-1.0));
 			break;
 		// This goes back to the first day of the previous month, and the end is again derived from
 		// it. For example, with today being 2024-03-15, the range is 2024-02-01 to 2024-02-29. In
 		// January the start moves into the previous year, because AddMonths handles the year
 		// change.
 		case DatePreset.LastMonth:
-			this.SetCustomFrom(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1));
-			this.SetCustomTo(this.GetCustomFrom().AddMonths(1).AddDays(-1.0));
+			this.SetPaidDateFrom(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1));
+			this.SetPaidDateTo(this.GetPaidDateFrom().AddMonths(1).AddDays(-1.0));
 			break;
 		case DatePreset.ThisYear:
-			this.SetCustomFrom(new DateTime(DateTime.Today.Year, 1, 1));
-			this.SetCustomTo(new DateTime(DateTime.Today.Year, 12, 31));
+			this.SetPaidDateFrom(new DateTime(DateTime.Today.Year, 1, 1));
+			this.SetPaidDateTo(new DateTime(DateTime.Today.Year, 12, 31));
 			break;
 		case DatePreset.LastYear:
-			this.SetCustomFrom(new DateTime(DateTime.Today.Year - 1, 1, 1));
-			this.SetCustomTo(new DateTime(DateTime.Today.Year - 1, 12, 31));
+			this.SetPaidDateFrom(new DateTime(DateTime.Today.Year - 1, 1, 1));
+			this.SetPaidDateTo(new DateTime(DateTime.Today.Year - 1, 12, 31));
 			break;
 		}
 	}
@@ -1361,33 +1361,33 @@ internal sealed class AgendaFilterState
 	/// negated. RebuildFilters must have run first, or the set is null and ContainsKey throws. The
 	/// section, topic and owner checks below follow the same rule with their own sets and flags.
 	/// </summary>
-	public bool MatchesGroup(string value)
+	public bool MatchesActivity(string value)
 	{
 		bool result = false;
-		result = this.GetSelectedGroups().ContainsKey(value);
-		if (this.GetGroupFilterNegated())
+		result = this.GetSelectedActivities().ContainsKey(value);
+		if (this.GetActivityFilterNegated())
 		{
 			result = !result;
 		}
 		return result;
 	}
 
-	public bool MatchesSection(string value)
+	public bool MatchesCentre(string value)
 	{
 		bool result = false;
-		result = this.GetSelectedSections().ContainsKey(value);
-		if (this.GetSectionFilterNegated())
+		result = this.GetSelectedCentres().ContainsKey(value);
+		if (this.GetCentreFilterNegated())
 		{
 			result = !result;
 		}
 		return result;
 	}
 
-	public bool MatchesTopic(string value)
+	public bool MatchesJob(string value)
 	{
 		bool result = false;
-		result = this.GetSelectedTopics().ContainsKey(value);
-		if (this.GetTopicFilterNegated())
+		result = this.GetSelectedJobs().ContainsKey(value);
+		if (this.GetJobFilterNegated())
 		{
 			result = !result;
 		}
@@ -1409,7 +1409,7 @@ internal sealed class AgendaFilterState
 	/// The bounds are compared as text with string.Compare, which uses the current culture. The
 	/// comparison is by characters, not by numeric value, so "10" sorts before "9". An empty or
 	/// null RangeTo leaves the upper end open. A null RangeFrom sorts before every string, so the
-	/// lower end then always passes. Both ends are inclusive. RangeInclusive is not read here.
+	/// lower end then always passes. Both ends are inclusive.
 	/// </summary>
 	public bool MatchesRange(string value)
 	{
@@ -1433,15 +1433,15 @@ internal sealed class AgendaFilterState
 	/// This returns true if any one tag in the ';'-separated value is in the selected set. For
 	/// example, with the set {x, y}, the value "z;y" matches. Negation is applied after the search.
 	/// </summary>
-	public bool MatchesTag(string value)
+	public bool MatchesAddressKey(string value)
 	{
 		bool result = false;
 		// This early return skips the negation below. An empty value with an empty tag list is
-		// therefore always true, even when TagFilterNegated is set. An empty value with a
+		// therefore always true, even when AddressKeyFilterNegated is set. An empty value with a
 		// non-empty list falls through, matches nothing, and only the negation can make it true.
 		if (string.IsNullOrEmpty(value))
 		{
-			if (string.IsNullOrEmpty(this.GetTagFilterList()))
+			if (string.IsNullOrEmpty(this.GetAddressKeyList()))
 			{
 				result = true;
 				return result;
@@ -1457,7 +1457,7 @@ internal sealed class AgendaFilterState
 			string tag = tags[i];
 			// Empty pieces are skipped, so a value like "a;;b" or one with a trailing ';' cannot
 			// match through the "" key that an empty or ';'-ended tag list leaves in the set.
-			if (string.IsNullOrEmpty(tag) || !this.GetSelectedTags().ContainsKey(tag))
+			if (string.IsNullOrEmpty(tag) || !this.GetSelectedAddressKeys().ContainsKey(tag))
 			{
 				i++;
 				continue;
@@ -1465,7 +1465,7 @@ internal sealed class AgendaFilterState
 			result = true;
 			break;
 		}
-		if (this.GetTagFilterNegated())
+		if (this.GetAddressKeyFilterNegated())
 		{
 			result = !result;
 		}
@@ -1473,14 +1473,14 @@ internal sealed class AgendaFilterState
 	}
 
 	/// <summary>
-	/// The lookup is against the set built by BuildKeySelection, so the value must use the same
-	/// groupId-and-id format. The result is inverted when ShowCompleted is set.
+	/// The lookup is against the set built by BuildStockGroupSelection, so the value must use the same
+	/// groupId-and-id format. The result is inverted when StockGroupFilterNegated is set.
 	/// </summary>
-	public bool MatchesKey(string value)
+	public bool MatchesStockGroup(string value)
 	{
 		bool result = false;
-		result = this.GetSelectedKeys().ContainsKey(value);
-		if (this.GetShowCompleted())
+		result = this.GetSelectedStockGroups().ContainsKey(value);
+		if (this.GetStockGroupFilterNegated())
 		{
 			result = !result;
 		}
@@ -1520,7 +1520,7 @@ internal sealed class AgendaFilterState
 	/// its cost grows with the size of the agenda data. Keys that occur more than once are stored
 	/// only once.
 	/// </summary>
-	private void BuildKeySelection()
+	private void BuildStockGroupSelection()
 	{
 		ReportDataBuilder builder = new ReportDataBuilder(this.GetContext().Money.APIDataAgenda, this.GetContext().Money.VersionAsDecimal, false);
 		builder.BuildReport();
@@ -1533,11 +1533,11 @@ internal sealed class AgendaFilterState
 		string code = string.Empty;
 		string key = string.Empty;
 		int level = 0;
-		this.SetSelectedKeys(new Dictionary<string, int>());
+		this.SetSelectedStockGroups(new Dictionary<string, int>());
 		// Each non-empty entry is read as "groupId/code". A non-numeric group part makes
 		// Convert.ToInt32 throw. An entry without '/' throws IndexOutOfRangeException on index 1.
 		// Empty entries, such as the one left by a trailing ';', are skipped.
-		string[] entries = this.GetImageList().Split(new char[]
+		string[] entries = this.GetStockGroupList().Split(new char[]
 		{
 			';'
 		});
@@ -1561,19 +1561,19 @@ internal sealed class AgendaFilterState
 				if (UiHelpers.ControlHelper.Locate(bindingSource, StringTable.Get(1604388772), code))
 				{
 					// Keys are built from the group id and the row's id column through the same
-					// format string as line 1492. MatchesKey compares against text built that way,
+					// format string as line 1492. MatchesStockGroup compares against text built that way,
 					// so both places must keep using the same format.
 					key = string.Format(StringTable.Get(1604434465), groupId, ((DataRowView)bindingSource.Current).Row[StringTable.Get(1604388829)]);
-					if (!this.GetSelectedKeys().ContainsKey(key))
+					if (!this.GetSelectedStockGroups().ContainsKey(key))
 					{
-						this.GetSelectedKeys().Add(key, 0);
+						this.GetSelectedStockGroups().Add(key, 0);
 					}
 					// When this flag is set, the rows under the matched row are added as well. The
 					// loop walks forward from the next row and keeps every row whose level is
 					// greater than the matched row's level. It stops at the first row at the same
 					// or a shallower level. For example, with levels 1 (match), 2, 3, 2, 1, it
 					// adds the three rows in between and stops at the final 1.
-					if (this.GetShowPending())
+					if (this.GetIncludeSubgroups())
 					{
 						level = (int)((DataRowView)bindingSource.Current).Row[StringTable.Get(1604388777)];
 						// This guard keeps MoveNext from being called when the matched row is the
@@ -1587,9 +1587,9 @@ internal sealed class AgendaFilterState
 								if ((int)((DataRowView)bindingSource[j]).Row[StringTable.Get(1604388777)] > level)
 								{
 									key = string.Format(StringTable.Get(1604434465), groupId, (int)((DataRowView)bindingSource[j]).Row[StringTable.Get(1604388829)]);
-									if (!this.GetSelectedKeys().ContainsKey(key))
+									if (!this.GetSelectedStockGroups().ContainsKey(key))
 									{
-										this.GetSelectedKeys().Add(key, 0);
+										this.GetSelectedStockGroups().Add(key, 0);
 									}
 								}
 								else

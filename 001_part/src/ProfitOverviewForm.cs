@@ -265,7 +265,7 @@ internal sealed class ProfitOverviewForm : Form
 		columnOptions = new ColumnOptions(CurrentApp.Context());
 		columnOptions.Load();
 
-		if (CurrentApp.Options().GetShowSummary())
+		if (CurrentApp.Options().GetUsePeriod())
 		{
 			CurrentApp.PeriodCode(string.Format(Str(1604418998), CurrentApp.PeriodStart().ToString(Str(1604445976)), CurrentApp.PeriodEnd().ToString(Str(1604445976))));
 		}
@@ -314,7 +314,7 @@ internal sealed class ProfitOverviewForm : Form
 		ViewKind view = (ViewKind)(int)CurrentApp.Context().ShortcutMenu.GetValue(Str(1604325883), SettingScope.Integer, 0);
 		// The saved view is ignored when it is the chart while the chart option is off, since that
 		// tab would be empty.
-		if (view == ViewKind.Summary && !CurrentApp.Options().GetShowInactive())
+		if (view == ViewKind.Summary && !CurrentApp.Options().GetSplitIntoPeriods())
 		{
 			view = ViewKind.Details;
 		}
@@ -372,11 +372,11 @@ internal sealed class ProfitOverviewForm : Form
 	/// </summary>
 	private bool InitSummaryView()
 	{
-		bool chartAvailable = CurrentApp.Options().GetShowInactive();
+		bool chartAvailable = CurrentApp.Options().GetSplitIntoPeriods();
 		panelChart.Visible = chartAvailable;
 		panelSummaryGrid.Visible = chartAvailable;
 		panelNoChart.Visible = !chartAvailable;
-		if (!CurrentApp.Options().GetShowInactive())
+		if (!CurrentApp.Options().GetSplitIntoPeriods())
 		{
 			return true;
 		}
@@ -606,12 +606,12 @@ internal sealed class ProfitOverviewForm : Form
 	/// </summary>
 	private bool InitDetailView()
 	{
-		panelAccess.Visible = CurrentApp.Options().GetDisplayMode() != AccessLevel.Full;
-		if (CurrentApp.Options().GetDisplayMode() == AccessLevel.Restricted)
+		panelAccess.Visible = CurrentApp.Options().GetDetailLevel() != AccessLevel.Full;
+		if (CurrentApp.Options().GetDetailLevel() == AccessLevel.Restricted)
 		{
 			labelAccess.Text = Str(1604326171);
 		}
-		else if (CurrentApp.Options().GetDisplayMode() == AccessLevel.Partial)
+		else if (CurrentApp.Options().GetDetailLevel() == AccessLevel.Partial)
 		{
 			labelAccess.Text = Str(1604326864);
 		}
@@ -1662,14 +1662,14 @@ internal sealed class ProfitOverviewForm : Form
 		comboViewSelector.Visible = false;
 		cbSelectWithDoublePosition.Visible = false;
 		buttonSettings.Visible = false;
-		buttonPrint.Visible = CurrentApp.Options().GetShowInactive();
-		buttonExcel.Visible = CurrentApp.Options().GetShowInactive();
+		buttonPrint.Visible = CurrentApp.Options().GetSplitIntoPeriods();
+		buttonExcel.Visible = CurrentApp.Options().GetSplitIntoPeriods();
 	}
 
 	private void ShowDetailControls()
 	{
 		labelInfo.Text = Str(1604337042);
-		panelInfo.Visible = CurrentApp.Options().GetDisplayMode() != AccessLevel.Restricted;
+		panelInfo.Visible = CurrentApp.Options().GetDetailLevel() != AccessLevel.Restricted;
 		buttonSettings.Visible = true;
 		buttonPrint.Visible = true;
 		buttonExcel.Visible = true;

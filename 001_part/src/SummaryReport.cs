@@ -318,7 +318,7 @@ internal sealed class SummaryReport
     {
         decimal result = new decimal(0);
 
-        if (Options().GetCategoryKind() == 0)
+        if (Options().GetPercentBasis() == 0)
         {
             if (basis == new decimal(0))
             {
@@ -351,7 +351,7 @@ internal sealed class SummaryReport
     public decimal ComputeVariancePercentInverse(decimal value, decimal basis)
     {
         decimal result = new decimal(0);
-        if (Options().GetCategoryKind() == 0)
+        if (Options().GetPercentBasis() == 0)
         {
             if (value == new decimal(0))
             {
@@ -380,7 +380,7 @@ internal sealed class SummaryReport
 
     public string GetSubtitle()
     {
-        if (Options().GetCategoryKind() == 0)
+        if (Options().GetPercentBasis() == 0)
         {
             return StringTable.bct(1604448754);
         }
@@ -570,7 +570,7 @@ internal sealed class SummaryReport
         }
         else
         {
-            filterManager = new FilterManager(Context().Money.APIDataAgenda, Context().Money.VersionAsDecimal, Context().Money.APIYear.Year, AppResources.Zasoby, Options().GetBlockedList());
+            filterManager = new FilterManager(Context().Money.APIDataAgenda, Context().Money.VersionAsDecimal, Context().Money.APIYear.Year, AppResources.Zasoby, Options().GetStockRuleText());
             filterManager.LoadEntries();
 
             Options().RebuildFilters();
@@ -825,10 +825,10 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            switch (Options().GetReportStatus())
+            switch (Options().GetDocumentSource())
             {
                 case ModeKind.Documents:
-                    if (Options().GetShowActive())
+                    if (Options().GetIncludeInvoices())
                     {
                         if (!LoadSection(SectionKind.Invoices, year))
                         {
@@ -840,7 +840,7 @@ internal sealed class SummaryReport
                         return result;
                     }
 
-                    if (Options().GetShowOwnerOnly())
+                    if (Options().GetIncludeOrders())
                     {
                         if (!LoadSection(SectionKind.Orders, year))
                         {
@@ -852,7 +852,7 @@ internal sealed class SummaryReport
                         return result;
                     }
 
-                    if (Options().GetShowExpired())
+                    if (Options().GetIncludeDeliveryNotes())
                     {
                         if (!LoadSection(SectionKind.DeliveryNotes, year))
                         {
@@ -864,7 +864,7 @@ internal sealed class SummaryReport
                         return result;
                     }
 
-                    if (Options().GetRequireSigned())
+                    if (Options().GetIncludeCashSales())
                     {
                         if (!LoadSection(SectionKind.CashSales, year))
                         {
@@ -929,15 +929,15 @@ internal sealed class SummaryReport
                 ColumnNames().Flag = StringTable.bct(1604396362);
                 ColumnNames().Owner = StringTable.bct(1604401629);
 
-                ColumnNames().CustomerId = Options().GetLayout() == 0 ? StringTable.bct(1604450220) : StringTable.bct(1604450236);
-                ColumnNames().CustomerName = Options().GetLayout() == 0 ? StringTable.bct(1604450122) : StringTable.bct(1604450140);
+                ColumnNames().CustomerId = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450220) : StringTable.bct(1604450236);
+                ColumnNames().CustomerName = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450122) : StringTable.bct(1604450140);
 
-                ColumnNames().bby = Options().GetLayout() == 0 ? StringTable.bct(1604450152) : StringTable.bct(1604450170);
-                ColumnNames().bbz = Options().GetLayout() == 0 ? StringTable.bct(1604450068) : StringTable.bct(1604450072);
-                ColumnNames().bca = Options().GetLayout() == 0 ? StringTable.bct(1604450096) : StringTable.bct(1604450050);
-                ColumnNames().bcb = Options().GetLayout() == 0 ? StringTable.bct(1604446431) : StringTable.bct(1604450080);
+                ColumnNames().bby = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450152) : StringTable.bct(1604450170);
+                ColumnNames().bbz = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450068) : StringTable.bct(1604450072);
+                ColumnNames().bca = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450096) : StringTable.bct(1604450050);
+                ColumnNames().bcb = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604446431) : StringTable.bct(1604450080);
 
-                ColumnNames().Note = Options().GetLayout() == 0 ? StringTable.bct(1604446412) : string.Empty;
+                ColumnNames().Note = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604446412) : string.Empty;
                 ColumnNames().Description = StringTable.bct(1604402192);
 
                 ColumnNames().OptionalText = StringTable.bct(1604446456);
@@ -957,7 +957,7 @@ internal sealed class SummaryReport
 
                 ColumnNames().PriceType = StringTable.bct(1604446287);
 
-                switch (Options().GetViewMode())
+                switch (Options().GetDateBasis())
                 {
                     case DateBasis.IssueDate:
                         ColumnNames().PeriodDate = StringTable.bct(1604446455);
@@ -1007,7 +1007,7 @@ internal sealed class SummaryReport
 
                 ColumnNames().PriceType = StringTable.bct(1604446287);
 
-                switch (Options().GetViewMode())
+                switch (Options().GetDateBasis())
                 {
                     case DateBasis.IssueDate:
                         ColumnNames().PeriodDate = StringTable.bct(1604446455);
@@ -1031,15 +1031,15 @@ internal sealed class SummaryReport
                 ColumnNames().PeriodDate = StringTable.bct(1604446481);
                 ColumnNames().Owner = StringTable.bct(1604446477);
 
-                ColumnNames().CustomerId = Options().GetLayout() == 0 ? StringTable.bct(1604446524) : StringTable.bct(1604450236);
-                ColumnNames().CustomerName = Options().GetLayout() == 0 ? StringTable.bct(1604450122) : StringTable.bct(1604450140);
+                ColumnNames().CustomerId = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604446524) : StringTable.bct(1604450236);
+                ColumnNames().CustomerName = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450122) : StringTable.bct(1604450140);
 
-                ColumnNames().bby = Options().GetLayout() == 0 ? StringTable.bct(1604450152) : StringTable.bct(1604450170);
-                ColumnNames().bbz = Options().GetLayout() == 0 ? StringTable.bct(1604450068) : StringTable.bct(1604450072);
-                ColumnNames().bca = Options().GetLayout() == 0 ? StringTable.bct(1604450096) : StringTable.bct(1604450050);
-                ColumnNames().bcb = Options().GetLayout() == 0 ? StringTable.bct(1604446431) : StringTable.bct(1604450080);
+                ColumnNames().bby = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450152) : StringTable.bct(1604450170);
+                ColumnNames().bbz = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450068) : StringTable.bct(1604450072);
+                ColumnNames().bca = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450096) : StringTable.bct(1604450050);
+                ColumnNames().bcb = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604446431) : StringTable.bct(1604450080);
 
-                ColumnNames().Note = Options().GetLayout() == 0 ? StringTable.bct(1604446506) : string.Empty;
+                ColumnNames().Note = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604446506) : string.Empty;
                 ColumnNames().Description = StringTable.bct(1604446502);
 
                 ColumnNames().OptionalText = string.Empty;
@@ -1092,15 +1092,15 @@ internal sealed class SummaryReport
                 ColumnNames().PeriodDate = StringTable.bct(1604446455);
                 ColumnNames().Owner = StringTable.bct(1604446972);
 
-                ColumnNames().CustomerId = Options().GetLayout() == 0 ? StringTable.bct(1604446959) : StringTable.bct(1604450236);
-                ColumnNames().CustomerName = Options().GetLayout() == 0 ? StringTable.bct(1604450122) : StringTable.bct(1604450140);
+                ColumnNames().CustomerId = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604446959) : StringTable.bct(1604450236);
+                ColumnNames().CustomerName = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450122) : StringTable.bct(1604450140);
 
-                ColumnNames().bby = Options().GetLayout() == 0 ? StringTable.bct(1604450152) : StringTable.bct(1604450170);
-                ColumnNames().bbz = Options().GetLayout() == 0 ? StringTable.bct(1604450068) : StringTable.bct(1604450072);
-                ColumnNames().bca = Options().GetLayout() == 0 ? StringTable.bct(1604450096) : StringTable.bct(1604450050);
-                ColumnNames().bcb = Options().GetLayout() == 0 ? StringTable.bct(1604446431) : StringTable.bct(1604450080);
+                ColumnNames().bby = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450152) : StringTable.bct(1604450170);
+                ColumnNames().bbz = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450068) : StringTable.bct(1604450072);
+                ColumnNames().bca = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604450096) : StringTable.bct(1604450050);
+                ColumnNames().bcb = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604446431) : StringTable.bct(1604450080);
 
-                ColumnNames().Note = Options().GetLayout() == 0 ? StringTable.bct(1604446506) : string.Empty;
+                ColumnNames().Note = Options().GetCustomerColumnSet() == 0 ? StringTable.bct(1604446506) : string.Empty;
                 ColumnNames().Description = StringTable.bct(1604402192);
 
                 ColumnNames().OptionalText = StringTable.bct(1604446874);
@@ -1143,7 +1143,7 @@ internal sealed class SummaryReport
         where = AgendaQueries.Conditions.Create(conditions);
         // The date range is added only when summary mode is on. Otherwise the year condition alone
         // limits the documents.
-        if (Options().GetShowSummary())
+        if (Options().GetUsePeriod())
         {
             where.AddOperatorAND();
             where.AddBracketStart();
@@ -1267,7 +1267,7 @@ internal sealed class SummaryReport
                 conditions[5] = StringTable.bct(1604446772);
                 conditions[6] = StringTable.bct(1604447028);
                 where = AgendaQueries.Conditions.Create(conditions);
-                if (Options().GetShowSummary())
+                if (Options().GetUsePeriod())
                 {
                     where.AddOperatorAND();
                     where.AddBracketStart();
@@ -1457,9 +1457,9 @@ internal sealed class SummaryReport
                     }
                 }
 
-                // Items without a link are costed only when GetAllowEdit is false. Linked items
+                // Items without a link are costed only when GetLinkedItemsOnly is false. Linked items
                 // are always costed.
-                if (linked || !Options().GetAllowEdit())
+                if (linked || !Options().GetLinkedItemsOnly())
                 {
                     // Items whose value in this column is 2 are never costed.
                     if (items.GetColByName(StringTable.bct(1604446287)).AsInt != 2 && MatchesItemFilter(document, items, template, section))
@@ -1467,9 +1467,9 @@ internal sealed class SummaryReport
                         bool itemUsedDefault = false;
                         bool itemZeroCost = false;
                         pageIndex = 0;
-                        if (Options().GetUseCustomRange())
+                        if (Options().GetFilterByCostCategory())
                         {
-                            pageIndex = Options().GetPageIndex();
+                            pageIndex = Options().GetCostCategoryFilter();
                         }
                         itemRow = CreateItemRow(document, linked, items, template, section, linkedYear != null ? linkedYear : year, out itemUsedDefault, out itemZeroCost, documentDate, year, pageIndex);
                         if (itemRow != null)
@@ -1495,13 +1495,13 @@ internal sealed class SummaryReport
                             // Outside the full display mode, the detail row is discarded after its
                             // amounts are added to the document totals. Only the aggregated
                             // figures remain.
-                            if (Options().GetDisplayMode() == AccessLevel.Full) { itemTable.Rows.Add(itemRow); } else { itemRow.RejectChanges(); itemRow = null; }
+                            if (Options().GetDetailLevel() == AccessLevel.Full) { itemTable.Rows.Add(itemRow); } else { itemRow.RejectChanges(); itemRow = null; }
                         }
                     }
                 }
             } while (items.Next());
         }
-        else if (!Options().GetAllowEdit())
+        else if (!Options().GetLinkedItemsOnly())
         {
             hasItems = true;
             addCenters = true;
@@ -1616,16 +1616,16 @@ internal sealed class SummaryReport
                     }
                 }
 
-                if (linked || !Options().GetAllowEdit())
+                if (linked || !Options().GetLinkedItemsOnly())
                 {
                     if (items.GetColByName(StringTable.bct(1604446287)).AsInt != 2 && MatchesItemFilter(document, items, template, section))
                     {
                         bool itemUsedDefault = false;
                         bool itemZeroCost = false;
                         pageIndex = 0;
-                        if (Options().GetUseCustomRange())
+                        if (Options().GetFilterByCostCategory())
                         {
-                            pageIndex = Options().GetPageIndex();
+                            pageIndex = Options().GetCostCategoryFilter();
                         }
                         itemRow = CreateItemRow(document, linked, items, template, section, linkedYear != null ? linkedYear : year, out itemUsedDefault, out itemZeroCost, documentDate, year, pageIndex);
                         if (itemRow != null)
@@ -1648,13 +1648,13 @@ internal sealed class SummaryReport
                             totalSaleVat += (decimal)itemRow[StringTable.bct(1604396962)];
                             totalCost += (decimal)itemRow[StringTable.bct(1604396834)];
                             ItemCount(ItemCount() + 1);
-                            if (Options().GetDisplayMode() == AccessLevel.Full) { itemTable.Rows.Add(itemRow); } else { itemRow.RejectChanges(); itemRow = null; }
+                            if (Options().GetDetailLevel() == AccessLevel.Full) { itemTable.Rows.Add(itemRow); } else { itemRow.RejectChanges(); itemRow = null; }
                         }
                     }
                 }
             } while (items.Next());
         }
-        else if (!Options().GetAllowEdit())
+        else if (!Options().GetLinkedItemsOnly())
         {
             hasItems = true;
             addCenters = true;
@@ -1718,9 +1718,9 @@ internal sealed class SummaryReport
                     bool itemUsedDefault = false;
                     bool itemZeroCost = false;
                     pageIndex = 0;
-                    if (Options().GetUseCustomRange())
+                    if (Options().GetFilterByCostCategory())
                     {
-                        pageIndex = Options().GetPageIndex();
+                        pageIndex = Options().GetCostCategoryFilter();
                     }
                     itemRow = CreateItemRow(document, true, items, items, section, year, out itemUsedDefault, out itemZeroCost, documentDate, year, pageIndex);
                     if (itemRow != null)
@@ -1741,7 +1741,7 @@ internal sealed class SummaryReport
 
                         ItemCount(ItemCount() + 1);
 
-                        if (Options().GetDisplayMode() == AccessLevel.Full) { itemTable.Rows.Add(itemRow); } else { itemRow.RejectChanges(); itemRow = null; }
+                        if (Options().GetDetailLevel() == AccessLevel.Full) { itemTable.Rows.Add(itemRow); } else { itemRow.RejectChanges(); itemRow = null; }
                     }
                 }
             } while (items.Next());
@@ -1801,7 +1801,7 @@ internal sealed class SummaryReport
             do
             {
                 linked = !(items.GetColByName(StringTable.bct(1604444770)).AsInt == 0);
-                if (linked || !Options().GetAllowEdit())
+                if (linked || !Options().GetLinkedItemsOnly())
                 {
                     if (MatchesItemFilter(document, items, null, section))
                     {
@@ -1830,7 +1830,7 @@ internal sealed class SummaryReport
 
                             ItemCount(ItemCount() + 1);
 
-                            if (Options().GetDisplayMode() == AccessLevel.Full) { itemTable.Rows.Add(itemRow); } else { itemRow.RejectChanges(); itemRow = null; }
+                            if (Options().GetDetailLevel() == AccessLevel.Full) { itemTable.Rows.Add(itemRow); } else { itemRow.RejectChanges(); itemRow = null; }
                         }
                     }
                 }
@@ -1890,7 +1890,7 @@ internal sealed class SummaryReport
 
         // In summary mode the document row is never added to the table; only the aggregates are
         // kept.
-        if (Options().GetDisplayMode() == AccessLevel.Summary)
+        if (Options().GetDetailLevel() == AccessLevel.Summary)
         {
             document.RejectChanges();
             document = null;
@@ -1931,12 +1931,12 @@ internal sealed class SummaryReport
 
         if (section == SectionKind.DeliveryNotes)
         {
-            if (Options().GetShowLegend())
+            if (Options().GetUseRemainingQuantity())
             {
                 // For delivery notes with these options, a remaining quantity at or below zero
                 // skips the item when a linked order exists. Otherwise the remaining quantity
                 // replaces the item quantity, and a non-positive one skips the item.
-                if (Options().GetShowGrid() && Math.Round(item.GetColByName(StringTable.bct(1604445075)).AsDecimal, 4, MidpointRounding.AwayFromZero) <= new decimal(0))
+                if (Options().GetKeepItemsWithoutOrderLink() && Math.Round(item.GetColByName(StringTable.bct(1604445075)).AsDecimal, 4, MidpointRounding.AwayFromZero) <= new decimal(0))
                 {
                     if (HasLinkedOrder(year.Ext, template.GetColByName(StringTable.bct(1604446560)).AsInt, template.GetColByName(StringTable.bct(1604447804)).AsInt))
                     {
@@ -2092,10 +2092,10 @@ internal sealed class SummaryReport
             {
                 if (costKind == StringTable.bct(1604445427))
                 {
-                    if (Options().GetPagingMode() != OutputFormat.DocumentPrice)
+                    if (Options().GetStockCostMethod() != OutputFormat.DocumentPrice)
                     {
                         stockCostKind = FilterKind.None;
-                        switch (Options().GetPagingMode())
+                        switch (Options().GetStockCostMethod())
                         {
                             case OutputFormat.PurchasePrice:
                                 stockCostKind = FilterKind.PurchasePrice;
@@ -2116,7 +2116,7 @@ internal sealed class SummaryReport
                 }
                 else
                 {
-                    switch (Options().GetExportTarget())
+                    switch (Options().GetInternalItemCostSource())
                     {
                         case ExportChannel.DocumentCost:
                             break;
@@ -2143,14 +2143,14 @@ internal sealed class SummaryReport
                         row = null;
                         return row;
                     }
-                    if (Options().GetPagingMode() == OutputFormat.DocumentPrice)
+                    if (Options().GetStockCostMethod() == OutputFormat.DocumentPrice)
                     {
                         activityCost = GetTemplateItemPrice(templateYear, template);
                     }
                     else
                     {
                         stockCostKind = FilterKind.None;
-                        switch (Options().GetPagingMode())
+                        switch (Options().GetStockCostMethod())
                         {
                             case OutputFormat.PurchasePrice:
                                 stockCostKind = FilterKind.PurchasePrice;
@@ -2802,11 +2802,11 @@ internal sealed class SummaryReport
 
             // Outside summary mode, documents dated outside the period are still counted but
             // logged once, on the total row only.
-            if (!Options().GetShowSummary() && type == TOPPrehledTypeEnum.CelkovySouhrnReportu)
+            if (!Options().GetUsePeriod() && type == TOPPrehledTypeEnum.CelkovySouhrnReportu)
             {
                 if (documentDate < PeriodStart() || documentDate > PeriodEnd())
                 {
-                    AddLogLine(string.Format(StringTable.bct(1604445751), source[StringTable.bct(1604395227)].ToString(), (int)source[StringTable.bct(1604398955)], documentDate.ToString(StringTable.bct(1604445976)), Options().GetShowInactive() ? StringTable.bct(1604445961) : string.Empty));
+                    AddLogLine(string.Format(StringTable.bct(1604445751), source[StringTable.bct(1604395227)].ToString(), (int)source[StringTable.bct(1604398955)], documentDate.ToString(StringTable.bct(1604445976)), Options().GetSplitIntoPeriods() ? StringTable.bct(1604445961) : string.Empty));
                 }
             }
 
@@ -2933,7 +2933,7 @@ internal sealed class SummaryReport
                                 continue;
                             }
                             usedDefault = true;
-                            unitCost = GetStockCost(rows.GetColByName(StringTable.bct(1604445402)).AsInt, rows.GetColByName(StringTable.bct(1604327535)).AsInt, Options().GetOutputFormat());
+                            unitCost = GetStockCost(rows.GetColByName(StringTable.bct(1604445402)).AsInt, rows.GetColByName(StringTable.bct(1604327535)).AsInt, Options().GetFallbackCostKind());
                             costFound = true;
                         }
                         else
@@ -3073,14 +3073,14 @@ internal sealed class SummaryReport
                 {
                     if (rows.GetColByName(StringTable.bct(1604444971)).AsString == StringTable.bct(1604445427))
                     {
-                        if (Options().GetPagingMode() == OutputFormat.DocumentPrice)
+                        if (Options().GetStockCostMethod() == OutputFormat.DocumentPrice)
                         {
                             result += GetTemplateItemPrice(year, rows) * rows.GetColByName(StringTable.bct(1604327985)).AsDecimal;
                         }
                         else
                         {
                             FilterKind stockCostKind = FilterKind.None;
-                            switch (Options().GetPagingMode())
+                            switch (Options().GetStockCostMethod())
                             {
                                 case OutputFormat.Standard:
                                     stockCostKind = FilterKind.None;
@@ -3117,7 +3117,7 @@ internal sealed class SummaryReport
         FilterKind costKind = FilterKind.None;
         FilterKind stockCostKind;
 
-        switch (Options().GetExportTarget())
+        switch (Options().GetInternalItemCostSource())
         {
             case ExportChannel.DocumentCost:
                 // DocumentCost takes the cost stored on the item and skips the component lookup.
@@ -3148,14 +3148,14 @@ internal sealed class SummaryReport
                 {
                     if (rows.GetColByName(StringTable.bct(1604444971)).AsString == StringTable.bct(1604445427))
                     {
-                        if (Options().GetPagingMode() == OutputFormat.DocumentPrice)
+                        if (Options().GetStockCostMethod() == OutputFormat.DocumentPrice)
                         {
                             result += rows.GetColByName(StringTable.bct(1604444988)).AsDecimal * rows.GetColByName(StringTable.bct(1604327985)).AsDecimal;
                         }
                         else
                         {
                             stockCostKind = FilterKind.None;
-                            switch (Options().GetPagingMode())
+                            switch (Options().GetStockCostMethod())
                             {
                                 case OutputFormat.Standard:
                                     stockCostKind = FilterKind.None;
@@ -3651,15 +3651,15 @@ internal sealed class SummaryReport
 
         bool matches = false;
 
-        if (Options().GetShowClosed())
+        if (Options().GetFilterBySalesman())
         {
-            if (!Options().MatchesText(source.GetColByName(StringTable.bct(1604396160)).AsString, Options().GetSearchText(), Options().GetShowPrivate(), Options().GetHideArchived()))
+            if (!Options().MatchesText(source.GetColByName(StringTable.bct(1604396160)).AsString, Options().GetSalesmanPattern(), Options().GetSalesmanPartialMatch(), Options().GetSalesmanFilterNegated()))
             {
                 return result;
             }
         }
 
-        if (Options().GetShowFavorites())
+        if (Options().GetFilterByOwner())
         {
             if (!Options().MatchesOwner(source.GetColByName(ColumnNames().Owner).AsString))
             {
@@ -3667,7 +3667,7 @@ internal sealed class SummaryReport
             }
         }
 
-        if (Options().GetShowOwnerless())
+        if (Options().GetFilterByNumberRange())
         {
             if (!Options().MatchesRange(source.GetColByName(ColumnNames().DocumentNumber).AsString))
             {
@@ -3675,12 +3675,12 @@ internal sealed class SummaryReport
             }
         }
 
-        if (Options().GetRangeInclusive())
+        if (Options().GetFilterByCustomer())
         {
-            if (Options().GetMaxRows() != 0)
+            if (Options().GetCustomerId() != 0)
             {
-                matches = Options().GetMaxRows() == source.GetColByName(ColumnNames().CustomerId).AsInt;
-                if (Options().GetAutoRefresh())
+                matches = Options().GetCustomerId() == source.GetColByName(ColumnNames().CustomerId).AsInt;
+                if (Options().GetCustomerFilterNegated())
                 {
                     matches = !matches;
                 }
@@ -3691,18 +3691,18 @@ internal sealed class SummaryReport
             }
             else
             {
-                if (!Options().MatchesText(source.GetColByName(ColumnNames().CustomerName).AsString, Options().GetCodeList(), Options().GetShowTotals(), Options().GetAutoRefresh()))
+                if (!Options().MatchesText(source.GetColByName(ColumnNames().CustomerName).AsString, Options().GetCustomerNamePattern(), Options().GetCustomerNamePartialMatch(), Options().GetCustomerFilterNegated()))
                 {
                     return result;
                 }
             }
         }
 
-        if (Options().GetCompactView())
+        if (Options().GetFilterByNote())
         {
             if (!string.IsNullOrEmpty(ColumnNames().Note))
             {
-                if (!Options().MatchesText(source.GetColByName(ColumnNames().Note).AsString, Options().GetFilterText(), false, Options().GetIncludeChildren()))
+                if (!Options().MatchesText(source.GetColByName(ColumnNames().Note).AsString, Options().GetNotePattern(), false, Options().GetNoteFilterNegated()))
                 {
                     return result;
                 }
@@ -3724,14 +3724,14 @@ internal sealed class SummaryReport
                     }
                 }
 
-                if (!Options().MatchesText(customerNote, Options().GetFilterText(), false, Options().GetIncludeChildren()))
+                if (!Options().MatchesText(customerNote, Options().GetNotePattern(), false, Options().GetNoteFilterNegated()))
                 {
                     return result;
                 }
             }
         }
 
-        if (Options().GetIncludeParents())
+        if (Options().GetFilterByAddressKey())
         {
             int customerId = source.GetColByName(ColumnNames().CustomerId).AsInt;
             string customerKeys = string.Empty;
@@ -3747,13 +3747,13 @@ internal sealed class SummaryReport
                 }
             }
 
-            if (!Options().MatchesTag(customerKeys))
+            if (!Options().MatchesAddressKey(customerKeys))
             {
                 return result;
             }
         }
 
-        if (Options().GetShowCategories())
+        if (Options().GetFilterByPaidDate())
         {
             switch (section)
             {
@@ -3762,7 +3762,7 @@ internal sealed class SummaryReport
                 case SectionKind.Orders:
                     DateTime documentDate;
                     documentDate = section == SectionKind.CashSales ? source.GetColByName(ColumnNames().IssueDate).AsDate : source.GetColByName(ColumnNames().PaidDate).AsDate;
-                    if (!(documentDate >= Options().GetCustomFrom().Date && documentDate <= Options().GetCustomTo().Date))
+                    if (!(documentDate >= Options().GetPaidDateFrom().Date && documentDate <= Options().GetPaidDateTo().Date))
                     {
                         return result;
                     }
@@ -3779,48 +3779,48 @@ internal sealed class SummaryReport
         bool result = false;
         string value = String.Empty;
 
-        if (Options().GetSortDescending())
+        if (Options().GetFilterByActivity())
         {
             value = item.GetColByName(StringTable.bct(1604395941)).AsString;
             if (string.IsNullOrEmpty(value))
             {
                 value = document[StringTable.bct(1604395941)].ToString();
             }
-            if (!Options().MatchesGroup(value))
+            if (!Options().MatchesActivity(value))
             {
                 return result;
             }
         }
 
-        if (Options().GetShowHeaders())
+        if (Options().GetFilterByCentre())
         {
             value = item.GetColByName(StringTable.bct(1604396014)).AsString;
             if (string.IsNullOrEmpty(value))
             {
                 value = document[StringTable.bct(1604396014)].ToString();
             }
-            if (!Options().MatchesSection(value))
+            if (!Options().MatchesCentre(value))
             {
                 return result;
             }
         }
 
-        if (Options().GetShowEmptyRows())
+        if (Options().GetFilterByJob())
         {
             value = item.GetColByName(StringTable.bct(1604395961)).AsString;
             if (string.IsNullOrEmpty(value))
             {
                 value = document[StringTable.bct(1604395961)].ToString();
             }
-            if (!Options().MatchesTopic(value))
+            if (!Options().MatchesJob(value))
             {
                 return result;
             }
         }
 
-        if (Options().GetShowDetails())
+        if (Options().GetFilterByItemText())
         {
-            if (!Options().MatchesText(item.GetColByName(ColumnNames().ItemText).AsString, Options().GetKeyList(), Options().GetShowHistory(), Options().GetShowArchived()))
+            if (!Options().MatchesText(item.GetColByName(ColumnNames().ItemText).AsString, Options().GetItemTextPattern(), Options().GetItemTextPartialMatch(), Options().GetItemTextFilterNegated()))
             {
                 return result;
             }
@@ -3858,7 +3858,7 @@ internal sealed class SummaryReport
             }
         }
 
-        if (Options().GetShowImages() || Options().GetShowBlocked())
+        if (Options().GetFilterByStockGroup() || Options().GetFilterByStockRule())
         {
             int activityId = 0;
             int centerId = 0;
@@ -3885,14 +3885,14 @@ internal sealed class SummaryReport
                     return result;
                 }
 
-                if (Options().GetShowImages())
+                if (Options().GetFilterByStockGroup())
                 {
-                    if (!Options().MatchesKey(string.Format(StringTable.bct(1604434465), activityId, stockItem.GetColByName(StringTable.bct(1604445658)).AsInt)))
+                    if (!Options().MatchesStockGroup(string.Format(StringTable.bct(1604434465), activityId, stockItem.GetColByName(StringTable.bct(1604445658)).AsInt)))
                     {
                         return result;
                     }
                 }
-                if (Options().GetShowBlocked())
+                if (Options().GetFilterByStockRule())
                 {
                     if (!filterManager.MatchesRow(stockItem.GetColByName(StringTable.bct(1604328591)).AsInt))
                     {
@@ -3910,7 +3910,7 @@ internal sealed class SummaryReport
     {
         List<MonS3APIYear> years = new List<MonS3APIYear>();
 
-        if (!Options().GetShowSummary())
+        if (!Options().GetUsePeriod())
         {
             years.Add(Context().Money.APIYear);
         }
@@ -3976,9 +3976,9 @@ internal sealed class SummaryReport
 
         DataTable periods = DataTables().Tables[StringTable.bct(1604448899)];
 
-        // When GetShowInactive is false, no periods are built. The summary then has no period
+        // When GetSplitIntoPeriods is false, no periods are built. The summary then has no period
         // columns, and BuildPeriodTotals adds no rows.
-        if (!Options().GetShowInactive())
+        if (!Options().GetSplitIntoPeriods())
         {
             result = true;
             return result;
@@ -3990,7 +3990,7 @@ internal sealed class SummaryReport
         unitName = string.Empty;
         unitNamePlural = string.Empty;
 
-        switch (Options().GetSortMode())
+        switch (Options().GetPeriodLength())
         {
             case DisplayMode.Year:
                 // Year, half-year and quarter periods all start on 1 January of the start year.
@@ -4044,7 +4044,7 @@ internal sealed class SummaryReport
             row[StringTable.bct(1604388829)] = periodId;
             row[StringTable.bct(1604328472)] = periodDate;
 
-            if (Options().GetSortMode() == DisplayMode.Day)
+            if (Options().GetPeriodLength() == DisplayMode.Day)
             {
                 row[StringTable.bct(1604328470)] = periodDate;
             }
@@ -4055,7 +4055,7 @@ internal sealed class SummaryReport
             row[StringTable.bct(1604388852)] = FormatPeriodLabel(periodDate);
             periods.Rows.Add(row);
 
-            if (Options().GetSortMode() == DisplayMode.Day)
+            if (Options().GetPeriodLength() == DisplayMode.Day)
             {
                 periodDate = periodDate.AddDays(1);
             }
@@ -4081,7 +4081,7 @@ internal sealed class SummaryReport
     {
         string label = string.Empty;
 
-        switch (Options().GetSortMode())
+        switch (Options().GetPeriodLength())
         {
             case DisplayMode.Year:
                 int yearNumber = date.Year;
@@ -4170,7 +4170,7 @@ internal sealed class SummaryReport
     private bool ResolveDateRange()
     {
         DateTime weekStart, weekEnd;
-        if (Options().GetShowSummary())
+        if (Options().GetUsePeriod())
         {
             DatePreset preset = Options().GetDatePreset();
             switch (preset)

@@ -122,20 +122,20 @@ public class ReportScreenTests : HostData
         Write("fir/doklady.tsv", S(1604396160) + ":str\tdatum:date", "Oprava motoru\t2024-03-10", "Servis\t2024-05-01");
         MonS3APIDataSelectResult rows = AgendaQueries.Select(session.Money.APIDataAgenda, "doklady", null, null, null, 0, -1);
         report.ColumnNames().PaidDate = "datum";
-        options.SetShowClosed(true);
-        options.SetSearchText("MOTOR");
-        options.SetShowPrivate(true);
-        options.SetShowCategories(true);
-        options.SetCustomFrom(new DateTime(2024, 3, 1));
-        options.SetCustomTo(new DateTime(2024, 3, 31));
+        options.SetFilterBySalesman(true);
+        options.SetSalesmanPattern("MOTOR");
+        options.SetSalesmanPartialMatch(true);
+        options.SetFilterByPaidDate(true);
+        options.SetPaidDateFrom(new DateTime(2024, 3, 1));
+        options.SetPaidDateTo(new DateTime(2024, 3, 31));
         // private step of LoadReport, whose run stops at the hidden section condition 1604433923
         Assert.True((bool)Call(report, "MatchesDocumentFilter", rows, SectionKind.Invoices));
         rows.Next();
         Assert.False((bool)Call(report, "MatchesDocumentFilter", rows, SectionKind.Invoices));
         // the text matches, but the paid-date window excludes the document's date
-        options.SetSearchText("servis");
+        options.SetSalesmanPattern("servis");
         Assert.False((bool)Call(report, "MatchesDocumentFilter", rows, SectionKind.Invoices));
-        options.SetCustomTo(new DateTime(2024, 5, 31));
+        options.SetPaidDateTo(new DateTime(2024, 5, 31));
         Assert.True((bool)Call(report, "MatchesDocumentFilter", rows, SectionKind.Invoices));
     }
 
@@ -146,13 +146,13 @@ public class ReportScreenTests : HostData
         MonS3APIDataSelectResult items = AgendaQueries.Select(session.Money.APIDataAgenda, "polozky", null, null, null, 0, -1);
         DataRow document = report.DataTables().Tables[S(1604449274)].NewRow();
         document[S(1604395941)] = "A";
-        options.SetSortDescending(true);
-        options.SetSelectedGroups(new Dictionary<string, int> { { "A", 0 } });
+        options.SetFilterByActivity(true);
+        options.SetSelectedActivities(new Dictionary<string, int> { { "A", 0 } });
         // private step of LoadReport, whose run stops at the hidden section condition 1604433923
         Assert.False((bool)Call(report, "MatchesItemFilter", document, items, null, SectionKind.Invoices));
         items.Next();
         Assert.True((bool)Call(report, "MatchesItemFilter", document, items, null, SectionKind.Invoices));
-        options.SetGroupFilterNegated(true);
+        options.SetActivityFilterNegated(true);
         Assert.False((bool)Call(report, "MatchesItemFilter", document, items, null, SectionKind.Invoices));
     }
 

@@ -40,12 +40,12 @@ public class SummaryReportTests : HostData
     [Fact]
     public void RunBuildsThePeriodsAndTheSummaryThenStopsAtTheHiddenDocumentCondition()
     {
-        options.SetShowSummary(true);
+        options.SetUsePeriod(true);
         options.SetDatePreset(DatePreset.Custom);
         options.SetStartDate(new DateTime(2024, 2, 10));
         options.SetEndDate(new DateTime(2024, 2, 20));
-        options.SetShowInactive(true);
-        options.SetSortMode(DisplayMode.Month);
+        options.SetSplitIntoPeriods(true);
+        options.SetPeriodLength(DisplayMode.Month);
         SummaryReport report = Report(options);
         Assert.Null(Table(report, 1604448643));
         // the documents are read with the hidden condition 1604433923, which does not parse
@@ -68,7 +68,7 @@ public class SummaryReportTests : HostData
     [Fact]
     public void LastWeekIsTheWeekBeforeThisOne()
     {
-        options.SetShowSummary(true);
+        options.SetUsePeriod(true);
         options.SetDatePreset(DatePreset.LastWeek);
         SummaryReport report = Report(options);
         // private step of LoadReport, whose run stops at the hidden condition 1604433923
@@ -76,7 +76,7 @@ public class SummaryReportTests : HostData
         DateTime today = DateTime.Today;
         Assert.Equal(6, (report.PeriodEnd() - report.PeriodStart()).Days);
         Assert.InRange(today, report.PeriodStart().AddDays(7), report.PeriodEnd().AddDays(7));
-        options.SetShowSummary(false);
+        options.SetUsePeriod(false);
         Assert.True((bool)Call(report, "ResolveDateRange"));
         Assert.Equal(new DateTime(2024, 12, 31), report.PeriodEnd());
     }
@@ -84,7 +84,7 @@ public class SummaryReportTests : HostData
     [Fact]
     public void YearsToReadOverlapThePeriodElseTheCurrentYear()
     {
-        options.SetShowSummary(true);
+        options.SetUsePeriod(true);
         SummaryReport report = Report(options);
         report.PeriodStart(new DateTime(2023, 12, 1));
         report.PeriodEnd(new DateTime(2024, 1, 31));
@@ -100,12 +100,12 @@ public class SummaryReportTests : HostData
     [Fact]
     public void PeriodsStartOnTheFirstOfTheMonthAndFailPast120()
     {
-        options.SetShowSummary(true);
+        options.SetUsePeriod(true);
         options.SetDatePreset(DatePreset.Custom);
         options.SetStartDate(new DateTime(2024, 1, 15));
         options.SetEndDate(new DateTime(2024, 3, 10));
-        options.SetShowInactive(true);
-        options.SetSortMode(DisplayMode.Month);
+        options.SetSplitIntoPeriods(true);
+        options.SetPeriodLength(DisplayMode.Month);
         SummaryReport report = Report(options);
         // private steps of LoadReport: with more than one period the run cannot build the summary,
         // whose period column names are hidden formats (1604448958 and three more) that give one name
@@ -119,7 +119,7 @@ public class SummaryReportTests : HostData
 
         // more than 120 periods fail the build
         options.SetEndDate(new DateTime(2024, 12, 31));
-        options.SetSortMode(DisplayMode.Day);
+        options.SetPeriodLength(DisplayMode.Day);
         report = Report(options);
         Call(report, "ResolveDateRange");
         Assert.False((bool)Call(report, "BuildPeriods"));
@@ -130,11 +130,11 @@ public class SummaryReportTests : HostData
     public void VariancePercentAndItsInverseSwapTheDivisor()
     {
         SummaryReport report = Report(options);
-        options.SetCategoryKind((CategoryScope)0);
+        options.SetPercentBasis((CategoryScope)0);
         Assert.Equal(20.00m, report.ComputeVariancePercent(120m, 100m));
         Assert.Equal(16.67m, report.ComputeVariancePercentInverse(120m, 100m));
         Assert.Equal(0m, report.ComputeVariancePercent(120m, 0m));
-        options.SetCategoryKind((CategoryScope)1);
+        options.SetPercentBasis((CategoryScope)1);
         Assert.Equal(16.67m, report.ComputeVariancePercent(120m, 100m));
         Assert.Equal(20.00m, report.ComputeVariancePercentInverse(120m, 100m));
         Assert.Equal(0m, report.ComputeVariancePercentInverse(120m, 0m));
@@ -148,7 +148,7 @@ public class SummaryReportTests : HostData
         string[] files = { S(1604449418), S(1604449285) };
         try
         {
-            options.SetSortMode(DisplayMode.Quarter);
+            options.SetPeriodLength(DisplayMode.Quarter);
             SummaryReport saved = Report(options);
             saved.PeriodStart(new DateTime(2024, 4, 1));
             saved.PeriodEnd(new DateTime(2024, 6, 30));
@@ -172,7 +172,7 @@ public class SummaryReportTests : HostData
             Assert.Equal(3, loaded.RowCount());
             Assert.Equal(7, loaded.ItemCount());
             Assert.Equal(5, loaded.DataTables().Tables.Count);
-            Assert.Equal(DisplayMode.Quarter, loadedOptions.GetSortMode());
+            Assert.Equal(DisplayMode.Quarter, loadedOptions.GetPeriodLength());
         }
         finally
         {

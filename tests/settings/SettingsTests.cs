@@ -38,17 +38,17 @@ public class SettingsTests : HostData
         AgendaFilterState defaults = new AgendaFilterState(session);
         Assert.True(defaults.LoadSettings());
         Assert.Equal(DatePreset.ThisYear, defaults.GetDatePreset());
-        Assert.Equal(DatePreset.ThisYear, defaults.GetSecondaryDatePreset());
-        Assert.Equal(OutputFormat.DocumentPrice, defaults.GetPagingMode());
+        Assert.Equal(DatePreset.ThisYear, defaults.GetPaidDatePreset());
+        Assert.Equal(OutputFormat.DocumentPrice, defaults.GetStockCostMethod());
         Assert.Equal(DateTime.Today, defaults.GetStartDate());
-        Assert.True(defaults.GetShowInactive());
+        Assert.True(defaults.GetSplitIntoPeriods());
 
         defaults.SetDatePreset(DatePreset.LastMonth);
         defaults.SetStartDate(new DateTime(2024, 2, 29));
-        defaults.SetGroupList("A;b");
-        defaults.SetMaxRows(250);
-        defaults.SetShowInactive(false);
-        defaults.SetDisplayMode(AccessLevel.Summary);
+        defaults.SetActivityList("A;b");
+        defaults.SetCustomerId(250);
+        defaults.SetSplitIntoPeriods(false);
+        defaults.SetDetailLevel(AccessLevel.Summary);
         Assert.True(defaults.SaveSettings());
 
         session.ShortcutMenu = new ISettingsStore(session, "Settings", Path.Combine(data, "user.ini"));
@@ -56,11 +56,11 @@ public class SettingsTests : HostData
         loaded.LoadSettings();
         Assert.Equal(DatePreset.LastMonth, loaded.GetDatePreset());
         Assert.Equal(new DateTime(2024, 2, 29), loaded.GetStartDate());
-        Assert.Equal("A;b", loaded.GetGroupList());
-        Assert.Equal(250, loaded.GetMaxRows());
-        Assert.False(loaded.GetShowInactive());
-        Assert.Equal(AccessLevel.Restricted, loaded.GetDisplayMode());
-        Assert.Equal(OutputFormat.DocumentPrice, loaded.GetPagingMode());
+        Assert.Equal("A;b", loaded.GetActivityList());
+        Assert.Equal(250, loaded.GetCustomerId());
+        Assert.False(loaded.GetSplitIntoPeriods());
+        Assert.Equal(AccessLevel.Restricted, loaded.GetDetailLevel());
+        Assert.Equal(OutputFormat.DocumentPrice, loaded.GetStockCostMethod());
     }
 
     [Fact]
@@ -68,23 +68,23 @@ public class SettingsTests : HostData
     {
         AgendaFilterState options = new AgendaFilterState(session);
         options.LoadSettings();
-        options.SetGroupList("A;a; A");
-        options.SetSectionList("S1");
-        options.SetSectionFilterNegated(true);
+        options.SetActivityList("A;a; A");
+        options.SetCentreList("S1");
+        options.SetCentreFilterNegated(true);
         options.SetOwnerList("O1;O2");
-        options.SetTagFilterList("x;y");
+        options.SetAddressKeyList("x;y");
         options.RebuildFilters();
 
-        Assert.True(options.MatchesGroup("a"));
-        Assert.True(options.MatchesGroup(" A"));
-        Assert.False(options.MatchesGroup("B"));
-        Assert.False(options.MatchesSection("S1"));
-        Assert.True(options.MatchesSection("S2"));
-        Assert.True(options.MatchesTopic(string.Empty));
+        Assert.True(options.MatchesActivity("a"));
+        Assert.True(options.MatchesActivity(" A"));
+        Assert.False(options.MatchesActivity("B"));
+        Assert.False(options.MatchesCentre("S1"));
+        Assert.True(options.MatchesCentre("S2"));
+        Assert.True(options.MatchesJob(string.Empty));
         Assert.True(options.MatchesOwner("O2"));
-        Assert.True(options.MatchesTag("z;y"));
-        Assert.False(options.MatchesTag("z;;"));
-        Assert.False(options.MatchesTag(string.Empty));
+        Assert.True(options.MatchesAddressKey("z;y"));
+        Assert.False(options.MatchesAddressKey("z;;"));
+        Assert.False(options.MatchesAddressKey(string.Empty));
 
         options.SetRangeFrom("B");
         Assert.True(options.MatchesRange("C"));
@@ -105,13 +105,13 @@ public class SettingsTests : HostData
         AgendaFilterState options = new AgendaFilterState(session);
         options.LoadSettings();
         DateTime today = DateTime.Today, monday = today.AddDays(-(((int)today.DayOfWeek + 6) % 7)), month = today.AddDays(1 - today.Day);
-        options.SetCustomFrom(new DateTime(2024, 5, 6));
-        options.SetCustomTo(new DateTime(2024, 5, 7));
-        options.SetSecondaryDatePreset(DatePreset.Today);
+        options.SetPaidDateFrom(new DateTime(2024, 5, 6));
+        options.SetPaidDateTo(new DateTime(2024, 5, 7));
+        options.SetPaidDatePreset(DatePreset.Today);
         // without the categories shown the dates stay as they are
         options.RebuildFilters();
-        Assert.Equal(new DateTime(2024, 5, 6), options.GetCustomFrom());
-        options.SetShowCategories(true);
+        Assert.Equal(new DateTime(2024, 5, 6), options.GetPaidDateFrom());
+        options.SetFilterByPaidDate(true);
         var expected = new[]
         {
             Tuple.Create(DatePreset.Custom, new DateTime(2024, 5, 6), new DateTime(2024, 5, 7)),
@@ -126,9 +126,9 @@ public class SettingsTests : HostData
         };
         foreach (var preset in expected)
         {
-            options.SetSecondaryDatePreset(preset.Item1);
+            options.SetPaidDatePreset(preset.Item1);
             options.RebuildFilters();
-            Assert.Equal(preset, Tuple.Create(preset.Item1, options.GetCustomFrom(), options.GetCustomTo()));
+            Assert.Equal(preset, Tuple.Create(preset.Item1, options.GetPaidDateFrom(), options.GetPaidDateTo()));
         }
     }
 

@@ -1,5 +1,5 @@
 /// <summary>
-/// Column set of the report (AgendaFilterState's Layout, stored as int, default 0). The code only
+/// Customer column set of the report (AgendaFilterState's CustomerColumnSet, stored as int, default 0). The code only
 /// compares it with 0, so no member is named.
 /// </summary>
 internal enum ChannelKind

@@ -1,5 +1,5 @@
 /// <summary>
-/// Length of the report's periods (AgendaFilterState's SortMode, stored as int, default 0).
+/// Length of the report's periods (AgendaFilterState's PeriodLength, stored as int, default 0).
 /// </summary>
 internal enum DisplayMode
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// Where the cost of a non-stock item comes from (AgendaFilterState's ExportTarget, stored as int,
+/// Where the cost of a non-stock item comes from (AgendaFilterState's InternalItemCostSource, stored as int,
 /// default 0 = the cost written on the document).
 /// </summary>
 internal enum ExportChannel

@@ -1,5 +1,5 @@
 /// <summary>
-/// Kind of stock cost to look up; None asks for none (AgendaFilterState's OutputFormat, stored as int,
+/// Kind of stock cost to look up; None asks for none (AgendaFilterState's FallbackCostKind, stored as int,
 /// default 0).
 /// </summary>
 internal enum FilterKind

@@ -1,5 +1,5 @@
 /// <summary>
-/// Which documents the report reads (AgendaFilterState's ReportStatus, stored as int, default 0).
+/// Which documents the report reads (AgendaFilterState's DocumentSource, stored as int, default 0).
 /// </summary>
 internal enum ModeKind
 {
