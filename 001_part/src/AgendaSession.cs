@@ -24,7 +24,7 @@ internal sealed class AgendaSession
     private ProcessStartInfo processInfo;
     private bool isSilent = false;
     private string configName;
-    private bool isLicensed = false;
+    private bool cancelRequested = false;
     private MoneyProperty money;
     private ToggleFlags2 toggleFlags;
     private List<ImportOptions> pageList;
@@ -211,15 +211,15 @@ internal sealed class AgendaSession
         }
     }
 
-    public bool IsLicensed
+    public bool CancelRequested
     {
         get
         {
-            return this.isLicensed;
+            return this.cancelRequested;
         }
         set
         {
-            this.isLicensed = value;
+            this.cancelRequested = value;
         }
     }
 

@@ -1644,7 +1644,7 @@ internal sealed class ProfitOverviewForm : Form
 
 	private void linkCancel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 	{
-		CurrentApp.Context().IsLicensed = true;
+		CurrentApp.Context().CancelRequested = true;
 	}
 
 	private void comboViewSelector_SelectedIndexChanged(object sender, EventArgs e)
@@ -1957,7 +1957,7 @@ internal sealed class ProfitOverviewForm : Form
 				break;
 		}
 
-		CurrentApp.Context().IsLicensed = false;
+		CurrentApp.Context().CancelRequested = false;
 		Cursor = Cursors.WaitCursor;
 		ExportDialog dialog = new ExportDialog(CurrentApp.Context());
 		dialog.OutputPath(CurrentApp.Context().ShortcutMenu.GetValue(string.Format(Str(1604333833), settingsKey), SettingScope.Text, string.Empty).ToString());
@@ -1981,7 +1981,7 @@ internal sealed class ProfitOverviewForm : Form
 		}
 
 		bool failed = false;
-		if (!CurrentApp.Context().IsLicensed)
+		if (!CurrentApp.Context().CancelRequested)
 		{
 			string templatePath = string.Empty;
 			string tempPath = string.Empty;
@@ -2049,7 +2049,7 @@ internal sealed class ProfitOverviewForm : Form
 		HideProgress(view);
 		Cursor = Cursors.Default;
 		// Opening the file is skipped after a failure, and errors from the shell are ignored.
-		if (!CurrentApp.Context().IsLicensed && !failed && dialog.OpenAfterwards())
+		if (!CurrentApp.Context().CancelRequested && !failed && dialog.OpenAfterwards())
 		{
 			try
 			{
@@ -2105,7 +2105,7 @@ internal sealed class ProfitOverviewForm : Form
 	/// </summary>
 	private void PrintReport()
 	{
-		CurrentApp.Context().IsLicensed = false;
+		CurrentApp.Context().CancelRequested = false;
 		if (GetCurrentView() == ViewKind.Top && CurrentApp.Context().RetryCount == 2 && !CurrentApp.Context().IsConnected)
 		{
 			CurrentApp.Context().ShowNotice(Str(1604325463));
@@ -2207,7 +2207,7 @@ internal sealed class ProfitOverviewForm : Form
 		Application.DoEvents();
 		HideProgress(view);
 		Cursor = Cursors.Default;
-		if (!CurrentApp.Context().IsLicensed)
+		if (!CurrentApp.Context().CancelRequested)
 		{
 			ReportBuilder report = new ReportBuilder((int)kind, data, CurrentApp.Context().BaseDirectory, CurrentApp.Context().DataPathText, true);
 			if (kind != ExportKind.Summary)

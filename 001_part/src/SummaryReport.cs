@@ -275,7 +275,7 @@ internal sealed class SummaryReport
 
     public void CloseReportForm()
     {
-        Context().IsLicensed = true;
+        Context().CancelRequested = true;
         if (resultForm != null)
         {
             resultForm.Close();
@@ -286,7 +286,7 @@ internal sealed class SummaryReport
 
     public void LoadReport()
     {
-        Context().IsLicensed = false;
+        Context().CancelRequested = false;
 
         ResetLog();
 
@@ -295,8 +295,8 @@ internal sealed class SummaryReport
         {
             // IsDirty is set when processing did not complete.
             IsDirty(!Process());
-            // If IsLicensed is true after the run, its message replaces any earlier error text.
-            if (Context().IsLicensed) { LastError(StringTable.bct(1604448262)); }
+            // If CancelRequested is true after the run, its message replaces any earlier error text.
+            if (Context().CancelRequested) { LastError(StringTable.bct(1604448262)); }
         }
         finally
         {
@@ -306,12 +306,12 @@ internal sealed class SummaryReport
 
     public void RebuildSummary(TOPPrehledTypeEnum type)
     {
-        Context().IsLicensed = false;
+        Context().CancelRequested = false;
 
         ResetLog();
 
         IsDirty(!MergeSummaryRows(type));
-        if (Context().IsLicensed) { LastError(StringTable.bct(1604448262)); }
+        if (Context().CancelRequested) { LastError(StringTable.bct(1604448262)); }
     }
 
     public decimal ComputeVariancePercent(decimal value, decimal basis)
@@ -549,7 +549,7 @@ internal sealed class SummaryReport
     /// <summary>
     /// The order matters. The date range feeds the periods, the periods define the summary columns,
     /// documents fill the summaries, stock groups read the Zasoby rows, and period totals read the
-    /// total row. IsLicensed is rechecked after each step and stops with false when true.
+    /// total row. CancelRequested is rechecked after each step and stops with false when true.
     /// </summary>
     private bool Process()
     {
@@ -563,7 +563,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed)
+            if (Context().CancelRequested)
             {
                 return result;
             }
@@ -575,7 +575,7 @@ internal sealed class SummaryReport
 
             Options().RebuildFilters();
 
-            if (Context().IsLicensed)
+            if (Context().CancelRequested)
             {
                 return result;
             }
@@ -583,7 +583,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed)
+            if (Context().CancelRequested)
             {
                 return result;
             }
@@ -591,7 +591,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed)
+            if (Context().CancelRequested)
             {
                 return result;
             }
@@ -599,7 +599,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed)
+            if (Context().CancelRequested)
             {
                 return result;
             }
@@ -607,7 +607,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed)
+            if (Context().CancelRequested)
             {
                 return result;
             }
@@ -616,7 +616,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed)
+            if (Context().CancelRequested)
             {
                 return result;
             }
@@ -624,7 +624,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed)
+            if (Context().CancelRequested)
             {
                 return result;
             }
@@ -638,7 +638,7 @@ internal sealed class SummaryReport
             {
                 return result;
             }
-            if (Context().IsLicensed)
+            if (Context().CancelRequested)
             {
                 return result;
             }
@@ -821,7 +821,7 @@ internal sealed class SummaryReport
 
         foreach (MonS3APIYear year in ordered)
         {
-            if (Context().IsLicensed)
+            if (Context().CancelRequested)
             {
                 return result;
             }
@@ -835,7 +835,7 @@ internal sealed class SummaryReport
                             return result;
                         }
                     }
-                    if (Context().IsLicensed)
+                    if (Context().CancelRequested)
                     {
                         return result;
                     }
@@ -847,7 +847,7 @@ internal sealed class SummaryReport
                             return result;
                         }
                     }
-                    if (Context().IsLicensed)
+                    if (Context().CancelRequested)
                     {
                         return result;
                     }
@@ -859,7 +859,7 @@ internal sealed class SummaryReport
                             return result;
                         }
                     }
-                    if (Context().IsLicensed)
+                    if (Context().CancelRequested)
                     {
                         return result;
                     }
@@ -1218,7 +1218,7 @@ internal sealed class SummaryReport
                 {
                     Worker().ReportProgress(0, string.Format(StringTable.bct(1604447204), label, year.Year, page > 1 ? string.Format(StringTable.bct(1604447053), page) : string.Empty, processed, Percent(count, position)));
                 }
-                if (Context().IsLicensed)
+                if (Context().CancelRequested)
                 {
                     return result;
                 }
@@ -1238,7 +1238,7 @@ internal sealed class SummaryReport
         if (section == SectionKind.Orders)
         {
             Dictionary<int, int> linkedIds = CollectLinkedDocuments(year);
-            if (Context().IsLicensed)
+            if (Context().CancelRequested)
             {
                 return result;
             }
@@ -1253,7 +1253,7 @@ internal sealed class SummaryReport
                 {
                     Worker().ReportProgress(0, string.Format(StringTable.bct(1604447101), count, label, Percent(count, position)));
                 }
-                if (Context().IsLicensed)
+                if (Context().CancelRequested)
                 {
                     return result;
                 }
@@ -3579,7 +3579,7 @@ internal sealed class SummaryReport
         Dictionary<int, int> ids = new Dictionary<int, int>();
 
         Worker().ReportProgress(0, StringTable.bct(1604328228));
-        if (Context().IsLicensed)
+        if (Context().CancelRequested)
         {
             return ids;
         }
@@ -3594,7 +3594,7 @@ internal sealed class SummaryReport
         {
             do
             {
-                if (Context().IsLicensed)
+                if (Context().CancelRequested)
                 {
                     return ids;
                 }
@@ -3617,7 +3617,7 @@ internal sealed class SummaryReport
         {
             do
             {
-                if (Context().IsLicensed)
+                if (Context().CancelRequested)
                 {
                     return ids;
                 }

@@ -161,12 +161,12 @@ public class SummaryReportTests : HostData
             session.IsSilent = true;
             AgendaFilterState loadedOptions = new AgendaFilterState(session);
             SummaryReport loaded = Report(loadedOptions);
-            session.IsLicensed = true;
+            session.CancelRequested = true;
             // the silent run reads the values back and rebuilds the option filters; it cleared the
             // cancel flag first
             loaded.LoadReport();
             Assert.False(loaded.IsDirty());
-            Assert.False(session.IsLicensed);
+            Assert.False(session.CancelRequested);
             Assert.Equal(new DateTime(2024, 6, 30), loaded.PeriodEnd());
             Assert.Equal("Q2", loaded.PeriodName());
             Assert.Equal(3, loaded.RowCount());
