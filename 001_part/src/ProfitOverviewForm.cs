@@ -281,21 +281,21 @@ internal sealed class ProfitOverviewForm : Form
 		// The totals row is the row of the data table whose type is 0. Every summary value is read
 		// from totals[0], so that row must exist.
 		DataRow[] totals = CurrentApp.DataTables().Tables[Str(1604448643)].Select(string.Format(Str(1604448693), 0));
-		summaryPanel.Principal((decimal)totals[0][Str(1604395659)]);
-		summaryPanel.Interest((decimal)totals[0][Str(1604395737)]);
-		summaryPanel.Fees((decimal)totals[0][Str(1604395763)]);
-		summaryPanel.Balance((decimal)totals[0][Str(1604395596)]);
+		summaryPanel.Cost((decimal)totals[0][Str(1604395659)]);
+		summaryPanel.Sale((decimal)totals[0][Str(1604395737)]);
+		summaryPanel.SaleWithVat((decimal)totals[0][Str(1604395763)]);
+		summaryPanel.Profit((decimal)totals[0][Str(1604395596)]);
 		summaryPanel.PositiveColor(ZiskColor);
 		summaryPanel.NegativeColor(ZtrataColor);
 		summaryPanel.NeutralColor(ColorTransparent);
 		summaryPanel.CurrencySymbol(HomeCurrency);
-		summaryPanel.Unit(string.Format(Str(1604325832), CurrentApp.GetTitle()));
-		// Both rates depend on the same context flag, and both are 0 when it is off.
-		summaryPanel.Rate(CurrentApp.Context().LoginChecker.CanSeeCosts() ? CurrentApp.ComputeVariancePercent((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m);
-		summaryPanel.Caption(string.Format(Str(1604325832), CurrentApp.GetSubtitle()));
-		summaryPanel.Adjustment(CurrentApp.Context().LoginChecker.CanSeeCosts() ? CurrentApp.ComputeVariancePercentInverse((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m);
-		summaryPanel.Count(CurrentApp.RowCount());
-		summaryPanel.Quantity(CurrentApp.ItemCount());
+		summaryPanel.VariancePercentCaption(string.Format(Str(1604325832), CurrentApp.GetTitle()));
+		// Both percentages are 0 when the user may not see costs.
+		summaryPanel.VariancePercent(CurrentApp.Context().LoginChecker.CanSeeCosts() ? CurrentApp.ComputeVariancePercent((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m);
+		summaryPanel.InverseVariancePercentCaption(string.Format(Str(1604325832), CurrentApp.GetSubtitle()));
+		summaryPanel.InverseVariancePercent(CurrentApp.Context().LoginChecker.CanSeeCosts() ? CurrentApp.ComputeVariancePercentInverse((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m);
+		summaryPanel.DocumentCount(CurrentApp.RowCount());
+		summaryPanel.ItemCount(CurrentApp.ItemCount());
 		summaryPanel.RefreshDisplay();
 
 		if (!InitSummaryView())
@@ -3114,21 +3114,21 @@ internal sealed class ProfitOverviewForm : Form
 		// 
 		// summaryPanel
 		// 
-		summaryPanel.Interest(new decimal(new int[] { 0, 0, 0, 0 }));
-		summaryPanel.Principal(new decimal(new int[] { 0, 0, 0, 0 }));
-		summaryPanel.Count(0);
-		summaryPanel.Quantity(0);
-		summaryPanel.Fees(new decimal(new int[] { 0, 0, 0, 0 }));
-		summaryPanel.Balance(new decimal(new int[] { 0, 0, 0, 0 }));
+		summaryPanel.Sale(new decimal(new int[] { 0, 0, 0, 0 }));
+		summaryPanel.Cost(new decimal(new int[] { 0, 0, 0, 0 }));
+		summaryPanel.DocumentCount(0);
+		summaryPanel.ItemCount(0);
+		summaryPanel.SaleWithVat(new decimal(new int[] { 0, 0, 0, 0 }));
+		summaryPanel.Profit(new decimal(new int[] { 0, 0, 0, 0 }));
 		summaryPanel.NeutralColor(Color.Empty);
 		summaryPanel.PositiveColor(Color.Empty);
 		summaryPanel.NegativeColor(Color.Empty);
 		summaryPanel.Location = new Point(491, 1);
 		summaryPanel.Name = Str(1604329689);
-		summaryPanel.Rate(new decimal(new int[] { 0, 0, 0, 0 }));
-		summaryPanel.Unit(null);
-		summaryPanel.Adjustment(new decimal(new int[] { 0, 0, 0, 0 }));
-		summaryPanel.Caption(null);
+		summaryPanel.VariancePercent(new decimal(new int[] { 0, 0, 0, 0 }));
+		summaryPanel.VariancePercentCaption(null);
+		summaryPanel.InverseVariancePercent(new decimal(new int[] { 0, 0, 0, 0 }));
+		summaryPanel.InverseVariancePercentCaption(null);
 		summaryPanel.Size = new Size(578, 70);
 		summaryPanel.CurrencySymbol(null);
 		summaryPanel.TabIndex = 15;

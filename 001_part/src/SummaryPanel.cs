@@ -8,8 +8,9 @@ using System.Data.SqlClient;
 
 
 /// <summary>
-/// Summary row of amounts with currency, a sign-coloured balance, a unit, a rate, a captioned
-/// adjustment and two counts, laid out in columns split by thin separators.
+/// Summary row of the report's totals with currency (cost, sale, sale with VAT and a sign-coloured
+/// profit), the two captioned variance percentages and the document and item counts, laid out in
+/// columns split by thin separators.
 /// </summary>
 public sealed class SummaryPanel : System.Windows.Forms.UserControl
 {
@@ -37,20 +38,20 @@ public sealed class SummaryPanel : System.Windows.Forms.UserControl
     private System.Windows.Forms.Label countValueLabel;
     private System.Windows.Forms.Label quantityValueLabel;
     private SectionHeader rightSeparator;
-    private decimal principal;
-    private decimal interest;
-    private decimal fees;
-    private decimal balance;
+    private decimal cost;
+    private decimal sale;
+    private decimal saleWithVat;
+    private decimal profit;
     private string currencySymbol;
-    private string unit;
-    private decimal rate;
-    private string caption;
-    private decimal adjustment;
-    private int count;
-    private int quantity;
+    private string variancePercentCaption;
+    private decimal variancePercent;
+    private string inverseVariancePercentCaption;
+    private decimal inverseVariancePercent;
+    private int documentCount;
+    private int itemCount;
     /// <summary>
     /// The three colours start as default Color (empty) until set, so RefreshDisplay before setting
-    /// them paints the balance row with that default.
+    /// them paints the profit row with that default.
     /// </summary>
     private System.Drawing.Color positiveColor;
     private System.Drawing.Color negativeColor;
@@ -61,44 +62,44 @@ public sealed class SummaryPanel : System.Windows.Forms.UserControl
         InitializeComponent();
     }
 
-    public decimal Principal()
+    public decimal Cost()
     {
-        return principal;
+        return cost;
     }
 
-    public void Principal(decimal value)
+    public void Cost(decimal value)
     {
-        principal = value;
+        cost = value;
     }
 
-    public decimal Interest()
+    public decimal Sale()
     {
-        return interest;
+        return sale;
     }
 
-    public void Interest(decimal value)
+    public void Sale(decimal value)
     {
-        interest = value;
+        sale = value;
     }
 
-    public decimal Fees()
+    public decimal SaleWithVat()
     {
-        return fees;
+        return saleWithVat;
     }
 
-    public void Fees(decimal value)
+    public void SaleWithVat(decimal value)
     {
-        fees = value;
+        saleWithVat = value;
     }
 
-    public decimal Balance()
+    public decimal Profit()
     {
-        return balance;
+        return profit;
     }
 
-    public void Balance(decimal value)
+    public void Profit(decimal value)
     {
-        balance = value;
+        profit = value;
     }
 
     public string CurrencySymbol()
@@ -111,64 +112,64 @@ public sealed class SummaryPanel : System.Windows.Forms.UserControl
         currencySymbol = value;
     }
 
-    public string Unit()
+    public string VariancePercentCaption()
     {
-        return unit;
+        return variancePercentCaption;
     }
 
-    public void Unit(string value)
+    public void VariancePercentCaption(string value)
     {
-        unit = value;
+        variancePercentCaption = value;
     }
 
-    public decimal Rate()
+    public decimal VariancePercent()
     {
-        return rate;
+        return variancePercent;
     }
 
-    public void Rate(decimal value)
+    public void VariancePercent(decimal value)
     {
-        rate = value;
+        variancePercent = value;
     }
 
-    public string Caption()
+    public string InverseVariancePercentCaption()
     {
-        return caption;
+        return inverseVariancePercentCaption;
     }
 
-    public void Caption(string value)
+    public void InverseVariancePercentCaption(string value)
     {
-        caption = value;
+        inverseVariancePercentCaption = value;
     }
 
-    public decimal Adjustment()
+    public decimal InverseVariancePercent()
     {
-        return adjustment;
+        return inverseVariancePercent;
     }
 
-    public void Adjustment(decimal value)
+    public void InverseVariancePercent(decimal value)
     {
-        adjustment = value;
+        inverseVariancePercent = value;
     }
 
-    public int Count()
+    public int DocumentCount()
     {
-        return count;
+        return documentCount;
     }
 
-    public void Count(int value)
+    public void DocumentCount(int value)
     {
-        count = value;
+        documentCount = value;
     }
 
-    public int Quantity()
+    public int ItemCount()
     {
-        return quantity;
+        return itemCount;
     }
 
-    public void Quantity(int value)
+    public void ItemCount(int value)
     {
-        quantity = value;
+        itemCount = value;
     }
 
     public System.Drawing.Color PositiveColor()
@@ -207,24 +208,24 @@ public sealed class SummaryPanel : System.Windows.Forms.UserControl
     /// </summary>
     public void RefreshDisplay()
     {
-        // The four amounts share one format string, so changing it changes principal, interest,
-        // fees and balance together, and also the rate and adjustment text below.
-        principalValueLabel.Text = Principal().ToString(StringTable.bct(1604393372));
-        interestValueLabel.Text = Interest().ToString(StringTable.bct(1604393372));
-        feesValueLabel.Text = Fees().ToString(StringTable.bct(1604393372));
-        balanceValueLabel.Text = Balance().ToString(StringTable.bct(1604393372));
+        // The four amounts share one format string, so changing it changes cost, sale, sale
+        // with VAT and profit together, and also the two percentages below.
+        principalValueLabel.Text = Cost().ToString(StringTable.bct(1604393372));
+        interestValueLabel.Text = Sale().ToString(StringTable.bct(1604393372));
+        feesValueLabel.Text = SaleWithVat().ToString(StringTable.bct(1604393372));
+        balanceValueLabel.Text = Profit().ToString(StringTable.bct(1604393372));
         // One CurrencySymbol feeds all four currency labels; a panel cannot show mixed currencies.
         // A null symbol leaves those labels empty.
         principalCurrencyLabel.Text = CurrencySymbol();
         interestCurrencyLabel.Text = CurrencySymbol();
         feesCurrencyLabel.Text = CurrencySymbol();
         balanceCurrencyLabel.Text = CurrencySymbol();
-        // Three-way split on the sign of Balance: greater than zero takes PositiveColor, less than
+        // Three-way split on the sign of Profit: greater than zero takes PositiveColor, less than
         // zero takes NegativeColor, and exactly zero takes NeutralColor. Caption, value and
-        // currency labels of the balance row always get the same colour.
-        if (!(Balance() > new decimal(0)))
+        // currency labels of the profit row always get the same colour.
+        if (!(Profit() > new decimal(0)))
         {
-            if (Balance() < new decimal(0))
+            if (Profit() < new decimal(0))
             {
                 balanceValueLabel.ForeColor = NegativeColor();
                 balanceCaptionLabel.ForeColor = NegativeColor();
@@ -243,15 +244,15 @@ public sealed class SummaryPanel : System.Windows.Forms.UserControl
             balanceCaptionLabel.ForeColor = PositiveColor();
             balanceCurrencyLabel.ForeColor = PositiveColor();
         }
-        unitLabel.Text = Unit();
-        // Rate and adjustment are formatted with the same format as the amounts first, then
+        unitLabel.Text = VariancePercentCaption();
+        // Both percentages are formatted with the same format as the amounts first, then
         // wrapped by a second shared template, so both labels read alike.
-        rateValueLabel.Text = string.Format(StringTable.bct(1604442906), Rate().ToString(StringTable.bct(1604393372)));
-        captionLabel.Text = Caption();
-        adjustmentValueLabel.Text = string.Format(StringTable.bct(1604442906), Adjustment().ToString(StringTable.bct(1604393372)));
+        rateValueLabel.Text = string.Format(StringTable.bct(1604442906), VariancePercent().ToString(StringTable.bct(1604393372)));
+        captionLabel.Text = InverseVariancePercentCaption();
+        adjustmentValueLabel.Text = string.Format(StringTable.bct(1604442906), InverseVariancePercent().ToString(StringTable.bct(1604393372)));
         // Counts use the current culture's default integer formatting, unlike the amounts.
-        countValueLabel.Text = Count().ToString();
-        quantityValueLabel.Text = Quantity().ToString();
+        countValueLabel.Text = DocumentCount().ToString();
+        quantityValueLabel.Text = ItemCount().ToString();
     }
 
     protected override void Dispose(bool disposing)

@@ -221,7 +221,7 @@ public class ReportScreenTests : HostData
     }
 
     [Fact]
-    public void SummaryPanelColoursTheBalanceBySign()
+    public void SummaryPanelColoursTheProfitBySign()
     {
         using (SummaryPanel panel = new SummaryPanel())
         {
@@ -229,25 +229,25 @@ public class ReportScreenTests : HostData
             panel.NegativeColor(Color.Red);
             panel.NeutralColor(Color.Gray);
             panel.CurrencySymbol("CZK");
-            panel.Count(12);
-            panel.Quantity(30);
-            Label balance = (Label)panel.Controls.Find(S(1604443591), false)[0];
+            panel.DocumentCount(12);
+            panel.ItemCount(30);
+            Label profit = (Label)panel.Controls.Find(S(1604443591), false)[0];
             Label caption = (Label)panel.Controls.Find(S(1604443176), false)[0];
             Label currency = (Label)panel.Controls.Find(S(1604443480), false)[0];
 
-            panel.Balance(-3m);
+            panel.Profit(-3m);
             panel.RefreshDisplay();
-            Assert.Equal(Color.Red, balance.ForeColor);
+            Assert.Equal(Color.Red, profit.ForeColor);
             Assert.Equal(Color.Red, caption.ForeColor);
             Assert.Equal("CZK", currency.Text);
             Assert.Equal("12", panel.Controls.Find(S(1604443763), false)[0].Text);
             Assert.Equal("30", panel.Controls.Find(S(1604443679), false)[0].Text);
-            panel.Balance(0m);
+            panel.Profit(0m);
             panel.RefreshDisplay();
             Assert.Equal(Color.Gray, currency.ForeColor);
-            panel.Balance(7m);
+            panel.Profit(7m);
             panel.RefreshDisplay();
-            Assert.Equal(Color.Green, balance.ForeColor);
+            Assert.Equal(Color.Green, profit.ForeColor);
         }
     }
 
