@@ -83,7 +83,7 @@ internal sealed class MainForm : Form
         {
             this.session.ShowErrorMessage(e.Error.Message);
         }
-        else if (this.report.IsDirty())
+        else if (this.report.Failed())
         {
             this.session.ShowErrorMessage(this.report.LastError());
         }

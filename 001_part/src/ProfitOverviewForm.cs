@@ -267,14 +267,14 @@ internal sealed class ProfitOverviewForm : Form
 
 		if (CurrentApp.Options().GetUsePeriod())
 		{
-			CurrentApp.PeriodCode(string.Format(Str(1604418998), CurrentApp.PeriodStart().ToString(Str(1604445976)), CurrentApp.PeriodEnd().ToString(Str(1604445976))));
+			CurrentApp.PeriodText(string.Format(Str(1604418998), CurrentApp.PeriodStart().ToString(Str(1604445976)), CurrentApp.PeriodEnd().ToString(Str(1604445976))));
 		}
 		else
 		{
-			CurrentApp.PeriodCode(string.Format(Str(1604400177), CurrentApp.Context().Money.APIYear.Year));
+			CurrentApp.PeriodText(string.Format(Str(1604400177), CurrentApp.Context().Money.APIYear.Year));
 		}
-		CurrentApp.PeriodName(string.Format(Str(1604325397), CurrentApp.PeriodCode()));
-		labelTitle.Text = CurrentApp.PeriodName();
+		CurrentApp.Title(string.Format(Str(1604325397), CurrentApp.PeriodText()));
+		labelTitle.Text = CurrentApp.Title();
 		URLaddress = CurrentApp.Log();
 		panelFilterWarning.Visible = CurrentApp.IsFiltered();
 
@@ -289,10 +289,10 @@ internal sealed class ProfitOverviewForm : Form
 		summaryPanel.NegativeColor(ZtrataColor);
 		summaryPanel.NeutralColor(ColorTransparent);
 		summaryPanel.CurrencySymbol(HomeCurrency);
-		summaryPanel.VariancePercentCaption(string.Format(Str(1604325832), CurrentApp.GetTitle()));
+		summaryPanel.VariancePercentCaption(string.Format(Str(1604325832), CurrentApp.VariancePercentCaption()));
 		// Both percentages are 0 when the user may not see costs.
 		summaryPanel.VariancePercent(CurrentApp.Context().LoginChecker.CanSeeCosts() ? CurrentApp.ComputeVariancePercent((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m);
-		summaryPanel.InverseVariancePercentCaption(string.Format(Str(1604325832), CurrentApp.GetSubtitle()));
+		summaryPanel.InverseVariancePercentCaption(string.Format(Str(1604325832), CurrentApp.InverseVariancePercentCaption()));
 		summaryPanel.InverseVariancePercent(CurrentApp.Context().LoginChecker.CanSeeCosts() ? CurrentApp.ComputeVariancePercentInverse((decimal)totals[0][Str(1604395737)], (decimal)totals[0][Str(1604395659)]) : 0m);
 		summaryPanel.DocumentCount(CurrentApp.RowCount());
 		summaryPanel.ItemCount(CurrentApp.ItemCount());
@@ -640,8 +640,8 @@ internal sealed class ProfitOverviewForm : Form
 		AddCheckColumn(gridDocuments, Str(1604396118), Str(1604396147), true, 120);
 		AddCheckColumn(gridDocuments, Str(1604396060), Str(1604396038), true, 125);
 		AddCheckColumn(gridDocuments, Str(1604396067), Str(1604396495), true, 160);
-		AddAmountColumn(gridDocuments, Str(1604395630), string.Format(Str(1604442906), CurrentApp.GetTitle()), true, 70);
-		AddAmountColumn(gridDocuments, Str(1604395578), string.Format(Str(1604442906), CurrentApp.GetSubtitle()), true, 110);
+		AddAmountColumn(gridDocuments, Str(1604395630), string.Format(Str(1604442906), CurrentApp.VariancePercentCaption()), true, 70);
+		AddAmountColumn(gridDocuments, Str(1604395578), string.Format(Str(1604442906), CurrentApp.InverseVariancePercentCaption()), true, 110);
 		gridDocuments.AddColumn(Str(1604398955), Str(1604327069), false, 100);
 		gridDocuments.AddColumn(Str(1604388651), Str(1604327096), false, 100);
 		gridDocuments.AddColumn(Str(1604395130), Str(1604395105), false, 120);
@@ -666,8 +666,8 @@ internal sealed class ProfitOverviewForm : Form
 		AddAmountColumn(gridItems, Str(1604396834), string.Format(Str(1604409545), HomeCurrency), true, 160);
 		AddAmountColumn(gridItems, Str(1604397003), string.Format(Str(1604397041), HomeCurrency), true, 160);
 		AddAmountColumn(gridItems, Str(1604409526), string.Format(Str(1604409508), HomeCurrency), true, 160);
-		AddAmountColumn(gridItems, Str(1604395630), string.Format(Str(1604442906), CurrentApp.GetTitle()), true, 70);
-		AddAmountColumn(gridItems, Str(1604395578), string.Format(Str(1604442906), CurrentApp.GetSubtitle()), true, 110);
+		AddAmountColumn(gridItems, Str(1604395630), string.Format(Str(1604442906), CurrentApp.VariancePercentCaption()), true, 70);
+		AddAmountColumn(gridItems, Str(1604395578), string.Format(Str(1604442906), CurrentApp.InverseVariancePercentCaption()), true, 110);
 		AddAmountColumn(gridItems, Str(1604396962), string.Format(Str(1604396872), HomeCurrency), true, 160);
 		gridItems.AddColumn(Str(1604396774), Str(1604396774), true, 120);
 		gridItems.AddColumn(Str(1604396014), Str(1604395934), true, 100);
@@ -1259,8 +1259,8 @@ internal sealed class ProfitOverviewForm : Form
 				break;
 		}
 
-		CurrentApp.PeriodKey(title);
-		labelTopTitle.Text = CurrentApp.PeriodKey();
+		CurrentApp.TopTitle(title);
+		labelTopTitle.Text = CurrentApp.TopTitle();
 		labelTopDescription.Text = description;
 		panelTopWarning.Visible = showWarning;
 		// This extra column is skipped for activities and stock groups.
@@ -1308,11 +1308,11 @@ internal sealed class ProfitOverviewForm : Form
 		// Both columns depend on the same option, so they are always shown or hidden together.
 		if (columnOptions.ShowRateColumns())
 		{
-			AddAmountColumn(gridTop, Str(1604395630), string.Format(Str(1604336365), CurrentApp.GetTitle(), Environment.NewLine), true, 100);
+			AddAmountColumn(gridTop, Str(1604395630), string.Format(Str(1604336365), CurrentApp.VariancePercentCaption(), Environment.NewLine), true, 100);
 		}
 		if (columnOptions.ShowRateColumns())
 		{
-			AddAmountColumn(gridTop, Str(1604395578), string.Format(Str(1604336365), CurrentApp.GetSubtitle(), Environment.NewLine), true, 110);
+			AddAmountColumn(gridTop, Str(1604395578), string.Format(Str(1604336365), CurrentApp.InverseVariancePercentCaption(), Environment.NewLine), true, 110);
 		}
 
 		switch (zobrazenePrehledy)
@@ -1896,7 +1896,7 @@ internal sealed class ProfitOverviewForm : Form
 		{
 			case ViewKind.Summary:
 				grid = gridSummary.dgwMain;
-				title = string.Format(Str(1604333692), CurrentApp.PeriodCode(), CurrentApp.Context().Money.AgendaName);
+				title = string.Format(Str(1604333692), CurrentApp.PeriodText(), CurrentApp.Context().Money.AgendaName);
 				columns.AddAmountColumn(Str(1604395659));
 				columns.AddAmountColumn(Str(1604395737));
 				columns.AddAmountColumn(Str(1604395763));
@@ -1915,7 +1915,7 @@ internal sealed class ProfitOverviewForm : Form
 					case ComboViewIndex.DocumentsAndItems:
 					case ComboViewIndex.Documents:
 						grid = gridDocuments.dgwMain;
-						title = string.Format(Str(1604334025), CurrentApp.PeriodCode(), CurrentApp.Context().Money.AgendaName);
+						title = string.Format(Str(1604334025), CurrentApp.PeriodText(), CurrentApp.Context().Money.AgendaName);
 						columns.Formats().Add(Str(1604395169), Str(1604393348));
 						columns.Formats().Add(Str(1604395130), Str(1604393348));
 						columns.Formats().Add(Str(1604395064), Str(1604393348));
@@ -1928,7 +1928,7 @@ internal sealed class ProfitOverviewForm : Form
 						break;
 					case ComboViewIndex.Items:
 						grid = gridItems.dgwMain;
-						title = string.Format(Str(1604334008), CurrentApp.PeriodCode(), CurrentApp.Context().Money.AgendaName);
+						title = string.Format(Str(1604334008), CurrentApp.PeriodText(), CurrentApp.Context().Money.AgendaName);
 						columns.Formats().Add(Str(1604395169), Str(1604393348));
 						columns.AddAmountColumn(Str(1604396834));
 						columns.AddAmountColumn(Str(1604397003));
@@ -1940,7 +1940,7 @@ internal sealed class ProfitOverviewForm : Form
 			case ViewKind.Top:
 				settingsKey += string.Format(Str(1604400177), (int)zobrazenePrehledy);
 				grid = gridTop.dgwMain;
-				title = string.Format(Str(1604333931), labelTopTitle.Text, CurrentApp.PeriodCode(), CurrentApp.Context().Money.AgendaName);
+				title = string.Format(Str(1604333931), labelTopTitle.Text, CurrentApp.PeriodText(), CurrentApp.Context().Money.AgendaName);
 				columns.AddAmountColumn(Str(1604395737));
 				columns.AddAmountColumn(Str(1604395763));
 				columns.AddAmountColumn(Str(1604395659));

@@ -27,13 +27,13 @@ internal sealed class SummaryReport
     private DateTime periodEnd;
     private int rowCount;
     private int itemCount;
-    private bool hasChanges;
-    private string periodName;
-    private string periodCode;
-    private string periodKey;
+    private bool defaultCostUsed;
+    private string title;
+    private string periodText;
+    private string topTitle;
     private bool isFiltered;
     private StringBuilder log = new StringBuilder();
-    private bool isDirty;
+    private bool failed;
     private bool clearOnStart;
     private string lastError;
     private AmountCalculator amountCalculator = new AmountCalculator();
@@ -148,44 +148,44 @@ internal sealed class SummaryReport
         itemCount = value;
     }
 
-    public bool HasChanges()
+    public bool DefaultCostUsed()
     {
-        return hasChanges;
+        return defaultCostUsed;
     }
 
-    private void HasChanges(bool value)
+    private void DefaultCostUsed(bool value)
     {
-        hasChanges = value;
+        defaultCostUsed = value;
     }
 
-    public string PeriodName()
+    public string Title()
     {
-        return periodName;
+        return title;
     }
 
-    public void PeriodName(string value)
+    public void Title(string value)
     {
-        periodName = value;
+        title = value;
     }
 
-    public string PeriodCode()
+    public string PeriodText()
     {
-        return periodCode;
+        return periodText;
     }
 
-    public void PeriodCode(string value)
+    public void PeriodText(string value)
     {
-        periodCode = value;
+        periodText = value;
     }
 
-    public string PeriodKey()
+    public string TopTitle()
     {
-        return periodKey;
+        return topTitle;
     }
 
-    public void PeriodKey(string value)
+    public void TopTitle(string value)
     {
-        periodKey = value;
+        topTitle = value;
     }
 
     public bool IsFiltered()
@@ -211,14 +211,14 @@ internal sealed class SummaryReport
         log = new StringBuilder(value);
     }
 
-    public bool IsDirty()
+    public bool Failed()
     {
-        return isDirty;
+        return failed;
     }
 
-    private void IsDirty(bool value)
+    private void Failed(bool value)
     {
-        isDirty = value;
+        failed = value;
     }
 
     public bool ClearOnStart()
@@ -293,8 +293,8 @@ internal sealed class SummaryReport
         Context().Money.ConnectData();
         try
         {
-            // IsDirty is set when processing did not complete.
-            IsDirty(!Process());
+            // Failed is set when processing did not complete.
+            Failed(!Process());
             // If CancelRequested is true after the run, its message replaces any earlier error text.
             if (Context().CancelRequested) { LastError(StringTable.bct(1604448262)); }
         }
@@ -310,7 +310,7 @@ internal sealed class SummaryReport
 
         ResetLog();
 
-        IsDirty(!MergeSummaryRows(type));
+        Failed(!MergeSummaryRows(type));
         if (Context().CancelRequested) { LastError(StringTable.bct(1604448262)); }
     }
 
@@ -373,12 +373,12 @@ internal sealed class SummaryReport
         return result;
     }
 
-    public string GetTitle()
+    public string VariancePercentCaption()
     {
         return StringTable.bct(1604448707);
     }
 
-    public string GetSubtitle()
+    public string InverseVariancePercentCaption()
     {
         if (Options().GetPercentBasis() == 0)
         {
@@ -681,12 +681,12 @@ internal sealed class SummaryReport
         settings.BeginEdit();
         settings[StringTable.bct(1604449210)] = PeriodStart();
         settings[StringTable.bct(1604449198)] = PeriodEnd();
-        settings[StringTable.bct(1604449106)] = PeriodName();
-        settings[StringTable.bct(1604449094)] = PeriodCode();
-        settings[StringTable.bct(1604449130)] = PeriodKey();
+        settings[StringTable.bct(1604449106)] = Title();
+        settings[StringTable.bct(1604449094)] = PeriodText();
+        settings[StringTable.bct(1604449130)] = TopTitle();
         settings[StringTable.bct(1604449043)] = IsFiltered();
         settings[StringTable.bct(1604449080)] = Log();
-        settings[StringTable.bct(1604449071)] = HasChanges();
+        settings[StringTable.bct(1604449071)] = DefaultCostUsed();
         settings[StringTable.bct(1604449492)] = Context().ToggleFlags.GetSecondFlag();
         settings[StringTable.bct(1604449535)] = RowCount();
         settings[StringTable.bct(1604449504)] = ItemCount();
@@ -773,12 +773,12 @@ internal sealed class SummaryReport
 
         PeriodStart((DateTime)settings[StringTable.bct(1604449210)]);
         PeriodEnd((DateTime)settings[StringTable.bct(1604449198)]);
-        PeriodName(settings[StringTable.bct(1604449106)].ToString());
-        PeriodCode(settings[StringTable.bct(1604449094)].ToString());
-        PeriodKey(settings[StringTable.bct(1604449130)].ToString());
+        Title(settings[StringTable.bct(1604449106)].ToString());
+        PeriodText(settings[StringTable.bct(1604449094)].ToString());
+        TopTitle(settings[StringTable.bct(1604449130)].ToString());
         IsFiltered((bool)settings[StringTable.bct(1604449043)]);
         Log(settings[StringTable.bct(1604449080)].ToString());
-        HasChanges((bool)settings[StringTable.bct(1604449071)]);
+        DefaultCostUsed((bool)settings[StringTable.bct(1604449071)]);
         Context().ToggleFlags.SetSecondFlag((bool)settings[StringTable.bct(1604449492)]);
         RowCount((int)settings[StringTable.bct(1604449535)]);
         ItemCount((int)settings[StringTable.bct(1604449504)]);
@@ -894,7 +894,7 @@ internal sealed class SummaryReport
         }
 
         // This line is inserted at the top of the log, ahead of lines written during loading.
-        if (HasChanges())
+        if (DefaultCostUsed())
         {
             if (Context().LoginChecker.CanSeeCosts())
             {
@@ -1522,7 +1522,7 @@ internal sealed class SummaryReport
 
         if (usedDefaultCost)
         {
-            HasChanges(true);
+            DefaultCostUsed(true);
         }
 
         return true;
@@ -1675,7 +1675,7 @@ internal sealed class SummaryReport
 
         if (usedDefaultCost)
         {
-            HasChanges(true);
+            DefaultCostUsed(true);
         }
 
         return true;
@@ -1763,7 +1763,7 @@ internal sealed class SummaryReport
         }
         if (usedDefaultCost)
         {
-            HasChanges(true);
+            DefaultCostUsed(true);
         }
         return true;
     }

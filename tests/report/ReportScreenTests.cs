@@ -112,7 +112,7 @@ public class ReportScreenTests : HostData
             ToolStripItem summaryButton = session.MenuStrip.Items.Find(S(1604420108), false)[0];
             Assert.Equal(S(1604325546), summaryButton.Text);
             Assert.False(session.MenuStrip.Items.Find(S(1604420483), false)[0].Visible);
-            Assert.Equal(string.Format(S(1604325397), report.PeriodCode()), report.PeriodName());
+            Assert.Equal(string.Format(S(1604325397), report.PeriodText()), report.Title());
         }
     }
 

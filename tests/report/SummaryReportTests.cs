@@ -152,7 +152,7 @@ public class SummaryReportTests : HostData
             SummaryReport saved = Report(options);
             saved.PeriodStart(new DateTime(2024, 4, 1));
             saved.PeriodEnd(new DateTime(2024, 6, 30));
-            saved.PeriodName("Q2");
+            saved.Title("Q2");
             saved.RowCount(3);
             saved.ItemCount(7);
             // private step of LoadReport, whose run stops at the hidden condition before it saves
@@ -165,10 +165,10 @@ public class SummaryReportTests : HostData
             // the silent run reads the values back and rebuilds the option filters; it cleared the
             // cancel flag first
             loaded.LoadReport();
-            Assert.False(loaded.IsDirty());
+            Assert.False(loaded.Failed());
             Assert.False(session.CancelRequested);
             Assert.Equal(new DateTime(2024, 6, 30), loaded.PeriodEnd());
-            Assert.Equal("Q2", loaded.PeriodName());
+            Assert.Equal("Q2", loaded.Title());
             Assert.Equal(3, loaded.RowCount());
             Assert.Equal(7, loaded.ItemCount());
             Assert.Equal(5, loaded.DataTables().Tables.Count);
