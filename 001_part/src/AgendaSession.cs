@@ -522,33 +522,26 @@ internal sealed class AgendaSession
 
     public bool InitializeSession()
     {
-        string str2;
-        string str4;
-        string str6;
-        string str8;
-        string str9;
-        string str11;
+        string value;
         bool flag = false;
         // Debug mode is switched on only by a marker file in the add-on folder.
         this.IsDebugMode = File.Exists(string.Format(StringTable.Get(1604428733), this.BaseDirectory));
         this.IsSilent = false;
-        string str = StringTable.Get(1604417470);
-        if (this.TryExtractValue(str, Environment.CommandLine, out str2))
+        if (this.TryExtractValue(StringTable.Get(1604417470), Environment.CommandLine, out value))
         {
             this.IsSilent = true;
-            this.ConfigName = str2;
+            this.ConfigName = value;
             // In silent mode, every file next to the configuration that matches a pattern built
             // from its base name is collected. GetFiles throws if that folder does not exist, and
             // that exception is not caught here.
-            foreach (string ch in Directory.GetFiles(UiHelpers.ControlHelper.DirectoryName(this.ConfigName), string.Format(StringTable.Get(1604428704), UiHelpers.ControlHelper.FileNameWithoutExtension(this.ConfigName))))
+            foreach (string file in Directory.GetFiles(UiHelpers.ControlHelper.DirectoryName(this.ConfigName), string.Format(StringTable.Get(1604428704), UiHelpers.ControlHelper.FileNameWithoutExtension(this.ConfigName))))
             {
-                this.FileNames.Add(ch);
+                this.FileNames.Add(file);
             }
         }
-        str4 = StringTable.Get(1604428636);
-        if (this.TryExtractValue(str4, Environment.CommandLine, out str2))
+        if (this.TryExtractValue(StringTable.Get(1604428636), Environment.CommandLine, out value))
         {
-            this.Money.YearPath = UiHelpers.ControlHelper.AppendSeparator(str2);
+            this.Money.YearPath = UiHelpers.ControlHelper.AppendSeparator(value);
         }
         // The year path is the one required parameter, because the agenda and data paths are both
         // derived from it.
@@ -559,32 +552,28 @@ internal sealed class AgendaSession
         }
         this.Money.AgendaPath = this.GetParentPath(this.Money.YearPath, true);
         this.Money.DataPath = this.GetParentPath(this.Money.YearPath, false);
-        str6 = StringTable.Get(1604428596);
-        if (this.TryExtractValue(str6, Environment.CommandLine, out str2))
+        if (this.TryExtractValue(StringTable.Get(1604428596), Environment.CommandLine, out value))
         {
-            this.Money.Password = str2;
+            this.Money.Password = value;
         }
-        str8 = StringTable.Get(1604428581);
-        if (this.TryExtractValue(str8, Environment.CommandLine, out str2))
+        if (this.TryExtractValue(StringTable.Get(1604428581), Environment.CommandLine, out value))
         {
-            this.Money.ConfigName = str2;
+            this.Money.ConfigName = value;
         }
-        str9 = StringTable.Get(1604432836);
-        if (this.TryExtractValue(str9, Environment.CommandLine, out str2))
+        if (this.TryExtractValue(StringTable.Get(1604432836), Environment.CommandLine, out value))
         {
-            this.Money.ProgramPath = UiHelpers.ControlHelper.AppendSeparator(str2);
+            this.Money.ProgramPath = UiHelpers.ControlHelper.AppendSeparator(value);
         }
-        str11 = StringTable.Get(1604429012);
-        if (this.TryExtractValue(str11, Environment.CommandLine, out str2))
+        if (this.TryExtractValue(StringTable.Get(1604429012), Environment.CommandLine, out value))
         {
-            this.Money.Version = str2;
+            this.Money.Version = value;
         }
-        decimal num = 0M;
+        decimal version = 0M;
         // The version's separator is swapped for the current culture's decimal separator so
         // TryParse reads it under any locale. A missing version fails the parse.
-        if (decimal.TryParse((this.Money.Version ?? string.Empty).Replace(StringTable.Get(1604428995), CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator), out num))
+        if (decimal.TryParse((this.Money.Version ?? string.Empty).Replace(StringTable.Get(1604428995), CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator), out version))
         {
-            this.Money.VersionAsDecimal = num;
+            this.Money.VersionAsDecimal = version;
         }
         else
         {
@@ -624,9 +613,9 @@ internal sealed class AgendaSession
             this.Money.APIDataProgram.SettingErrorIfColNotFound = true;
             this.Money.APIDataProgram.ConnectData();
         }
-        catch (Exception exception2)
+        catch (Exception exception)
         {
-            this.ShowErrorMessage(string.Format(StringTable.Get(1604429209), this.Money.DataPath, exception2.Message));
+            this.ShowErrorMessage(string.Format(StringTable.Get(1604429209), this.Money.DataPath, exception.Message));
             return flag;
         }
         // Login needs the program-level connection made just above. The agenda connection comes
@@ -643,9 +632,9 @@ internal sealed class AgendaSession
             this.Money.APIDataAgenda.SettingErrorIfColNotFound = true;
             this.Money.APIDataAgenda.ConnectData();
         }
-        catch (Exception exception3)
+        catch (Exception exception)
         {
-            this.ShowErrorMessage(string.Format(StringTable.Get(1604429465), this.Money.AgendaExt, exception3.Message));
+            this.ShowErrorMessage(string.Format(StringTable.Get(1604429465), this.Money.AgendaExt, exception.Message));
             return flag;
         }
         this.Money.APIYear = AgendaQueries.GetYear(this.Money.APIDataAgenda, this.Money.YearExt);
@@ -697,30 +686,29 @@ internal sealed class AgendaSession
             return flag;
         }
         IniFile ini = new IniFile(this.ProgressFilePath);
-        string str = ini.ReadString(StringTable.Get(1604442790), StringTable.Get(1604442708), string.Empty);
-        string path = string.Empty;
+        string progressValue = ini.ReadString(StringTable.Get(1604442790), StringTable.Get(1604442708), string.Empty);
         ini = new IniFile(this.CommonDataDirectory);
-        path = ini.ReadString(StringTable.Get(1604442790), StringTable.Get(1604442708), string.Empty);
+        string commonValue = ini.ReadString(StringTable.Get(1604442790), StringTable.Get(1604442708), string.Empty);
         // Matching values mean this data is already applied, so nothing is rewritten.
-        if (str == path)
+        if (progressValue == commonValue)
         {
             flag = true;
             return flag;
         }
-        string str3 = string.Format(StringTable.Get(1604442689), this.DataFilePath);
-        if (!File.Exists(str3))
+        string dataFile = string.Format(StringTable.Get(1604442689), this.DataFilePath);
+        if (!File.Exists(dataFile))
         {
-            this.ShowErrorMessage(string.Format(StringTable.Get(1604442403), str3));
+            this.ShowErrorMessage(string.Format(StringTable.Get(1604442403), dataFile));
             return flag;
         }
         DataTable table = new DataTable(StringTable.Get(1604390986));
         try
         {
-            table.ReadXml(str3);
+            table.ReadXml(dataFile);
         }
         catch (Exception exception)
         {
-            this.ShowErrorMessage(string.Format(StringTable.Get(1604393579), str3, exception.Message));
+            this.ShowErrorMessage(string.Format(StringTable.Get(1604393579), dataFile, exception.Message));
             return flag;
         }
         ReportBuilder builder = new ReportBuilder(0, null, this.BaseDirectory, this.DataPathText, true);
@@ -736,7 +724,7 @@ internal sealed class AgendaSession
         ini = new IniFile(this.CommonDataDirectory);
         // The new value is recorded only after Apply succeeds, so a failed restore is tried again
         // next start.
-        ini.WriteString(StringTable.Get(1604442790), StringTable.Get(1604442708), str);
+        ini.WriteString(StringTable.Get(1604442790), StringTable.Get(1604442708), progressValue);
         flag = true;
         return flag;
     }
