@@ -54,7 +54,7 @@ public class StartupTests : HostData
         Assert.Equal("cena od 10 do 20 AND nazev [ALP] cs", filter.BuildDescription());
 
         filter.SaveEntries();
-        FilterManager saved = new FilterManager(Agenda(), 1m, 2024, AppResources.Zasoby, filter.GetFilePath());
+        FilterManager saved = new FilterManager(Agenda(), 1m, 2024, AppResources.Zasoby, filter.GetSettingsText());
         saved.LoadEntries();
         Assert.Equal(3, saved.GetEntries().Count);
         Assert.Equal(filter.BuildDescription(), saved.BuildDescription());

@@ -1090,7 +1090,7 @@ internal sealed class SettingsDialog2 : Form
         FilterManager filterManager = new FilterManager(GetSettings().GetSession().Money.APIDataAgenda, GetSettings().GetSession().Money.VersionAsDecimal, GetSettings().GetSession().Money.APIYear.Year, AppResources.Zasoby, pathTextBox16.Tag.ToString());
         if (filterManager.ShowFilterDialog())
         {
-            pathTextBox16.Tag = filterManager.GetFilePath();
+            pathTextBox16.Tag = filterManager.GetSettingsText();
             pathTextBox16.Path = filterManager.BuildDescription();
         }
         GetSettings().GetSession().Money.DisconnectData();

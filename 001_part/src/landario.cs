@@ -12,15 +12,15 @@ internal sealed class FilterManager {
     
     private MonS3API.MonS3APIDataBase database;
     
-    private decimal limit;
+    private decimal version;
     
-    private int rowCount;
+    private int year;
     
     private AppResources source;
     
     private RowSource rowSource;
     
-    private string filePath;
+    private string settingsText;
     
     private string title;
     
@@ -28,16 +28,16 @@ internal sealed class FilterManager {
     
     private string statusMessage;
     
-    public FilterManager(MonS3API.MonS3APIDataBase database, decimal limit, int rowCount, AppResources source, string filePath) {
+    public FilterManager(MonS3API.MonS3APIDataBase database, decimal version, int year, AppResources source, string settingsText) {
         this.SetDatabase(database);
-        this.SetLimit(limit);
-        this.SetRowCount(rowCount);
+        this.SetVersion(version);
+        this.SetYear(year);
         this.SetSource(source);
-        this.SetFilePath(filePath);
+        this.SetSettingsText(settingsText);
         this.SetEntries(new Dictionary<string, FilterCriterion>());
         // RowSource takes the values assigned just above, so those setters must run first. Calling
-        // SetLimit, SetRowCount, SetDatabase or SetSource later does not rebuild it.
-        this.SetRowSource(new RowSource(this.GetLimit(), this.GetDatabase(), this.GetRowCount(), this.GetSource()));
+        // SetVersion, SetYear, SetDatabase or SetSource later does not rebuild it.
+        this.SetRowSource(new RowSource(this.GetVersion(), this.GetDatabase(), this.GetYear(), this.GetSource()));
     }
     
     public MonS3API.MonS3APIDataBase GetDatabase() {
@@ -48,20 +48,20 @@ internal sealed class FilterManager {
         this.database = value;
     }
     
-    public decimal GetLimit() {
-        return this.limit;
+    public decimal GetVersion() {
+        return this.version;
     }
     
-    public void SetLimit(decimal value) {
-        this.limit = value;
+    public void SetVersion(decimal value) {
+        this.version = value;
     }
     
-    public int GetRowCount() {
-        return this.rowCount;
+    public int GetYear() {
+        return this.year;
     }
     
-    public void SetRowCount(int value) {
-        this.rowCount = value;
+    public void SetYear(int value) {
+        this.year = value;
     }
     
     public AppResources GetSource() {
@@ -80,12 +80,12 @@ internal sealed class FilterManager {
         this.rowSource = value;
     }
     
-    public string GetFilePath() {
-        return this.filePath;
+    public string GetSettingsText() {
+        return this.settingsText;
     }
     
-    public void SetFilePath(string value) {
-        this.filePath = value;
+    public void SetSettingsText(string value) {
+        this.settingsText = value;
     }
     
     public string GetTitle() {
@@ -140,8 +140,8 @@ internal sealed class FilterManager {
         FilterCriterion criterion = null;
         ConfigFile config;
         string columnName = string.Empty;
-        if ((string.IsNullOrEmpty(this.GetFilePath()) != true)) {
-            config = new ConfigFile(this.GetFilePath(), false);
+        if ((string.IsNullOrEmpty(this.GetSettingsText()) != true)) {
+            config = new ConfigFile(this.GetSettingsText(), false);
             int count = config.Read("FILTER", "COUNT", 0);
             if ((count > 0)) {
                 // Keys are numbered from 1 to COUNT, matching the numbering written by
@@ -201,7 +201,7 @@ internal sealed class FilterManager {
             config.Write("FILTER", string.Format("NEGACE{0}", index), entry.Value.GetNegate(), false);
         }
         config.Save();
-        this.SetFilePath(config.GetText());
+        this.SetSettingsText(config.GetText());
     }
     
     /// <summary>
