@@ -136,7 +136,7 @@ internal sealed class AgendaSyncer
 
 
         // بودن فایل را کنترل می کند موقت
-        if (DeleteTempFile())
+        if (LockFileHeld())
         {
             GetApp().ShowErrorMessage(StringTable.bct(1604432349));
             return result;
@@ -172,7 +172,7 @@ internal sealed class AgendaSyncer
         finally
         {
             // Disposing the stream releases the lock but leaves the file on disk; the next caller
-            // removes it through DeleteTempFile, so a leftover file alone never blocks editing.
+            // removes it through LockFileHeld, so a leftover file alone never blocks editing.
             lockFile.Dispose();
         }
 
@@ -335,7 +335,7 @@ internal sealed class AgendaSyncer
     /// <summary>
     /// فایل موقت را حذف می‌کند
     /// </summary>
-    public bool DeleteTempFile()
+    public bool LockFileHeld()
     {
         bool inUse = false;
         if (System.IO.File.Exists(tempFileName))

@@ -6,10 +6,10 @@ using System.Windows.Forms;
 
 internal sealed class FilteredGridModel
 {
-	public FilteredGridModel(AgendaSession session, string settingsKey, PathKind reportKind)
+	public FilteredGridModel(AgendaSession session, string ruleText, PathKind reportKind)
 	{
 		SetSession(session);
-		SetSettingsKey(settingsKey);
+		SetRuleText(ruleText);
 		SetReportKind(reportKind);
 		// InitializeColumns formats captions with the session's currency symbol and picks columns
 		// by report kind. It must therefore run after the session and report kind are set.
@@ -26,14 +26,14 @@ internal sealed class FilteredGridModel
 		session = value;
 	}
 
-	public string GetSettingsKey()
+	public string GetRuleText()
 	{
-		return settingsKey;
+		return ruleText;
 	}
 
-	public void SetSettingsKey(string value)
+	public void SetRuleText(string value)
 	{
-		settingsKey = value;
+		ruleText = value;
 	}
 
 	public PathKind GetReportKind()
@@ -143,7 +143,7 @@ internal sealed class FilteredGridModel
 	{
 		// Each value is read from the same section. Missing entries fall back to an empty string
 		// or 0, so an unset rule yields an empty column name and enum value 0.
-		ConfigFile config = new ConfigFile(GetSettingsKey(), false);
+		ConfigFile config = new ConfigFile(GetRuleText(), false);
 		SetColumnName(config.Read(StringTable.bct(1604398979), StringTable.bct(1604399036), string.Empty));
 		// The stored int is cast to the enum without a range check. Unknown values match none of
 		// the switch cases in ApplyCellStyle, so no row is highlighted.
@@ -159,7 +159,7 @@ internal sealed class FilteredGridModel
 
 	public bool SaveSettings()
 	{
-		ConfigFile config = new ConfigFile(GetSettingsKey(), false);
+		ConfigFile config = new ConfigFile(GetRuleText(), false);
 		// The keys and section match those read in LoadSettings, so a value saved here is read
 		// back under the same name.
 		config.Write(StringTable.bct(1604398979), StringTable.bct(1604399036), GetColumnName(), false);
@@ -171,7 +171,7 @@ internal sealed class FilteredGridModel
 		config.Save();
 		// The settings key is replaced with the one returned by the config file. Later loads and
 		// saves use this returned key, not the one passed to the constructor.
-		SetSettingsKey(config.GetText());
+		SetRuleText(config.GetText());
 		config.Close();
 		config = null;
 		return true;
@@ -502,7 +502,7 @@ internal sealed class FilteredGridModel
 
 	private AgendaSession session;
 
-	private string settingsKey;
+	private string ruleText;
 
 	private PathKind reportKind;
 

@@ -168,7 +168,7 @@ public class ReportScreenTests : HostData
         rule.SetHighlightKind(HighlightKind.Red);
         Assert.True(rule.SaveSettings());
 
-        FilteredGridModel loaded = new FilteredGridModel(session, rule.GetSettingsKey(), PathKind.Document);
+        FilteredGridModel loaded = new FilteredGridModel(session, rule.GetRuleText(), PathKind.Document);
         loaded.LoadSettings();
         Assert.Equal(S(1604395596), loaded.GetColumnName());
         Assert.Equal(FilterOperator.Between, loaded.GetFilterOperator());

@@ -159,7 +159,7 @@ internal sealed class ColumnOptions
 		{
 			return false;
 		}
-		StoreRule(i, model.GetSettingsKey());
+		StoreRule(i, model.GetRuleText());
 		return true;
 	}
 
