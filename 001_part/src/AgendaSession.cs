@@ -247,7 +247,7 @@ internal sealed class AgendaSession
     {
         get
         {
-            return new DateTime(0x7e9, 2, 20);
+            return new DateTime(2025, 2, 20);
         }
     }
 

@@ -100,7 +100,7 @@ public class SettingsTests : HostData
     }
 
     [Fact]
-    public void RebuildFiltersTurnsTheSecondaryPresetIntoDates()
+    public void RebuildFiltersTurnsThePaidDatePresetIntoDates()
     {
         AgendaFilterState options = new AgendaFilterState(session);
         options.LoadSettings();
@@ -108,7 +108,7 @@ public class SettingsTests : HostData
         options.SetPaidDateFrom(new DateTime(2024, 5, 6));
         options.SetPaidDateTo(new DateTime(2024, 5, 7));
         options.SetPaidDatePreset(DatePreset.Today);
-        // without the categories shown the dates stay as they are
+        // without the paid-date window the dates stay as they are
         options.RebuildFilters();
         Assert.Equal(new DateTime(2024, 5, 6), options.GetPaidDateFrom());
         options.SetFilterByPaidDate(true);
